@@ -22,7 +22,7 @@ namespace lorsarix
 
 		public application()
 		{
-			edam_res = new ResourceManager(typeof(edam_resource));
+			edam_res = new ResourceManager(typeof(zenterex_resource));
 			viewctrl = new view_controller(this);
 			logic = new core_logic(this);
 			cache = new cache_system(this);

@@ -1,10 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using zenterex.except;
-using String = zenterex.mdstring.String;
-using zenterex.scrolldesc;
-using zenterex.infra;
 
 namespace lorsarix
 {

@@ -1,5 +1,4 @@
-using zenterex.cache_system;
-using zenterex.core;
+using static lorsarix.cache_system;
 using System.Collections.Generic;
 using System.Windows.Forms;
 

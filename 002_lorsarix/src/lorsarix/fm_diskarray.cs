@@ -164,7 +164,7 @@ namespace lorsarix
 		}
 		#endregion
 
-		ResourceManager edam_res = new ResourceManager(typeof(edam_resource));
+		ResourceManager edam_res = new ResourceManager(typeof(zenterex_resource));
 
 		public List<pd_item> ready_sas_hdd_pd_items_512 = new List<pd_item>();
 		public List<pd_item> ready_sas_hdd_pd_items_4K = new List<pd_item>();

@@ -2,7 +2,7 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using zenterex;
-using cache_system;
+using static lorsarix.cache_system;
 
 namespace lorsarix
 {

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 using System.Resources;
 
-using cache_system;
+using static lorsarix.cache_system;
 
 namespace lorsarix
 {
@@ -15,7 +15,7 @@ namespace lorsarix
     public class fm_property_da : Form
     {
         // Resource Manager
-        ResourceManager edam_res = new ResourceManager(typeof(edam_resource));
+        ResourceManager edam_res = new ResourceManager(typeof(zenterex_resource));
 
         private application app;
         private cache_context ctx;

@@ -14,7 +14,7 @@ namespace lorsarix
         private cache_system.cache_context ctx;
         private config_util cfu;
         private edamtreenode node;
-        private System.Resources.ResourceManager edam_res = new System.Resources.ResourceManager(typeof(edam_resource)); 
+        private System.Resources.ResourceManager edam_res = new System.Resources.ResourceManager(typeof(zenterex_resource)); 
         private zenterex.config cfg;
         private zenterex.ld_info node_ldinfo;
         private zenterex.ctrl_info node_ctrlinfo;

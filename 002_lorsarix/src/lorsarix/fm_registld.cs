@@ -32,7 +32,7 @@ namespace lorsarix
 
 		private application app;		
 		private custom_ld ctmld;
-		private ResourceManager edam_res = new ResourceManager(typeof(edam_resource));
+		private ResourceManager edam_res = new ResourceManager(typeof(zenterex_resource));
 		private regist_mod regmod = new regist_mod();		
 		/// <summary>
 		/// Index is hdd_type (0 SAS-HDD to 3 SATA-HDD). add_array_tree matches these strings

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Resources;
-using cache_system;
+using static lorsarix.cache_system;
 using zenterex;
 using lorsarix.form;
 

@@ -1,5 +1,3 @@
-using zenterex.cache_system;
-using zenterex.core;
 using System.Windows.Forms;
 
 namespace lorsarix

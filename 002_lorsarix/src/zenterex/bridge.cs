@@ -35,23 +35,23 @@ namespace zenterex
 		///////////////////////////////////////////////////////////
 		//	throw EDAM Exception
 		///////////////////////////////////////////////////////////
-		public void throw_exception(EDAM_STATUS retcode)
+		public void throw_exception(ZENTEREX_STATUS retcode)
 		{
 			switch( retcode )
 			{
-				case EDAM_STATUS.EDAM_STATUS_CONNECTION_TIMEOUT:
+				case ZENTEREX_STATUS.ZENTEREX_STATUS_CONNECTION_TIMEOUT:
 					throw new socket_timeout_exception();
-				case EDAM_STATUS.EDAM_STATUS_SYSTEM_OS_FATAL:
+				case ZENTEREX_STATUS.ZENTEREX_STATUS_SYSTEM_OS_FATAL:
 					throw new os_fatal_exception();
-				case EDAM_STATUS.EDAM_STATUS_CONSISTENCY_ERROR:
+				case ZENTEREX_STATUS.ZENTEREX_STATUS_CONSISTENCY_ERROR:
 					throw new update_exception();
-				case EDAM_STATUS.EDAM_STATUS_MAX_PDS_IN_ARRAY:
-				case EDAM_STATUS.EDAM_STATUS_MAX_ARRAYS_DEDICATED:
-				case EDAM_STATUS.EDAM_STATUS_LD_HAS_PARTITION:
+				case ZENTEREX_STATUS.ZENTEREX_STATUS_MAX_PDS_IN_ARRAY:
+				case ZENTEREX_STATUS.ZENTEREX_STATUS_MAX_ARRAYS_DEDICATED:
+				case ZENTEREX_STATUS.ZENTEREX_STATUS_LD_HAS_PARTITION:
 					// The status value is carried in the exception so the caller can tell which
 					// limit was hit.
 					throw new exception( (int)retcode );
-				case EDAM_STATUS.EDAM_STATUS_SUCCESS:
+				case ZENTEREX_STATUS.ZENTEREX_STATUS_SUCCESS:
 					break;
 
 				default:
@@ -85,7 +85,7 @@ namespace zenterex
 
 			// Connect is attempted only if the socket was created. Otherwise ret keeps the create
 			// failure, which makes the method throw below.
-			if( ret == (int)EDAM_STATUS.EDAM_STATUS_SUCCESS )
+			if( ret == (int)ZENTEREX_STATUS.ZENTEREX_STATUS_SUCCESS )
 			{
 				ret = (int)su.connect_socket( ip , port );
 			}
@@ -94,7 +94,7 @@ namespace zenterex
 			// connected, so a later successful setup always starts a new transaction.
 			transaction_reset();
 
-			if( ret != (int)EDAM_STATUS.EDAM_STATUS_SUCCESS )
+			if( ret != (int)ZENTEREX_STATUS.ZENTEREX_STATUS_SUCCESS )
 			{
 				throw new exception();
 			}
@@ -113,10 +113,10 @@ namespace zenterex
 	//	[戻り値]
 	//		常に EDAM_STATUS_SUCCESS を返します。
 	////////////////////////////////////////////////////////////////////////////
-		public EDAM_STATUS destroy()
+		public ZENTEREX_STATUS destroy()
 		{
 			su.disconnect_socket();
-			return EDAM_STATUS.EDAM_STATUS_SUCCESS;
+			return ZENTEREX_STATUS.ZENTEREX_STATUS_SUCCESS;
 		}
 
 
@@ -126,7 +126,7 @@ namespace zenterex
 		/// not throw. Send and receive failures keep the socket layer's status, while encode,
 		/// decode, version and unknown server failures all collapse to EDAM_STATUS_ERROR.
 		/// </summary>
-		private EDAM_STATUS remote_procedure( int opecode ,ref container input , ref container output )
+		private ZENTEREX_STATUS remote_procedure( int opecode ,ref container input , ref container output )
 		{
 			int return_value;
 
@@ -148,25 +148,25 @@ namespace zenterex
 			}
 			catch
 			{
-				return EDAM_STATUS.EDAM_STATUS_ERROR;
+				return ZENTEREX_STATUS.ZENTEREX_STATUS_ERROR;
 			}
 
 			return_value = (int)su.send_socket( snd_bin_data );
-			if( return_value != (int)EDAM_STATUS.EDAM_STATUS_SUCCESS )
+			if( return_value != (int)ZENTEREX_STATUS.ZENTEREX_STATUS_SUCCESS )
 			{
-				return (EDAM_STATUS)return_value;
+				return (ZENTEREX_STATUS)return_value;
 			}
 
 			return_value = (int)su.recv_socket( out rcv_bin_data );
-			if( return_value != (int)EDAM_STATUS.EDAM_STATUS_SUCCESS )
+			if( return_value != (int)ZENTEREX_STATUS.ZENTEREX_STATUS_SUCCESS )
 			{
-				return (EDAM_STATUS)return_value;
+				return (ZENTEREX_STATUS)return_value;
 			}
 
 			return_value = (int)pu.conv_rcv_bin_to_packet(rcv_bin_data , ref response);
-			if( return_value != (int)EDAM_STATUS.EDAM_STATUS_SUCCESS )
+			if( return_value != (int)ZENTEREX_STATUS.ZENTEREX_STATUS_SUCCESS )
 			{
-				return EDAM_STATUS.EDAM_STATUS_ERROR;
+				return ZENTEREX_STATUS.ZENTEREX_STATUS_ERROR;
 			}
 
 			// Only protocol version 2.0 replies are accepted; a reply with any other major or
@@ -175,7 +175,7 @@ namespace zenterex
 			if( response.major != 2 ||
 				response.minor != 0 )
 			{
-				return EDAM_STATUS.EDAM_STATUS_ERROR;
+				return ZENTEREX_STATUS.ZENTEREX_STATUS_ERROR;
 			}
 
 			// The transaction ID is adopted from the first successful reply after a reset and then
@@ -193,27 +193,27 @@ namespace zenterex
 				switch ( response.ret_code )
 				{
 					case 1:
-						return EDAM_STATUS.EDAM_STATUS_CONSISTENCY_ERROR;
+						return ZENTEREX_STATUS.ZENTEREX_STATUS_CONSISTENCY_ERROR;
 					case 17:
-						return EDAM_STATUS.EDAM_STATUS_MAX_PDS_IN_ARRAY;
+						return ZENTEREX_STATUS.ZENTEREX_STATUS_MAX_PDS_IN_ARRAY;
 					case 16:
-						return EDAM_STATUS.EDAM_STATUS_MAX_ARRAYS_DEDICATED;
+						return ZENTEREX_STATUS.ZENTEREX_STATUS_MAX_ARRAYS_DEDICATED;
 					case 19:
-						return EDAM_STATUS.EDAM_STATUS_LD_HAS_PARTITION;
+						return ZENTEREX_STATUS.ZENTEREX_STATUS_LD_HAS_PARTITION;
 					case 65538:
-						return EDAM_STATUS.EDAM_STATUS_SYSTEM_OS_FATAL;
+						return ZENTEREX_STATUS.ZENTEREX_STATUS_SYSTEM_OS_FATAL;
 					default:
-						return EDAM_STATUS.EDAM_STATUS_ERROR;
+						return ZENTEREX_STATUS.ZENTEREX_STATUS_ERROR;
 				}
 			}
 
 			return_value = (int)pu.conv_rcv_packet_to_container( response , ref output );
-			if( return_value != (int)EDAM_STATUS.EDAM_STATUS_SUCCESS )
+			if( return_value != (int)ZENTEREX_STATUS.ZENTEREX_STATUS_SUCCESS )
 			{
-				return EDAM_STATUS.EDAM_STATUS_ERROR;
+				return ZENTEREX_STATUS.ZENTEREX_STATUS_ERROR;
 			}
 
-			return EDAM_STATUS.EDAM_STATUS_SUCCESS;
+			return ZENTEREX_STATUS.ZENTEREX_STATUS_SUCCESS;
 		}
 
 		/// <summary>
@@ -655,7 +655,7 @@ namespace zenterex
 		/// These helpers send only int parameters, each added in argument order, and throw away any
 		/// output. The caller passes the returned status to throw_exception.
 		/// </summary>
-		private EDAM_STATUS process_no_param_no_return( int opcode )
+		private ZENTEREX_STATUS process_no_param_no_return( int opcode )
 		{
 			container input = new container();
 			container output = new container();
@@ -663,7 +663,7 @@ namespace zenterex
 			return remote_procedure( opcode , ref input , ref output );
 		}
 
-		private EDAM_STATUS process_one_param_no_return( int opcode , int set )
+		private ZENTEREX_STATUS process_one_param_no_return( int opcode , int set )
 		{
 			container input = new container();
 			container output = new container();
@@ -673,7 +673,7 @@ namespace zenterex
 			return remote_procedure( opcode , ref input , ref output );
 		}
 
-		private EDAM_STATUS process_two_param_no_return( int opcode , int one , int two )
+		private ZENTEREX_STATUS process_two_param_no_return( int opcode , int one , int two )
 		{
 			container input = new container();
 			container output = new container();
@@ -684,7 +684,7 @@ namespace zenterex
 			return remote_procedure( opcode , ref input , ref output );
 		}
 
-		private EDAM_STATUS process_three_param_no_return( int opcode , int one , int two , int three )
+		private ZENTEREX_STATUS process_three_param_no_return( int opcode , int one , int two , int three )
 		{
 			container input = new container();
 			container output = new container();
@@ -785,7 +785,7 @@ namespace zenterex
 	/////////////////////////////////////////////////////////////////////////////////
 		public List<int> get_ctrl_list() 
 		{
-			EDAM_STATUS temp;
+			ZENTEREX_STATUS temp;
 
 			List<int> ret = new List<int>();
 			container input = new container();
@@ -793,7 +793,7 @@ namespace zenterex
 
 			temp = remote_procedure( 268500993, ref input, ref output );
 
-			if( temp == EDAM_STATUS.EDAM_STATUS_SUCCESS )
+			if( temp == ZENTEREX_STATUS.ZENTEREX_STATUS_SUCCESS )
 			{
 				// The payload is expected as the first output element, a byte block holding a
 				// count followed by that many controller numbers. This is read only on success;
@@ -855,7 +855,7 @@ namespace zenterex
 	/////////////////////////////////////////////////////////////////////////////////
 		public ctrl_info get_ctrl_info( int ctrl ) 
 		{
-			EDAM_STATUS temp;
+			ZENTEREX_STATUS temp;
 
 			ctrl_info ret = new ctrl_info();
 			container input = new container();
@@ -864,7 +864,7 @@ namespace zenterex
 			input.add( ctrl );
 
 			temp = remote_procedure( 268566529, ref input, ref output );
-			if( temp == EDAM_STATUS.EDAM_STATUS_SUCCESS )
+			if( temp == ZENTEREX_STATUS.ZENTEREX_STATUS_SUCCESS )
 			{
 				// Decoding happens only on success. On failure throw_exception below throws, so a
 				// partly filled ctrl_info is never returned.
@@ -1122,7 +1122,7 @@ namespace zenterex
 	/////////////////////////////////////////////////////////////////////////////////
 		public void make_dedicated_hotspare( int ctrl, int pd_no , List<int> ar_no_list ) 
 		{
-			EDAM_STATUS temp;
+			ZENTEREX_STATUS temp;
 
 			// num is sent ahead of the array list so the server knows how many array numbers
 			// follow. An empty list sends a count of zero and an empty int block.
@@ -1375,7 +1375,7 @@ namespace zenterex
 	/////////////////////////////////////////////////////////////////////////////////
 		public config get_config( int ctrl ) 
 		{
-			EDAM_STATUS temp;
+			ZENTEREX_STATUS temp;
 
 			config ret = new config();
 			container input = new container();
@@ -1384,7 +1384,7 @@ namespace zenterex
 			input.add( ctrl );
 
 			temp = remote_procedure( 272629762, ref input, ref output );
-			if( temp == EDAM_STATUS.EDAM_STATUS_SUCCESS )
+			if( temp == ZENTEREX_STATUS.ZENTEREX_STATUS_SUCCESS )
 			{
 				block_byte_array block = output.elements[0] as block_byte_array;
 				byte[] elements = block.ar.ToArray();
@@ -1444,7 +1444,7 @@ namespace zenterex
 	/////////////////////////////////////////////////////////////////////////////////
 		public server_info get_server_info()
 		{
-			EDAM_STATUS temp;
+			ZENTEREX_STATUS temp;
 
 			container input = new container();
 			container output = new container();
@@ -1454,7 +1454,7 @@ namespace zenterex
 			// each as one int, and a counted list of IPv6 addresses, each as a binary block.
 			temp = remote_procedure( 268500995, ref input, ref output );
 
-			if( temp == EDAM_STATUS.EDAM_STATUS_SUCCESS )
+			if( temp == ZENTEREX_STATUS.ZENTEREX_STATUS_SUCCESS )
 			{
 				block_byte_array block = output.elements[0] as block_byte_array;
 				byte[] elements = block.ar.ToArray();

@@ -81,7 +81,7 @@ namespace zenterex
         /// with the length field; on error, output may already hold the fields read before the
         /// check.
         /// </summary>
-        public EDAM_STATUS conv_rcv_bin_to_packet(byte[] input, ref packet_info output)
+        public ZENTEREX_STATUS conv_rcv_bin_to_packet(byte[] input, ref packet_info output)
         {
             int buff_size             = input.Length;
             int body_length           = 0;
@@ -107,7 +107,7 @@ namespace zenterex
             if (name != "EDAMSV")
             {
                 //コレ想定と全然違うな
-                return EDAM_STATUS.EDAM_STATUS_ERROR;
+                return ZENTEREX_STATUS.ZENTEREX_STATUS_ERROR;
             }
             count += 8;
 
@@ -132,7 +132,7 @@ namespace zenterex
                 // Total must equal header plus body, e.g. a 12-byte body needs exactly 44 bytes; a
                 // 32-byte frame with length 0 is valid. The size is checked before ret_code and
                 // the body are read.
-                return EDAM_STATUS.EDAM_STATUS_ERROR;
+                return ZENTEREX_STATUS.ZENTEREX_STATUS_ERROR;
             }
 
             Array.Copy(input, count, data, 0, 4);
@@ -148,10 +148,10 @@ namespace zenterex
                 count++;
             }
 
-            return EDAM_STATUS.EDAM_STATUS_SUCCESS;
+            return ZENTEREX_STATUS.ZENTEREX_STATUS_SUCCESS;
         }
 
-        public EDAM_STATUS conv_rcv_packet_to_container(packet_info input, ref container output)
+        public ZENTEREX_STATUS conv_rcv_packet_to_container(packet_info input, ref container output)
         {
             // Turns the body into container blocks, chosen by op_code.
             byte_array_parser parser;
@@ -164,7 +164,7 @@ namespace zenterex
             {
                 // An empty body returns success before op_code is checked, so even unknown codes
                 // pass and nothing is added to output.
-                return EDAM_STATUS.EDAM_STATUS_SUCCESS;
+                return ZENTEREX_STATUS.ZENTEREX_STATUS_SUCCESS;
             }
 
             // The cast throws InvalidCastException unless body.data is a List<byte>.
@@ -195,7 +195,7 @@ namespace zenterex
                     {
                         // Allocation failure is reported as an error status instead of an
                         // exception.
-                        return EDAM_STATUS.EDAM_STATUS_ERROR;
+                        return ZENTEREX_STATUS.ZENTEREX_STATUS_ERROR;
                     }
 
                     parser.get_binary(ref out_bin);
@@ -238,15 +238,15 @@ namespace zenterex
                 default:
 
                     //想定してないコマンド
-                    return EDAM_STATUS.EDAM_STATUS_ERROR;
+                    return ZENTEREX_STATUS.ZENTEREX_STATUS_ERROR;
             }
 
-            return EDAM_STATUS.EDAM_STATUS_SUCCESS;
+            return ZENTEREX_STATUS.ZENTEREX_STATUS_SUCCESS;
             
         }
 
 
-        public EDAM_STATUS conv_snd_container_to_packet(int opecode, ref packet_info output, container input)
+        public ZENTEREX_STATUS conv_snd_container_to_packet(int opecode, ref packet_info output, container input)
         {
             //opecodeだけは別で指定できるらしい。
             output.op_code = opecode;
@@ -362,10 +362,10 @@ namespace zenterex
 
                 //どれにも当てはまらない
                 default:
-                    return EDAM_STATUS.EDAM_STATUS_ERROR;
+                    return ZENTEREX_STATUS.ZENTEREX_STATUS_ERROR;
             }
 
-            return EDAM_STATUS.EDAM_STATUS_SUCCESS;
+            return ZENTEREX_STATUS.ZENTEREX_STATUS_SUCCESS;
         }
     }
 }
