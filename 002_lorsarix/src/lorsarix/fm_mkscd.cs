@@ -161,7 +161,7 @@ namespace lorsarix {
                 uc_mkscd2.Visible = false;
                 button_mkscd_back.Enabled = false;
                 button_mkscd_cancel.Enabled = true;
-                button_mkscd_next.Enabled = true;
+                button_mkscd_next.Enabled = false;
                 button_mkscd_back.Visible = false;
                 button_mkscd_cancel.Visible = true;
                 button_mkscd_next.Visible = true;
@@ -176,7 +176,7 @@ namespace lorsarix {
                 }
                 if (all_pd_max < 1) {
                     //使用可能なPDが存在しない場合
-                    msg_system.msg_box((int)msg_windows.message_code.MODE_SELECT_NOT_FOUND);
+                    msg_system.msg_box(5531);//ERR_MKSCD_NOPD
                     // Closes the wizard straight from Load after the message, so no page is shown.
                     this.Dispose();
                 } else {
@@ -188,7 +188,7 @@ namespace lorsarix {
                 throw;
             } catch (Exception exobj) {
                 //その他エラー
-                msg_system.msg_box((int)msg_windows.message_code.ILG_VIEW_ERR, exobj.ToString());
+                msg_system.msg_box(5528, exobj.ToString());//ERR_MKSCD
                 // Any other load failure also closes the wizard after reporting it.
                 this.Dispose();
             }
@@ -247,7 +247,7 @@ namespace lorsarix {
                     // from SubItems[2].
                     string[] pd_arr = new string[] { name_str, size_str, System.Convert.ToString(all_pd_items[all_pd_idx][i].pd_no) };
                     //エラー状態の物理ドライブ、または寿命残量が0の場合はfalseにする
-                    bool check_version = all_pd_items[all_pd_idx][i].state == 0 || (all_pd_items[all_pd_idx][i].support_ssd_endurance == (int)ZENTEREX_BOOLEAN_STATUS_TYPE.B_SUPPORT && all_pd_items[all_pd_idx][i].endurance_remaining == 0)? false : true;
+                    bool check_version = all_pd_items[all_pd_idx][i].state == 0 || (all_pd_items[all_pd_idx][i].support_ssd_endurance == 2 && all_pd_items[all_pd_idx][i].endurance_remaining == 0)? false : true;
                     //リストビューに項目を追加する
                     ListViewItem pd_litem = new ListViewItem(pd_arr, check_version? 1 : 0);
                     // Drives in an error state or with no endurance left are still listed; only
@@ -264,8 +264,8 @@ namespace lorsarix {
         /// <param name="e">EventArgs、　($inheritdoc).</param>
         private void listView_mkscd_ItemChecked(object sender, System.EventArgs e) {
             //チェックされた項目の有無に応じて次へボタンを切り替える
-            if (uc_mkscd1.listView_ucmkscd1.CheckedItems.Count > 0) {
-                // Next depends on there being at least one checked drive.
+            if (uc_mkscd1.listView_ucmkscd1.CheckedItems.Count >= cfu.check_min_pds_raid_level(ctrlinfo, 2)) {
+                // Next depends on there being enough checked drives for RAID 1.
                 button_mkscd_next.Enabled = true;
             } else {
                 button_mkscd_next.Enabled = false;
@@ -299,25 +299,25 @@ namespace lorsarix {
                 add_ar.pd_list.Add(System.Convert.ToInt32(uc_mkscd1.listView_ucmkscd1.CheckedItems[i].SubItems[2].Text));
             }
             //省電力化設定
-            add_ar.power_save_mode = (int)PD_POWER_SAVE_MODE.GROUP;
+            add_ar.power_save_mode = 5;
             //アレイタイプ
-            add_ar.array_type = (int)PD_ARRAY_TYPE.READY_SSD;
+            add_ar.array_type = 2;//SSD cache
             //LD番号
             add_ld.ld_no = make_ld_no;
             //RAIDレベル
-            add_ld.raid_level = (int)RAID_LEVEL_LIST.RAID1;
+            add_ld.raid_level = 2;//RAID 1
             //キャッシュ設定取得
             add_ld.cache_mode = ctx.ctrl_info_cache[node.ctrlno].default_cache_mode;
             //Stripeサイズ
             add_ld.stripe_size = ctx.ctrl_info_cache[node.ctrlno].default_stripe_size;
             //初期化取得
-            add_ld.init_mode = (int)LD_INIT_MODE.FULL_BOOT;
+            add_ld.init_mode = 2;//full
             //スパンリスト
             add_ld.span_list.Add(add_span);
             //ownerToDisplay属性
-            add_ld.ld_type = (int)BIT_LD_BYTE_VALUE.OWNER_TO_DISPLAY;
+            add_ld.ld_type = 2;//SSD cache
             // Uses the same power save mode as the array config.
-            add_ld.power_save_mode = (int)PD_POWER_SAVE_MODE.GROUP;
+            add_ld.power_save_mode = 5;
             // The LD finds its array through the span array_no, which was taken from the same cfg
             // as the array number.
             build_config.array_config_list.Add(add_ar);
@@ -360,20 +360,20 @@ namespace lorsarix {
                 app.logic.clear_cache_tree_ope();
                 app.viewctrl.form_main.Cursor = Cursors.Default;
                 //エラー発生直後に連打操作による再ログインが失敗することの対応策
-                PostMessage(app.viewctrl.form_main.Handle.ToInt32(), (int)WM.USER_ALL, 0, 0);
+                PostMessage(app.viewctrl.form_main.Handle.ToInt32(), 32771, 0, 0);
                 //ウィンドウを閉じる
                 progress_form.Dispose();
                 this.Dispose();
             }catch(exception exobj){
                 //edameventerrorからのエラー
-                msg_system.msg_box((Int32)msg_windows.message_code.MKSPAN_ERR, exobj.ToString());
+                msg_system.msg_box(5528, exobj.ToString());
                 app.viewctrl.form_main.Cursor = Cursors.Default;
                 //ウィンドウを閉じる
                 progress_form.Dispose();
                 this.Dispose();
             }catch(Exception exobj){
                 //その他エラー
-                msg_system.msg_box((Int32)msg_windows.message_code.MKSPAN_ERR, exobj.ToString());
+                msg_system.msg_box(5528, exobj.ToString());
                 // Reached for anything not matched by the catch blocks above.
                 app.viewctrl.form_main.Cursor = Cursors.Default;
                 //ウィンドウを閉じる
@@ -479,7 +479,7 @@ namespace lorsarix {
                     min_size.ToString("#,0.000") + "GB"
                 };
                 uc_mkscd2.listView_mkscd2.Items.Clear();
-                uc_mkscd2.listView_mkscd2.Items.Add(new ListViewItem(check_status, (int)check_status_icon_mark.BLANK));
+                uc_mkscd2.listView_mkscd2.Items.Add(new ListViewItem(check_status, 0));
             }
         }
         
