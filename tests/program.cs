@@ -76,7 +76,8 @@ public class program : IDisposable
 		wait_until(() => (box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Visible)) != null);
 		return ui(() => {
 			string text = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
-			Button button = box.Controls.OfType<Button>().FirstOrDefault(b => b.DialogResult == answer);
+			// Mono's Yes button carries no DialogResult: it is found by its text.
+			Button button = box.Controls.OfType<Button>().FirstOrDefault(b => b.DialogResult == answer || b.Text.Replace("&", "") == answer.ToString());
 			if (button != null) button.PerformClick(); else box.Close();
 			return text;
 		});
