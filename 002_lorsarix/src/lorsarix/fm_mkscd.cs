@@ -178,7 +178,7 @@ namespace lorsarix {
                     //使用可能なPDが存在しない場合
                     msg_system.msg_box(5531);//ERR_MKSCD_NOPD
                     // Closes the wizard straight from Load after the message, so no page is shown.
-                    this.Dispose();
+                    this.Close();
                 } else {
                     //シンプルRAID構築ウィザードを表示
                     view_mkscd_wizard();
@@ -190,7 +190,7 @@ namespace lorsarix {
                 //その他エラー
                 msg_system.msg_box(5528, exobj.ToString());//ERR_MKSCD
                 // Any other load failure also closes the wizard after reporting it.
-                this.Dispose();
+                this.Close();
             }
         }
 

@@ -104,7 +104,7 @@ namespace lorsarix{
                 // built and the dialog closes.
                 if(max_pd_num < cfu.check_min_pds_raid_level(ctrlinfo, 2)){
                     msg_system.msg_box(5530);//Physical Device is not enough.
-                    this.Dispose();
+                    this.Close();
                     return;
                 }else if (max_pd_num >= cfu.check_min_pds_raid_level(ctrlinfo, 3)){
                     // With RAID 5 support both levels are listed and RAID 5 is preselected.
@@ -121,14 +121,14 @@ namespace lorsarix{
                     uc_simpleld1.comboBox_simpleld1.Text = raid_levels[0];
                 }else{
                     msg_system.msg_box(5530);//Physical Device is not enough.
-                    this.Dispose();
+                    this.Close();
                     return;
                 }
             }catch(zenterex.socket_timeout_exception){
                 throw;
             }catch (Exception ex){
                 msg_system.msg_box(5511, ex.ToString());
-                this.Dispose();
+                this.Close();
             }
         }
         /// <summary>
