@@ -91,6 +91,8 @@ namespace lorsarix
         {
             form_diskarray = new fm_diskarray(this.app, this, modify_reg_cfg, group_list);
             form_diskarray.ShowDialog();
+            // Under Mono a dialog that ends with Dispose() leaves the form below it disabled.
+            form_registld.Enabled = true;
         }
 
         public void close_form_diskarray()
@@ -102,6 +104,7 @@ namespace lorsarix
         {
             form_registld = new fm_registld(app,this);
             form_registld.ShowDialog();
+            form_customld.Enabled = true;
         }
 
         public void close_view_form_registld()

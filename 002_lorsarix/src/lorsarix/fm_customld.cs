@@ -35,7 +35,7 @@ namespace lorsarix
             }
             catch (Exception ex)
             {
-                msg_system.msg_box(5521, ex.ToString());
+                msg_system.msg_box(ZENTEREX_CONST.ERR_CUSTOM_LOAD, ex.ToString());
                 ctmld.close_form_customld();
             }
         }
@@ -60,7 +60,7 @@ namespace lorsarix
             }
             catch (Exception ex)
             {
-                msg_system.msg_box(5523, ex.ToString());
+                msg_system.msg_box(ZENTEREX_CONST.ERR_REG_LD, ex.ToString());
                 ctmld.close_form_customld();
             }
         }
@@ -89,7 +89,7 @@ namespace lorsarix
             catch (update_exception ex)
             {
                 app.cache.update_cache();
-                msg_system.msg_box(5522, ex.ToString());
+                msg_system.msg_box(ZENTEREX_CONST.ERR_CUSTOM_ADD_CFG, ex.ToString());
                 app.viewctrl.form_main.Cursor = Cursors.Default;
                 ctmld.close_form_customld();
             }
@@ -97,26 +97,25 @@ namespace lorsarix
             {
                 app.logic.clear_cache_tree_ope();
                 app.viewctrl.form_main.Cursor = Cursors.Default;
-                PostMessage(app.viewctrl.form_main.Handle.ToInt32(), 32771, 0, 0);
+                PostMessage(app.viewctrl.form_main.Handle.ToInt32(), ZENTEREX_CONST.SYSTEM_OS_FATAL_DLG_BY_EVENT_MESSAGE, 0, 0);
                 ctmld.close_form_customld();
             }
             catch (zenterex.exception ex)
             {
-                // -1000: the controller has no room for more drives in use.
-                if (ex.retcode == -1000)
+                if (ex.retcode == ZENTEREX_CONST.ZENTEREX_STATUS_MAX_PDS_IN_ARRAY)
                 {
-                    msg_system.msg_box(5527);
+                    msg_system.msg_box(ZENTEREX_CONST.ERR_MAX_PDS_IN_MKLDC);
                 }
                 else
                 {
-                    msg_system.msg_box(5522, ex.ToString());
+                    msg_system.msg_box(ZENTEREX_CONST.ERR_CUSTOM_ADD_CFG, ex.ToString());
                 }
                 app.viewctrl.form_main.Cursor = Cursors.Default;
                 ctmld.close_form_customld();
             }
             catch (Exception ex)
             {
-                msg_system.msg_box(5522, ex.ToString());
+                msg_system.msg_box(ZENTEREX_CONST.ERR_CUSTOM_ADD_CFG, ex.ToString());
                 app.viewctrl.form_main.Cursor = Cursors.Default;
                 ctmld.close_form_customld();
             }

@@ -308,6 +308,14 @@ namespace lorsarix
                             ZENTEREX_CONST.ERR_STOP_BUZZ_LOGIC, ZENTEREX_CONST.ERR_STOP_BUZZ));
                     // create LD wizards
                     add_menu("menu_create_ld_simple", () => show_dialog(() => new fm_simpleld(app), ZENTEREX_CONST.ERR_MAKE_LD_SIMPLE));
+                    // The custom wizard is the advanced configuration (msg_system 5530); custom_ld shows its own dialog.
+                    if (app.logic.run_mode())
+                        add_menu("menu_create_ld_custom", () => {
+                            try { new custom_ld(app); }
+                            catch (zenterex.socket_timeout_exception ex) { socket_timeout(ex); }
+                            catch (Exception ex) { msg_system.msg_box(ZENTEREX_CONST.ERR_MAKE_LD_CUSTOM, ex.ToString()); }
+                            finally { this.Enabled = true; }
+                        });
                     if (app.logic.run_mode() && ctrl.support_premium_feature == 2 && (ctrl.activated_premium_feature & CODE.PREMIUM_FEATURE_SSD_CACHE) != 0)
                         add_menu("menu_create_scd", () => show_dialog(() => new fm_mkscd(app), ZENTEREX_CONST.ERR_MKSCD));
                     break;
