@@ -1,8 +1,8 @@
 #!/usr/bin/env bash
 # Installs what is missing (Debian), builds the program, the stand-in server and the tests, and runs
-# all tests under a virtual X display, one test class to a process: Mono's X11 driver now and then
-# crashes or hangs a process that has run many UI threads, so a class whose process dies without a
-# test result is run once more.
+# all tests under a virtual X display, one test to a process: Mono's X11 driver now and then crashes
+# or hangs a process that has run many UI threads, so a test whose process dies without a result is
+# run again, up to three times in all.
 set -euo pipefail
 cd "$(dirname "$0")"
 need=""
@@ -16,17 +16,19 @@ if [ -n "$need" ]; then
 	DEBIAN_FRONTEND=noninteractive apt-get install -y $need
 fi
 dotnet build tests/lorsarix.tests.csproj
+run() { timeout 300 xvfb-run -a -s "-screen 0 1280x1024x24" dotnet test tests/lorsarix.tests.csproj --no-build "$@" 2>&1 || true; }
 passed=0 failed=0
-for class in $(grep -ho '^public class [a-z0-9_]*_test' tests/*.cs | awk '{print $3}'); do
-	for try in 1 2; do
-		out=$(timeout 300 xvfb-run -a -s "-screen 0 1280x1024x24" dotnet test tests/lorsarix.tests.csproj --no-build \
-			--filter "FullyQualifiedName~$class" 2>&1) || true
+for test in $(run --list-tests | grep -oE '^    [a-z0-9_]+\.[a-z0-9_]+' | sort -u); do
+	for try in 1 2 3; do
+		out=$(run --filter "FullyQualifiedName=$test")
 		summary=$(grep -E '^(Passed|Failed)!' <<<"$out" || true)
+		grep -q 'Test Run Aborted' <<<"$out" && summary=""
 		[ -n "$summary" ] && break
-		echo "$class: the test process ended without a result; running it again"
+		echo "$test: the test process ended without a result; running it again"
 	done
-	echo "$out" | grep -E '^\s+Failed |Error Message|^(Passed|Failed)!' -A3 | grep -v '^--$' || true
+	grep -E '^\s+Failed |Error Message' -A3 <<<"$out" | grep -v '^--$' || true
 	p=$(grep -oP 'Passed:\s+\K[0-9]+' <<<"$summary" || echo 0); f=$(grep -oP 'Failed:\s+\K[0-9]+' <<<"$summary" || echo 1)
+	echo "$test: $p passed, $f failed"
 	passed=$((passed + p)); failed=$((failed + f))
 done
 echo "$passed passed, $failed failed"
