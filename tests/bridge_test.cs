@@ -216,9 +216,11 @@ public class bridge_test : IDisposable
 	}
 
 	[Theory]
-	[InlineData( 3 , "EDAMSV" )]
-	[InlineData( 2 , "EDAMXX" )]
-	public void reply_of_other_version_or_signature_refused( int major , string name )
+	[InlineData( 3 , "EDAMSV" , 8 , 40 )]
+	[InlineData( 2 , "EDAMXX" , 8 , 40 )]
+	[InlineData( 2 , "EDAMSV" , int.MaxValue - 32 , 40 )]	// a body far past any reply
+	[InlineData( 2 , "EDAMSV" , 8 , 20 )]	// the server closes within the header
+	public void reply_of_other_version_or_signature_too_long_or_cut_short_refused( int major , string name , int length , int sent )
 	{
 		TcpListener fake = new TcpListener( IPAddress.Loopback , 0 );
 		fake.Start();
@@ -238,20 +240,30 @@ public class bridge_test : IDisposable
 				rep.AddRange( Encoding.ASCII.GetBytes( name.PadRight( 8 , '\0' ) ) );
 				put( 7 );
 				rep.AddRange( req.Skip( 20 ).Take( 4 ) );	// op_code echoed
-				put( 8 );
+				put( length );
 				put( 0 );
 				put( 1 );
 				put( CTRL );
-				s.Send( rep.ToArray() );
-				s.Receive( new byte[1] );
+				s.Send( rep.Take( sent ).ToArray() );
+				if( sent == rep.Count ) s.Receive( new byte[1] );
 			}
 		} );
 		bridge fb = new bridge();
 		fb.setup( "127.0.0.1" , ((IPEndPoint)fake.LocalEndpoint).Port );
+		fb.set_timeout( 10 );	// a reply the client waits for in vain fails as a timeout, not as refused
 		exception e = Assert.Throws<exception>( () => fb.get_ctrl_list() );
 		Assert.Equal( 0 , e.retcode );
 		Assert.Equal( 0 , fb.get_sys_count() );
 		fb.destroy();
 		fake.Stop();
+	}
+
+	[Fact]
+	public void frame_shorter_than_the_header_refused()
+	{
+		byte[] frame = new byte[24];
+		Encoding.ASCII.GetBytes( "EDAMSV" ).CopyTo( frame , 8 );
+		packet_info p = new packet_info();
+		Assert.Equal( ZENTEREX_STATUS.ZENTEREX_STATUS_ERROR , new packet_util().conv_rcv_bin_to_packet( frame , ref p ) );
 	}
 }

@@ -116,6 +116,7 @@ public class wizard_simple_test
 			p.ui(() => {
 				var uc = page<uc_mkscd1>(w);
 				Assert.Equal("SAS-SSD", uc.comboBox_cs_mkscd1.SelectedItem);
+				Assert.False(w.button_mkscd_next.Enabled);	// no SSD checked yet
 				check(uc.listView_ucmkscd1, 8);
 				Assert.False(w.button_mkscd_next.Enabled);	// one SSD is no RAID 1
 				check(uc.listView_ucmkscd1, 8, 9);

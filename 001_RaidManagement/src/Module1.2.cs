@@ -872,7 +872,7 @@ internal partial class Module1
 		{
 			_invalid_parameter_noinfo();
 		}
-		return *(int*)((byte*)self + 4) != *(int*)((byte*)_Right + 4);
+		return *(int*)((byte*)self + 4) == *(int*)((byte*)_Right + 4);
 	}
 
 	internal unsafe static BlockVectorIterator* ConstructBlocksIterator(BlockVectorIterator* self, blocks_info* _Ptr, std._Container_base* _Pvector)

@@ -157,7 +157,7 @@ internal partial class Module1 {
         uint raw = (uint)(*(int*)slot);
         if (raw != 0u) {
             nint pointer = new System.IntPtr(raw);
-            return (System.ValueType)System.Runtime.InteropServices.GCHandle.FromIntPtr(pointer);
+            return (System.ValueType)System.Runtime.InteropServices.GCHandle.FromIntPtr(pointer).Target;
         }
         return null;
     }

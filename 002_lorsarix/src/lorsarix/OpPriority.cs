@@ -41,7 +41,7 @@ namespace lorsarix
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return this.priority.GetHashCode();
         }
 
         public override string ToString()

@@ -34,7 +34,7 @@ namespace lorsarix
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return this.time.GetHashCode();
         }
 
         /// <summary>

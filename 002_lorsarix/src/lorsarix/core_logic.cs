@@ -743,12 +743,12 @@ namespace lorsarix
         }
 
         /// <summary>
-        /// Decodes as UTF-8 with no NUL trimming, so any padding bytes remain in the returned name.
+        /// Decodes as UTF-8 and drops the NUL padding after the name.
         /// </summary>
         public string chg_hostname(byte[] byte_code)
         {
             return
-            System.Text.Encoding.UTF8.GetString(byte_code);
+            System.Text.Encoding.UTF8.GetString(byte_code).TrimEnd('\0');
         }
 
     }   //End of class core_logic

@@ -29,10 +29,13 @@ namespace lorsarix{
 							app.start();
 						}
 						catch(socket_exception)	{
-							throw new socket_exception();
+							throw;
 						}
-						catch{
-							throw new failstart_exception();
+						catch(zenterex.socket_timeout_exception)	{
+							throw;
+						}
+						catch(Exception x){
+							throw new failstart_exception(x);
 						}
 
 						app.MainForm = (System.Windows.Forms.Form)app.viewctrl.form_main;

@@ -6,9 +6,10 @@ namespace lorsarix
     public class failstart_exception : Exception
     {
         /// <summary>
-        /// Has no message or inner exception. Only the type tells callers what failed.
+        /// Has no message of its own; the type tells callers what failed and the inner exception
+        /// why.
         /// </summary>
-        public failstart_exception()
+        public failstart_exception(Exception inner) : base(null, inner)
         {
         }
     }

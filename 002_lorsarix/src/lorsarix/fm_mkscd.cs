@@ -233,8 +233,10 @@ namespace lorsarix {
         /// $add_pd_list SSDのセクタサイズに基づいて、リストビューに一覧表示.
         /// </summary>
         private void add_pd_list_from_type() {
-            // Cleared on every call because both combo boxes trigger a rebuild.
+            // Cleared on every call because both combo boxes trigger a rebuild; no drive is
+            // checked then, so Next waits for new checks.
             uc_mkscd1.listView_ucmkscd1.Items.Clear();
+            button_mkscd_next.Enabled = false;
             int all_pd_idx = cfu.pd_items_index(uc_mkscd1.comboBox_cs_mkscd1.SelectedItem.ToString(), uc_mkscd1.comboBox_SectorFormat.SelectedItem.ToString());
             if (all_pd_idx != -1) {
                 //ブロックサイズ除算値

@@ -1002,8 +1002,8 @@ namespace lorsarix
 								// group.
 								ctm_nodetag ga_tag = default(ctm_nodetag);
 								ga_tag.type = 3; //Declare the node type as group
-								ga_node.Tag = ga_tag;
 								ga_tag.sub_no = group_num;
+								ga_node.Tag = ga_tag;
 								int group_status = -1;
 								foreach (zenterex.array_config ar in group)
 								{
@@ -1403,8 +1403,9 @@ namespace lorsarix
 				{
 					try
 					{
-						// Text that is not a number is replaced by the maximum.
+						// Text that is not a number, or is past the int range, is replaced by the maximum.
 						System.Convert.ToUInt32(this.uc_registld3.textBox_registld3_capa.Text);
+						System.Convert.ToInt32(this.uc_registld3.textBox_registld3_capa.Text);
 					}
 					catch
 					{

@@ -115,6 +115,10 @@ namespace lorsarix{
                     }else if(ctrlinfo.support_raid_1 == 2){
                         uc_simpleld1.comboBox_simpleld1.Items.Add(raid_levels[0]);
                         uc_simpleld1.comboBox_simpleld1.Text = raid_levels[0];
+                    }else{
+                        msg_system.msg_box(5530);//Physical Device is not enough.
+                        this.Close();
+                        return;
                     }
                 }else if (ctrlinfo.support_raid_1 == 2){
                     uc_simpleld1.comboBox_simpleld1.Items.Add(raid_levels[0]);

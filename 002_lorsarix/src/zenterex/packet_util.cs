@@ -77,9 +77,9 @@ namespace zenterex
         }
 
         /// <summary>
-        /// Parses a received frame. Returns error if the name is not EDAMSV or the size disagrees
-        /// with the length field; on error, output may already hold the fields read before the
-        /// check.
+        /// Parses a received frame. Returns error if the frame is shorter than the header, the name
+        /// is not EDAMSV or the size disagrees with the length field; on error, output may already
+        /// hold the fields read before the check.
         /// </summary>
         public ZENTEREX_STATUS conv_rcv_bin_to_packet(byte[] input, ref packet_info output)
         {
@@ -88,6 +88,11 @@ namespace zenterex
             int count                 = 0;
 
             byte[] data = new byte[4];
+
+            if (buff_size < 32)
+            {
+                return ZENTEREX_STATUS.ZENTEREX_STATUS_ERROR;
+            }
 
             Array.Copy(input, count, data, 0, 4);
             Array.Reverse(data);

@@ -11,6 +11,8 @@ namespace zenterex
 
         private int timeout_count;
         private Socket sock;
+        // 受信ボディの上限（最大の応答であるコントローラ構成情報よりも十分大きい値）
+        private const int max_body_size = 16 * 1024 * 1024;
 
         public socket_util()
         {
@@ -132,7 +134,7 @@ namespace zenterex
                     else
                         if (so.errcode == -2)       // 正常終了
                         {
-                            throw new Exception();
+                            throw new Exception(so.exp.Message, so.exp);
                         }
                         else if (so.errcode != 0)
                         {
@@ -189,7 +191,7 @@ namespace zenterex
             Array.Reverse(outVal);
             recv_body_size = BitConverter.ToInt32(outVal, 0);
 
-            if (recv_body_size < 0 || recv_body_size > int.MaxValue - 32)
+            if (recv_body_size < 0 || recv_body_size > max_body_size)
             {
                 buf = new byte[0];
                 return ZENTEREX_STATUS.ZENTEREX_STATUS_ERROR;
@@ -251,7 +253,7 @@ namespace zenterex
                     else
                         if (so.errcode == -2)       // 正常終了（非同期受信終了）
                         {
-                            throw new Exception();
+                            throw new Exception(so.exp.Message, so.exp);
                         }
                         else if (so.errcode != 0)
                         {
@@ -302,6 +304,7 @@ namespace zenterex
             }
 
             buf = head_buf;
+            so.evt.Close();
 
             return ZENTEREX_STATUS.ZENTEREX_STATUS_SUCCESS;
         }
@@ -320,6 +323,8 @@ namespace zenterex
                 int receive_size = receive_socket.EndReceive(ar);
 
                 so.bytes += receive_size;
+                // 0バイト受信は相手側の切断
+                if (receive_size == 0) so.errcode = WinError.SOCKET_ERROR;
 
             }
             catch (SocketException se)
@@ -329,6 +334,7 @@ namespace zenterex
             catch (Exception exp)
             {
                 so.errcode = -2;
+                so.exp = exp;
             }
             finally
             {
@@ -392,7 +398,7 @@ namespace zenterex
                     else
                         if (so.errcode == -2)       // 正常終了（非同期送信終了）
                     {
-                        throw new Exception();
+                        throw new Exception(so.exp.Message, so.exp);
                     }
                     else if (so.errcode != 0)
                     {
@@ -438,6 +444,7 @@ namespace zenterex
                     }
                 }
             }
+            so.evt.Close();
             return ZENTEREX_STATUS.ZENTEREX_STATUS_SUCCESS;
         }
 
@@ -462,6 +469,7 @@ namespace zenterex
             catch (Exception exp)
             {
                 so.errcode = -2;
+                so.exp = exp;
             }
             finally
             {
@@ -535,6 +543,8 @@ namespace zenterex
             // 送受信の完了を通知するオブジェクト
             public ManualResetEvent evt = new ManualResetEvent(false);
             public int errcode;
+            // errcode -2 の原因となった例外
+            public Exception exp;
         }
     }
 }
