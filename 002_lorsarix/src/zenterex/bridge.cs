@@ -172,8 +172,8 @@ namespace zenterex
 			// Only protocol version 2.0 replies are accepted; a reply with any other major or
 			// minor number is reported as a generic error before its return code or payload is
 			// looked at.
-			if( response.major != 2 ||
-				response.minor != 0 )
+			if( response.major != ZENTEREX_PACKET.PROTOCOL_VER_MAJOR ||
+				response.minor != ZENTEREX_PACKET.PROTOCOL_VER_MINOR )
 			{
 				return ZENTEREX_STATUS.ZENTEREX_STATUS_ERROR;
 			}
@@ -187,20 +187,20 @@ namespace zenterex
 			}
 
 			// RPCの返り値をステータスに変換して返す
-			if (response.ret_code != 0)
+			if (response.ret_code != ERR.ERR_SUCCESS)
 			{
 				// 1対1に感じで対応しています
 				switch ( response.ret_code )
 				{
-					case 1:
+					case ERR.ERR_UPDATED:
 						return ZENTEREX_STATUS.ZENTEREX_STATUS_CONSISTENCY_ERROR;
-					case 17:
+					case ERR.ERR_MAX_PDS_IN_ARRAY:
 						return ZENTEREX_STATUS.ZENTEREX_STATUS_MAX_PDS_IN_ARRAY;
-					case 16:
+					case ERR.ERR_MAX_ARRAYS_DEDICATED:
 						return ZENTEREX_STATUS.ZENTEREX_STATUS_MAX_ARRAYS_DEDICATED;
-					case 19:
+					case ERR.ERR_PARTITION_EXISTS:
 						return ZENTEREX_STATUS.ZENTEREX_STATUS_LD_HAS_PARTITION;
-					case 65538:
+					case ERR.ERR_SYSTEM_OS_FATAL:
 						return ZENTEREX_STATUS.ZENTEREX_STATUS_SYSTEM_OS_FATAL;
 					default:
 						return ZENTEREX_STATUS.ZENTEREX_STATUS_ERROR;
@@ -767,7 +767,7 @@ namespace zenterex
 		public void set_ptrl_read_status( int ctrl_no , int status )
 		{
 			// Sends the controller number and the new status. Any non-success reply is thrown.
-			throw_exception( process_two_param_no_return( 268566535 , ctrl_no , status ));
+			throw_exception( process_two_param_no_return( OPCODE.OPCODE_SET_PTRL_READ_STATUS , ctrl_no , status ));
 		}
 
 
@@ -791,7 +791,7 @@ namespace zenterex
 			container input = new container();
 			container output = new container();
 
-			temp = remote_procedure( 268500993, ref input, ref output );
+			temp = remote_procedure( OPCODE.OPCODE_GET_CTRL_LIST, ref input, ref output );
 
 			if( temp == ZENTEREX_STATUS.ZENTEREX_STATUS_SUCCESS )
 			{
@@ -836,7 +836,7 @@ namespace zenterex
 	/////////////////////////////////////////////////////////////////////////////////
 		public void rescan() 
 		{
-			throw_exception( process_no_param_no_return( 268500994 ));
+			throw_exception( process_no_param_no_return( OPCODE.OPCODE_RESCAN ));
 		}
 
 
@@ -863,7 +863,7 @@ namespace zenterex
 
 			input.add( ctrl );
 
-			temp = remote_procedure( 268566529, ref input, ref output );
+			temp = remote_procedure( OPCODE.OPCODE_GET_CTRL_INFO, ref input, ref output );
 			if( temp == ZENTEREX_STATUS.ZENTEREX_STATUS_SUCCESS )
 			{
 				// Decoding happens only on success. On failure throw_exception below throws, so a
@@ -896,7 +896,7 @@ namespace zenterex
 	/////////////////////////////////////////////////////////////////////////////////
 		public void set_alarm_status( int ctrl, int status ) 
 		{
-			throw_exception( process_two_param_no_return( 268566530, ctrl , status ));
+			throw_exception( process_two_param_no_return( OPCODE.OPCODE_SET_ALARM_STATUS, ctrl , status ));
 		}
 
 	/////////////////////////////////////////////////////////////////////////////////
@@ -913,7 +913,7 @@ namespace zenterex
 	/////////////////////////////////////////////////////////////////////////////////
 		public void silence_alarm( int ctrl ) 
 		{
-			throw_exception( process_one_param_no_return( 268566531 , ctrl ));
+			throw_exception( process_one_param_no_return( OPCODE.OPCODE_SILENCE_ALARM , ctrl ));
 		}
 
 	/////////////////////////////////////////////////////////////////////////////////
@@ -931,7 +931,7 @@ namespace zenterex
 	/////////////////////////////////////////////////////////////////////////////////
 		public void refresh_battery( int ctrl ) 
 		{
-			throw_exception( process_one_param_no_return( 269484034 , ctrl ));
+			throw_exception( process_one_param_no_return( OPCODE.OPCODE_START_BATTERY_REFRESH , ctrl ));
 		}
 
 	/////////////////////////////////////////////////////////////////////////////////
@@ -949,7 +949,7 @@ namespace zenterex
 	/////////////////////////////////////////////////////////////////////////////////
 		public void set_rbld_priority( int ctrl, int priority ) 
 		{
-			throw_exception( process_two_param_no_return( 268566532 , ctrl , priority ));
+			throw_exception( process_two_param_no_return( OPCODE.OPCODE_SET_RBLD_PRIORITY , ctrl , priority ));
 		}
 
 	/////////////////////////////////////////////////////////////////////////////////
@@ -967,7 +967,7 @@ namespace zenterex
 	/////////////////////////////////////////////////////////////////////////////////
 		public void set_ccheck_priority( int ctrl, int priority ) 
 		{
-			throw_exception( process_two_param_no_return( 268566533 , ctrl , priority ));
+			throw_exception( process_two_param_no_return( OPCODE.OPCODE_SET_CCHECK_PRIORITY , ctrl , priority ));
 		}
 
 	/////////////////////////////////////////////////////////////////////////////////
@@ -985,7 +985,7 @@ namespace zenterex
 	/////////////////////////////////////////////////////////////////////////////////
 		public void set_init_priority( int ctrl, int priority ) 
 		{
-			throw_exception( process_two_param_no_return( 268566534 , ctrl , priority ));
+			throw_exception( process_two_param_no_return( OPCODE.OPCODE_SET_INIT_PRIORITY , ctrl , priority ));
 		}
 
 	/////////////////////////////////////////////////////////////////////////////////
@@ -1003,7 +1003,7 @@ namespace zenterex
 	/////////////////////////////////////////////////////////////////////////////////
 		public void set_ptrl_read_priority( int ctrl, int priority ) 
 		{
-			throw_exception( process_two_param_no_return( 268566536 , ctrl , priority ));
+			throw_exception( process_two_param_no_return( OPCODE.OPCODE_SET_PTRL_READ_PRIORITY , ctrl , priority ));
 		}
 
 
@@ -1026,7 +1026,7 @@ namespace zenterex
 		{
 			// The bit mask is reinterpreted as int with no range check. A mask with its top bit
 			// set goes out as a negative int carrying the same bits.
-			throw_exception( process_two_param_no_return( 268566537, ctrl , (int)drives ));
+			throw_exception( process_two_param_no_return( OPCODE.OPCODE_SET_POWER_SAVING_DEVICES, ctrl , (int)drives ));
 		}
 
 	/////////////////////////////////////////////////////////////////////////////////
@@ -1045,7 +1045,7 @@ namespace zenterex
 	/////////////////////////////////////////////////////////////////////////////////		
 		public void set_device_standby_time( int ctrl, int minute ) 
 		{
-			throw_exception( process_two_param_no_return( 268566538, ctrl , minute ));
+			throw_exception( process_two_param_no_return( OPCODE.OPCODE_SET_DEVICE_STANDBY_TIME, ctrl , minute ));
 		}
 
 	//pd
@@ -1064,7 +1064,7 @@ namespace zenterex
 	/////////////////////////////////////////////////////////////////////////////////
 		public void start_rbld( int ctrl, int pd_no ) 
 		{
-			throw_exception( process_two_param_no_return( 277086210, ctrl , pd_no ));
+			throw_exception( process_two_param_no_return( OPCODE.OPCODE_START_RBLD, ctrl , pd_no ));
 		}
 
 	/////////////////////////////////////////////////////////////////////////////////
@@ -1082,7 +1082,7 @@ namespace zenterex
 	/////////////////////////////////////////////////////////////////////////////////
 		public void cancel_rbld( int ctrl, int pd_no ) 
 		{
-			throw_exception( process_two_param_no_return( 277086211, ctrl , pd_no ));
+			throw_exception( process_two_param_no_return( OPCODE.OPCODE_CANCEL_RBLD, ctrl , pd_no ));
 		}
 
 	/////////////////////////////////////////////////////////////////////////////////
@@ -1101,7 +1101,7 @@ namespace zenterex
 	/////////////////////////////////////////////////////////////////////////////////
 		public void make_global_hotspare( int ctrl, int pd_no ) 
 		{
-			throw_exception( process_two_param_no_return( 277086212, ctrl , pd_no ));
+			throw_exception( process_two_param_no_return( OPCODE.OPCODE_MAKE_GLOBAL_HOTSPARE, ctrl , pd_no ));
 		}
 
 	/////////////////////////////////////////////////////////////////////////////////
@@ -1142,7 +1142,7 @@ namespace zenterex
 			input.add( num );
 			input.add( ar_list );
 
-			temp = remote_procedure( 277086213 , ref input , ref output );
+			temp = remote_procedure( OPCODE.OPCODE_MAKE_DEDICATED_HOTSPARE , ref input , ref output );
 			throw_exception( temp );
 
 		}
@@ -1162,7 +1162,7 @@ namespace zenterex
 	/////////////////////////////////////////////////////////////////////////////////
 		public void remove_spare( int ctrl, int pd_no ) 
 		{
-			throw_exception( process_two_param_no_return( 277086214, ctrl , pd_no ));
+			throw_exception( process_two_param_no_return( OPCODE.OPCODE_REMOVE_SPARE, ctrl , pd_no ));
 		}
 
 	/////////////////////////////////////////////////////////////////////////////////
@@ -1180,7 +1180,7 @@ namespace zenterex
 	/////////////////////////////////////////////////////////////////////////////////
 		public void make_online( int ctrl, int pd_no ) 
 		{
-			throw_exception( process_two_param_no_return( 277086215, ctrl , pd_no ));
+			throw_exception( process_two_param_no_return( OPCODE.OPCODE_MAKE_ONLINE, ctrl , pd_no ));
 		}
 
 	/////////////////////////////////////////////////////////////////////////////////
@@ -1199,7 +1199,7 @@ namespace zenterex
 	/////////////////////////////////////////////////////////////////////////////////
 		public void make_offline( int ctrl, int pd_no ) 
 		{
-			throw_exception( process_two_param_no_return( 277086216, ctrl , pd_no ));
+			throw_exception( process_two_param_no_return( OPCODE.OPCODE_MAKE_OFFLINE, ctrl , pd_no ));
 		}
 
 	/////////////////////////////////////////////////////////////////////////////////
@@ -1217,7 +1217,7 @@ namespace zenterex
 	/////////////////////////////////////////////////////////////////////////////////
 		public void start_located_pd( int ctrl, int pd_no ) 
 		{
-			throw_exception( process_two_param_no_return( 268697609, ctrl , pd_no ));
+			throw_exception( process_two_param_no_return( OPCODE.OPCODE_START_LOCATE_PD, ctrl , pd_no ));
 		}
 
 	/////////////////////////////////////////////////////////////////////////////////
@@ -1235,7 +1235,7 @@ namespace zenterex
 	/////////////////////////////////////////////////////////////////////////////////
 		public void stop_located_pd( int ctrl, int pd_no ) 
 		{
-			throw_exception( process_two_param_no_return( 268697610, ctrl , pd_no ));
+			throw_exception( process_two_param_no_return( OPCODE.OPCODE_STOP_LOCATE_PD, ctrl , pd_no ));
 		}
 
 
@@ -1258,7 +1258,7 @@ namespace zenterex
 	/////////////////////////////////////////////////////////////////////////////////
 		public void start_init( int ctrl, int ld_no, int mode) 
 		{
-			throw_exception( process_three_param_no_return( 268959746, ctrl , ld_no , mode ));
+			throw_exception( process_three_param_no_return( OPCODE.OPCODE_START_INIT, ctrl , ld_no , mode ));
 		}
 
 	/////////////////////////////////////////////////////////////////////////////////
@@ -1276,7 +1276,7 @@ namespace zenterex
 	/////////////////////////////////////////////////////////////////////////////////
 		public void cancel_init( int ctrl, int ld_no ) 
 		{
-			throw_exception( process_two_param_no_return( 268959747, ctrl , ld_no ));
+			throw_exception( process_two_param_no_return( OPCODE.OPCODE_CANCEL_INIT, ctrl , ld_no ));
 		}
 
 	/////////////////////////////////////////////////////////////////////////////////
@@ -1300,7 +1300,7 @@ namespace zenterex
 	/////////////////////////////////////////////////////////////////////////////////
 		public void start_ccheck( int ctrl, int ld_no, int force_flag) 
 		{
-			throw_exception( process_three_param_no_return( 268959748, ctrl , ld_no, force_flag ));
+			throw_exception( process_three_param_no_return( OPCODE.OPCODE_START_CCHECK, ctrl , ld_no, force_flag ));
 		}
 
 	/////////////////////////////////////////////////////////////////////////////////
@@ -1318,7 +1318,7 @@ namespace zenterex
 	/////////////////////////////////////////////////////////////////////////////////
 		public void cancel_ccheck( int ctrl, int ld_no ) 
 		{
-			throw_exception( process_two_param_no_return( 268959749, ctrl , ld_no ));
+			throw_exception( process_two_param_no_return( OPCODE.OPCODE_CANCEL_CCHECK, ctrl , ld_no ));
 		}
 
 
@@ -1337,7 +1337,7 @@ namespace zenterex
 	/////////////////////////////////////////////////////////////////////////////////
 		public void delete_ld( int ctrl, int ld_no ) 
 		{
-			throw_exception( process_two_param_no_return( 277348358, ctrl , ld_no ));
+			throw_exception( process_two_param_no_return( OPCODE.OPCODE_DELETE_LD, ctrl , ld_no ));
 		}
 
 	/////////////////////////////////////////////////////////////////////////////////
@@ -1356,7 +1356,7 @@ namespace zenterex
 	/////////////////////////////////////////////////////////////////////////////////
 		public void set_cache_mode( int ctrl, int ld_no, int mode) 
 		{
-			throw_exception( process_three_param_no_return( 268959751, ctrl , ld_no, mode ));
+			throw_exception( process_three_param_no_return( OPCODE.OPCODE_SET_CACHE_MODE, ctrl , ld_no, mode ));
 		}
 
 	//config
@@ -1383,7 +1383,7 @@ namespace zenterex
 
 			input.add( ctrl );
 
-			temp = remote_procedure( 272629762, ref input, ref output );
+			temp = remote_procedure( OPCODE.OPCODE_GET_CONFIG, ref input, ref output );
 			if( temp == ZENTEREX_STATUS.ZENTEREX_STATUS_SUCCESS )
 			{
 				block_byte_array block = output.elements[0] as block_byte_array;
@@ -1427,7 +1427,7 @@ namespace zenterex
 			make_byte_array_from_config( ref cfg , ref block );
 			input.add( block );
 
-			throw_exception( remote_procedure( 281018371, ref input, ref output) );
+			throw_exception( remote_procedure( OPCODE.OPCODE_ADD_CONFIG, ref input, ref output) );
 		}
 
 	//server
@@ -1452,7 +1452,7 @@ namespace zenterex
 
 			// The reply payload is host name bytes, UUID bytes, a counted list of IPv4 addresses,
 			// each as one int, and a counted list of IPv6 addresses, each as a binary block.
-			temp = remote_procedure( 268500995, ref input, ref output );
+			temp = remote_procedure( OPCODE.OPCODE_GET_SERVER_INFO, ref input, ref output );
 
 			if( temp == ZENTEREX_STATUS.ZENTEREX_STATUS_SUCCESS )
 			{

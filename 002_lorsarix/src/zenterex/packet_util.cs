@@ -29,13 +29,13 @@ namespace zenterex
             byte[] data;
 
             //---リトルエンディアンの格好をしたビッグエンディアンです。な格好をしたリトルエンディアンです
-            data = BitConverter.GetBytes(2);
+            data = BitConverter.GetBytes(ZENTEREX_PACKET.PROTOCOL_VER_MAJOR);
             Array.Reverse(data);          //byteの配列をビッグエンディアンに換装
             output_bin_data.AddRange(data);
 
             // The second header int is always 0 on send; the receive side reads these two ints as
             // major and minor.
-            data = BitConverter.GetBytes(0);
+            data = BitConverter.GetBytes(ZENTEREX_PACKET.PROTOCOL_VER_MINOR);
             Array.Reverse(data);          //byteの配列をビッグエンディアンに換装
             output_bin_data.AddRange(data);
             //---リトルエンディアンの格好をしたビッグエンディアンです。な格好をしたリトルエンディアンです
@@ -89,7 +89,7 @@ namespace zenterex
 
             byte[] data = new byte[4];
 
-            if (buff_size < 32)
+            if (buff_size < ZENTEREX_PACKET.HEAD_SIZE)
             {
                 return ZENTEREX_STATUS.ZENTEREX_STATUS_ERROR;
             }
@@ -132,7 +132,7 @@ namespace zenterex
             count += 4;
 
             //一つも乗ってないのは正常
-            if(buff_size != (body_length + 32))
+            if(buff_size != (body_length + ZENTEREX_PACKET.HEAD_SIZE))
             {
                 // Total must equal header plus body, e.g. a 12-byte body needs exactly 44 bytes; a
                 // 32-byte frame with length 0 is valid. The size is checked before ret_code and
@@ -181,12 +181,12 @@ namespace zenterex
                 /* コマンドごとにパラメータのデコード方法が違う */
                 /*------------------------------------------*/
 
-                case 0x10010001:
-                case 0x10010003:
-                case 0x10020001:
-                case 0x10040001:
-                case 0x10080001:
-                case 0x10400002:
+                case OPCODE.OPCODE_GET_CTRL_LIST:
+                case OPCODE.OPCODE_GET_SERVER_INFO:
+                case OPCODE.OPCODE_GET_CTRL_INFO:
+                case OPCODE.OPCODE_GET_PD_INFO:
+                case OPCODE.OPCODE_GET_LD_INFO:
+                case OPCODE.OPCODE_GET_CONFIG:
                     // These codes carry one raw block: the whole body becomes a single
                     // block_byte_array.
                     out_bin_size = parser.data.Count;
@@ -210,32 +210,32 @@ namespace zenterex
                     break;
 
                 // These codes are accepted but their body is not decoded.
-                case 0x10010002:
-                case 0x10020002:
-                case 0x10020003:
-                case 0x10020004:
-                case 0x10020005:
-                case 0x10020006:
-                case 0x10020007:
-                case 0x10020008:
-                case 0x10040009:
-                case 0x1004000A:
-                case 0x10080002:
-                case 0x10080003:
-                case 0x10080004:
-                case 0x10080005:
-                case 0x10080007:
-                case 0x10100002:
-                case 0x10840002:
-                case 0x10840003:
-                case 0x10840004:
-                case 0x10840005:
-                case 0x10840006:
-                case 0x10840007:
-                case 0x10840008:
-                case 0x10880006:
-                case 0x10C00001:
-                case 0x10C00003:
+                case OPCODE.OPCODE_RESCAN:
+                case OPCODE.OPCODE_SET_ALARM_STATUS:
+                case OPCODE.OPCODE_SILENCE_ALARM:
+                case OPCODE.OPCODE_SET_RBLD_PRIORITY:
+                case OPCODE.OPCODE_SET_CCHECK_PRIORITY:
+                case OPCODE.OPCODE_SET_INIT_PRIORITY:
+                case OPCODE.OPCODE_SET_PTRL_READ_STATUS:
+                case OPCODE.OPCODE_SET_PTRL_READ_PRIORITY:
+                case OPCODE.OPCODE_START_LOCATE_PD:
+                case OPCODE.OPCODE_STOP_LOCATE_PD:
+                case OPCODE.OPCODE_START_INIT:
+                case OPCODE.OPCODE_CANCEL_INIT:
+                case OPCODE.OPCODE_START_CCHECK:
+                case OPCODE.OPCODE_CANCEL_CCHECK:
+                case OPCODE.OPCODE_SET_CACHE_MODE:
+                case OPCODE.OPCODE_START_BATTERY_REFRESH:
+                case OPCODE.OPCODE_START_RBLD:
+                case OPCODE.OPCODE_CANCEL_RBLD:
+                case OPCODE.OPCODE_MAKE_GLOBAL_HOTSPARE:
+                case OPCODE.OPCODE_MAKE_DEDICATED_HOTSPARE:
+                case OPCODE.OPCODE_REMOVE_SPARE:
+                case OPCODE.OPCODE_MAKE_ONLINE:
+                case OPCODE.OPCODE_MAKE_OFFLINE:
+                case OPCODE.OPCODE_DELETE_LD:
+                case OPCODE.OPCODE_CLEAR_CONFIG:
+                case OPCODE.OPCODE_ADD_CONFIG:
                     //こいつらはなにもしない
                     break;
 
@@ -265,38 +265,38 @@ namespace zenterex
                 /* コマンドごとにパラメータのデコード方法が違う */
                 /*------------------------------------------*/
                 /*---int値1つ---*/
-                case 0x10020001:
-                case 0x10020003:
-                case 0x10100002:
-                case 0x10400002:
-                case 0x10C00001:
+                case OPCODE.OPCODE_GET_CTRL_INFO:
+                case OPCODE.OPCODE_SILENCE_ALARM:
+                case OPCODE.OPCODE_START_BATTERY_REFRESH:
+                case OPCODE.OPCODE_GET_CONFIG:
+                case OPCODE.OPCODE_CLEAR_CONFIG:
                 {
                     block_int blk_int = (block_int)input.elements[0];
                     output.add_data(blk_int.value);
                     break;
                 }
                 /*---int値2つ---*/
-                case 0x10020002:
-                case 0x10020004:
-                case 0x10020005:
-                case 0x10020006:
-                case 0x10020007:
-                case 0x10020008:
-                case 0x10020009:
-                case 0x1002000A:
-                case 0x10040001:
-                case 0x10040009:
-                case 0x1004000A:
-                case 0x10080001:
-                case 0x10080003:
-                case 0x10080005:
-                case 0x10840002:
-                case 0x10840003:
-                case 0x10840004:
-                case 0x10840006:
-                case 0x10840007:
-                case 0x10840008:
-                case 0x10880006:
+                case OPCODE.OPCODE_SET_ALARM_STATUS:
+                case OPCODE.OPCODE_SET_RBLD_PRIORITY:
+                case OPCODE.OPCODE_SET_CCHECK_PRIORITY:
+                case OPCODE.OPCODE_SET_INIT_PRIORITY:
+                case OPCODE.OPCODE_SET_PTRL_READ_STATUS:
+                case OPCODE.OPCODE_SET_PTRL_READ_PRIORITY:
+                case OPCODE.OPCODE_SET_POWER_SAVING_DEVICES:
+                case OPCODE.OPCODE_SET_DEVICE_STANDBY_TIME:
+                case OPCODE.OPCODE_GET_PD_INFO:
+                case OPCODE.OPCODE_START_LOCATE_PD:
+                case OPCODE.OPCODE_STOP_LOCATE_PD:
+                case OPCODE.OPCODE_GET_LD_INFO:
+                case OPCODE.OPCODE_CANCEL_INIT:
+                case OPCODE.OPCODE_CANCEL_CCHECK:
+                case OPCODE.OPCODE_START_RBLD:
+                case OPCODE.OPCODE_CANCEL_RBLD:
+                case OPCODE.OPCODE_MAKE_GLOBAL_HOTSPARE:
+                case OPCODE.OPCODE_REMOVE_SPARE:
+                case OPCODE.OPCODE_MAKE_ONLINE:
+                case OPCODE.OPCODE_MAKE_OFFLINE:
+                case OPCODE.OPCODE_DELETE_LD:
                 {
                     block_int blk_int = (block_int)input.elements[0];
                     block_int blk_int2 = (block_int)input.elements[1];
@@ -305,9 +305,9 @@ namespace zenterex
                     break;
                 }
                 /*---int値3つ---*/
-                case 0x10080002:
-                case 0x10080004:
-                case 0x10080007:
+                case OPCODE.OPCODE_START_INIT:
+                case OPCODE.OPCODE_START_CCHECK:
+                case OPCODE.OPCODE_SET_CACHE_MODE:
                 { 
                     block_int blk_int = (block_int)input.elements[0];
                     block_int blk_int2 = (block_int)input.elements[1];
@@ -319,7 +319,7 @@ namespace zenterex
                     break;
                 }
                 /*---int値3つ、int配列---*/
-                case 0x10840005:
+                case OPCODE.OPCODE_MAKE_DEDICATED_HOTSPARE:
                 { 
                     block_int blk_int = (block_int)input.elements[0];
                     block_int blk_int2 = (block_int)input.elements[1];
@@ -342,7 +342,7 @@ namespace zenterex
                     break;
                 }
                 /*---書き込みデータ---*/
-                case 0x10C00003:
+                case OPCODE.OPCODE_ADD_CONFIG:
                 { 
                     block_int blk_int = (block_int)input.elements[0];
                     block_byte_array blk_byte_arr = (block_byte_array)input.elements[1];
@@ -357,10 +357,10 @@ namespace zenterex
                 }
 
                 /*---データなし---*/
-                case 0x10010001:
+                case OPCODE.OPCODE_GET_CTRL_LIST:
                 // These codes send a header with an empty body.
-                case 0x10010002:
-                case 0x10010003:
+                case OPCODE.OPCODE_RESCAN:
+                case OPCODE.OPCODE_GET_SERVER_INFO:
 
                     //こいつらはなにもしない
                     break;

@@ -17,7 +17,7 @@ namespace zenterex
         public socket_util()
         {
 
-            timeout_count = 30000;//300秒
+            timeout_count = SOCKET_UTIL.BLOCK_RETRY_COUNT;//300秒
 
         }
 
@@ -71,9 +71,9 @@ namespace zenterex
         public ZENTEREX_STATUS recv_socket(out byte[] buf)
         {
             // 32 Byteヘッダ受信バッファ
-            byte[] head_buf = new byte[32];
+            byte[] head_buf = new byte[ZENTEREX_PACKET.HEAD_SIZE];
             // 32 Byteヘッダ受信バッファ
-            byte[] header_buf = new byte[32];
+            byte[] header_buf = new byte[ZENTEREX_PACKET.HEAD_SIZE];
 
             int size = 0;
             int recv_body_size = 0;
@@ -84,7 +84,7 @@ namespace zenterex
 
             // ヘッダ
 
-            while (size < 32)
+            while (size < ZENTEREX_PACKET.HEAD_SIZE)
             {
                 try
                 {
@@ -92,7 +92,7 @@ namespace zenterex
                     so.bytes = size;
                     // stateオブジェクトにソケットを格納する
                     so.workSocket = sock;
-                    so.BufferSize = 32;
+                    so.BufferSize = ZENTEREX_PACKET.HEAD_SIZE;
                     so.buffer = header_buf;
                     so.errcode = 0;
                     //受信開始時間の保存
@@ -104,25 +104,25 @@ namespace zenterex
                         SocketFlags.None,
                         new AsyncCallback(ReceiveCallback), so);
                     //受信受付時間（1m秒）
-                    bool isNotTimeOut = so.evt.WaitOne(timeout_count * 10 - (int)stopWatch.ElapsedMilliseconds, false);
+                    bool isNotTimeOut = so.evt.WaitOne(timeout_count * SOCKET_UTIL.SOCKET_TIME_OUT_MSEC - (int)stopWatch.ElapsedMilliseconds, false);
 
                     //受信時間呼び出し終了
                     stopWatch.Stop();
                     so.evt.Reset();
                     // 受信タイムアウトした場合
-                    if (isNotTimeOut == false || stopWatch.ElapsedMilliseconds > timeout_count * 10)
+                    if (isNotTimeOut == false || stopWatch.ElapsedMilliseconds > timeout_count * SOCKET_UTIL.SOCKET_TIME_OUT_MSEC)
                     {
                         buf = new byte[0];
                         return ZENTEREX_STATUS.ZENTEREX_STATUS_CONNECTION_TIMEOUT;
                     }
 
-                    if (so.errcode == 10035)
+                    if (so.errcode == WinError.WSAEWOULDBLOCK)
                     {
                         //受信処理最大再呼び出し処理
                         stopWatch.Start();
-                        sleep(10);
+                        sleep(SOCKET_UTIL.SOCKET_TIME_OUT_MSEC);
                         stopWatch.Stop();
-                        if (stopWatch.ElapsedMilliseconds > timeout_count * 10)
+                        if (stopWatch.ElapsedMilliseconds > timeout_count * SOCKET_UTIL.SOCKET_TIME_OUT_MSEC)
                         {
                             buf = new byte[0];
                             //				ZENTEREX・受信接続不良
@@ -132,7 +132,7 @@ namespace zenterex
                         continue;
                     }
                     else
-                        if (so.errcode == -2)       // 正常終了
+                        if (so.errcode == WinError.UNKNOWN_ERROR)       // 正常終了
                         {
                             throw new Exception(so.exp.Message, so.exp);
                         }
@@ -151,7 +151,7 @@ namespace zenterex
                 {
                     // 戻り値が  10035以外はエラー
                     // 10035 は受信がブロックされたのでリトライのためにスリープ。
-                    if (se.ErrorCode != 10035)
+                    if (se.ErrorCode != WinError.WSAEWOULDBLOCK)
                     {
                         buf = new byte[0];
                         return ZENTEREX_STATUS.ZENTEREX_STATUS_ERROR;
@@ -170,13 +170,13 @@ namespace zenterex
                         stopWatch.Start();
 
                         // スリープ関数を呼出し
-                        sleep(10);
+                        sleep(SOCKET_UTIL.SOCKET_TIME_OUT_MSEC);
 
                         // Stopwatchの停止
                         stopWatch.Stop();
 
 
-                        if (stopWatch.ElapsedMilliseconds > timeout_count * 10)
+                        if (stopWatch.ElapsedMilliseconds > timeout_count * SOCKET_UTIL.SOCKET_TIME_OUT_MSEC)
                         {
                             buf = new byte[0];
                             //			ZENTEREX・受信接続不良
@@ -187,7 +187,7 @@ namespace zenterex
             }
             // ボディ
             // ボディサイズ計算
-            Array.Copy(header_buf, 24, outVal, 0, 4);
+            Array.Copy(header_buf, SOCKET_UTIL.BODY_SIZE_OFFSET, outVal, 0, 4);
             Array.Reverse(outVal);
             recv_body_size = BitConverter.ToInt32(outVal, 0);
 
@@ -197,8 +197,8 @@ namespace zenterex
                 return ZENTEREX_STATUS.ZENTEREX_STATUS_ERROR;
             }
 
-            Array.Resize(ref head_buf, 32 + recv_body_size);
-            Array.Copy(header_buf, 0, head_buf, 0, 32);
+            Array.Resize(ref head_buf, ZENTEREX_PACKET.HEAD_SIZE + recv_body_size);
+            Array.Copy(header_buf, 0, head_buf, 0, ZENTEREX_PACKET.HEAD_SIZE);
 
             size = 0;
             stopWatch.Reset();
@@ -220,29 +220,29 @@ namespace zenterex
 
 
                     // ソケットの待ち受け開始
-                    sock.BeginReceive(so.buffer, 32 + size, recv_body_size - size,
+                    sock.BeginReceive(so.buffer, ZENTEREX_PACKET.HEAD_SIZE + size, recv_body_size - size,
                         SocketFlags.None,
                         new AsyncCallback(ReceiveCallback), so);
                     //受信受付時間（1m秒）
-                    bool isNotTimeOut = so.evt.WaitOne(timeout_count * 10 - (int)stopWatch.ElapsedMilliseconds, false);
+                    bool isNotTimeOut = so.evt.WaitOne(timeout_count * SOCKET_UTIL.SOCKET_TIME_OUT_MSEC - (int)stopWatch.ElapsedMilliseconds, false);
 
                     //受信時間呼び出し終了
                     stopWatch.Stop();
                     so.evt.Reset();
                     // 受信タイムアウトした場合
-                    if (isNotTimeOut == false || stopWatch.ElapsedMilliseconds > timeout_count * 10)
+                    if (isNotTimeOut == false || stopWatch.ElapsedMilliseconds > timeout_count * SOCKET_UTIL.SOCKET_TIME_OUT_MSEC)
                     {
                         buf = new byte[0];
                         return ZENTEREX_STATUS.ZENTEREX_STATUS_CONNECTION_TIMEOUT;
                     }
 
-                    if (so.errcode == 10035)
+                    if (so.errcode == WinError.WSAEWOULDBLOCK)
                     {
                         //受信処理最大再呼び出し処理
                         stopWatch.Start();
-                        sleep(10);
+                        sleep(SOCKET_UTIL.SOCKET_TIME_OUT_MSEC);
                         stopWatch.Stop();
-                        if (stopWatch.ElapsedMilliseconds > timeout_count * 10)
+                        if (stopWatch.ElapsedMilliseconds > timeout_count * SOCKET_UTIL.SOCKET_TIME_OUT_MSEC)
                         {
                             buf = new byte[0];
                             return ZENTEREX_STATUS.ZENTEREX_STATUS_CONNECTION_TIMEOUT;
@@ -251,7 +251,7 @@ namespace zenterex
                         continue;
                     }
                     else
-                        if (so.errcode == -2)       // 正常終了（非同期受信終了）
+                        if (so.errcode == WinError.UNKNOWN_ERROR)       // 正常終了（非同期受信終了）
                         {
                             throw new Exception(so.exp.Message, so.exp);
                         }
@@ -269,7 +269,7 @@ namespace zenterex
                 }
                 catch (SocketException se)
                 {
-                    if (se.ErrorCode != 10035)
+                    if (se.ErrorCode != WinError.WSAEWOULDBLOCK)
                     {
                         buf = new byte[0];
                         return ZENTEREX_STATUS.ZENTEREX_STATUS_ERROR;
@@ -288,12 +288,12 @@ namespace zenterex
                         stopWatch.Start();
 
                         // スリープ関数を呼出し
-                        sleep(10);
+                        sleep(SOCKET_UTIL.SOCKET_TIME_OUT_MSEC);
 
                         // Stopwatchの停止
                         stopWatch.Stop();
 
-                        if (stopWatch.ElapsedMilliseconds > timeout_count * 10)
+                        if (stopWatch.ElapsedMilliseconds > timeout_count * SOCKET_UTIL.SOCKET_TIME_OUT_MSEC)
                         {
                             buf = new byte[0];
                             //				ZENTEREX・受信接続不良
@@ -333,7 +333,7 @@ namespace zenterex
             }
             catch (Exception exp)
             {
-                so.errcode = -2;
+                so.errcode = WinError.UNKNOWN_ERROR;
                 so.exp = exp;
             }
             finally
@@ -369,24 +369,24 @@ namespace zenterex
                         SocketFlags.None,
                         new AsyncCallback(SendCallback), so);
                     //送信受付時間（1m秒）
-                    bool isNotTimeOut = so.evt.WaitOne(timeout_count * 10 - (int)stopWatch.ElapsedMilliseconds, false);
+                    bool isNotTimeOut = so.evt.WaitOne(timeout_count * SOCKET_UTIL.SOCKET_TIME_OUT_MSEC - (int)stopWatch.ElapsedMilliseconds, false);
 
                     //送信時間呼び出し終了
                     stopWatch.Stop();
                     so.evt.Reset();
                     // 送信タイムアウトした場合
-                    if (isNotTimeOut == false || stopWatch.ElapsedMilliseconds > timeout_count * 10)
+                    if (isNotTimeOut == false || stopWatch.ElapsedMilliseconds > timeout_count * SOCKET_UTIL.SOCKET_TIME_OUT_MSEC)
                     {
                         return ZENTEREX_STATUS.ZENTEREX_STATUS_CONNECTION_TIMEOUT;
                     }
 
-                    if (so.errcode == 10035)
+                    if (so.errcode == WinError.WSAEWOULDBLOCK)
                     {
                         //送信処理最大再呼び出し処理
                         stopWatch.Start();
-                        sleep(10);
+                        sleep(SOCKET_UTIL.SOCKET_TIME_OUT_MSEC);
                         stopWatch.Stop();
-                        if (stopWatch.ElapsedMilliseconds > timeout_count * 10)
+                        if (stopWatch.ElapsedMilliseconds > timeout_count * SOCKET_UTIL.SOCKET_TIME_OUT_MSEC)
                         {
                             buf = new byte[0];
                             //				ZENTEREX・送信接続不良
@@ -396,7 +396,7 @@ namespace zenterex
                         continue;
                     }
                     else
-                        if (so.errcode == -2)       // 正常終了（非同期送信終了）
+                        if (so.errcode == WinError.UNKNOWN_ERROR)       // 正常終了（非同期送信終了）
                     {
                         throw new Exception(so.exp.Message, so.exp);
                     }
@@ -411,7 +411,7 @@ namespace zenterex
                 }
                 catch (SocketException se)
                 {
-                    if (se.ErrorCode != 10035)
+                    if (se.ErrorCode != WinError.WSAEWOULDBLOCK)
                     {
                         buf = new byte[0];
                         return ZENTEREX_STATUS.ZENTEREX_STATUS_ERROR;
@@ -430,12 +430,12 @@ namespace zenterex
                         stopWatch.Start();
 
                         // スリープ関数を呼出し
-                        sleep(10);
+                        sleep(SOCKET_UTIL.SOCKET_TIME_OUT_MSEC);
 
                         // Stopwatchの停止
                         stopWatch.Stop();
 
-                        if (stopWatch.ElapsedMilliseconds > timeout_count * 10)
+                        if (stopWatch.ElapsedMilliseconds > timeout_count * SOCKET_UTIL.SOCKET_TIME_OUT_MSEC)
                         {
                             buf = new byte[0];
                             //			ZENTEREX・送信接続不良
@@ -468,7 +468,7 @@ namespace zenterex
             }
             catch (Exception exp)
             {
-                so.errcode = -2;
+                so.errcode = WinError.UNKNOWN_ERROR;
                 so.exp = exp;
             }
             finally
@@ -483,9 +483,9 @@ namespace zenterex
         {
             if (errcode != 0)
             {
-                if (errcode == 10035)
+                if (errcode == WinError.WSAEWOULDBLOCK)
                 {
-                    sleep(10);
+                    sleep(SOCKET_UTIL.SOCKET_TIME_OUT_MSEC);
                     cnt++;
                     if (cnt > timeout_count)
                     {
@@ -522,11 +522,11 @@ namespace zenterex
 
         public void set_timeout(int timeout)
         {
-            timeout_count = timeout * 1000 / 10;
+            timeout_count = timeout * 1000 / SOCKET_UTIL.SOCKET_TIME_OUT_MSEC;
         }
         public int get_timeout()
         {
-            return (timeout_count * 10) / 1000;
+            return (timeout_count * SOCKET_UTIL.SOCKET_TIME_OUT_MSEC) / 1000;
         }
 
 
