@@ -1122,8 +1122,6 @@ namespace zenterex
 	/////////////////////////////////////////////////////////////////////////////////
 		public void make_dedicated_hotspare( int ctrl, int pd_no , List<int> ar_no_list ) 
 		{
-			ZENTEREX_STATUS temp;
-
 			// num is sent ahead of the array list so the server knows how many array numbers
 			// follow. An empty list sends a count of zero and an empty int block.
 			int num = ar_no_list.Count;
@@ -1142,8 +1140,7 @@ namespace zenterex
 			input.add( num );
 			input.add( ar_list );
 
-			temp = remote_procedure( OPCODE.OPCODE_MAKE_DEDICATED_HOTSPARE , ref input , ref output );
-			throw_exception( temp );
+			throw_exception( remote_procedure( OPCODE.OPCODE_MAKE_DEDICATED_HOTSPARE , ref input , ref output ) );
 
 		}
 

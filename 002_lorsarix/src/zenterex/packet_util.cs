@@ -172,8 +172,7 @@ namespace zenterex
                 return ZENTEREX_STATUS.ZENTEREX_STATUS_SUCCESS;
             }
 
-            // The cast throws InvalidCastException unless body.data is a List<byte>.
-            parser = new byte_array_parser((List<byte>)input.body.data);
+            parser = new byte_array_parser(input.body.data);
 
             switch (input.op_code)
             {
