@@ -325,7 +325,7 @@ namespace zenterex
                     block_int blk_int3 = (block_int)input.elements[2];
                     block_int_array blk_int_arr = (block_int_array)input.elements[3];
 
-                    int input_length;
+                    int i;
 
                     output.add_data(blk_int.value);
                     output.add_data(blk_int2.value);
@@ -333,9 +333,9 @@ namespace zenterex
 
                     // Array values follow the three ints with no count written, so their number is
                     // known only from the frame's length field.
-                    for (input_length = 0; input_length < blk_int_arr.ar.Count; input_length++)
+                    for (i = 0; i < blk_int_arr.ar.Count; i++)
                     {
-                        output.add_data(blk_int_arr.ar[input_length]);
+                        output.add_data(blk_int_arr.ar[i]);
                     }
 
                     break;

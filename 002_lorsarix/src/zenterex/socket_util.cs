@@ -456,9 +456,9 @@ namespace zenterex
             try
             {
                 // ソケットを取得
-                Socket receive_socket = so.workSocket;
+                Socket send_sock = so.workSocket;
                 // 送信したデータ量の取得
-                int send_size = receive_socket.EndSend(ar);
+                int send_size = send_sock.EndSend(ar);
 
                 so.bytes += send_size;
             }
