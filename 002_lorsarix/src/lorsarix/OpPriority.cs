@@ -51,16 +51,16 @@ namespace lorsarix
             // Values outside 0 to 3 match no case and yield an empty string.
             switch(this.priority)
             {
-            case 3:
+            case zenterex.CODE.OP_PRIORITY_HIGH:
                 str = res.GetString("PRIORITY_HIGH");
                 break;
-            case 2:
+            case zenterex.CODE.OP_PRIORITY_MIDDLE:
                 str = res.GetString("PRIORITY_MIDDLE");
                 break;
-            case 1:
+            case zenterex.CODE.OP_PRIORITY_LOW:
                 str = res.GetString("PRIORITY_LOW");
                 break;
-            case 0:
+            case zenterex.CODE.OP_PRIORITY_UNKNOWN:
                 str = res.GetString("UNKNOWN_TEXT");
                 break;
             }

@@ -48,9 +48,9 @@ namespace lorsarix
 				}
 				catch
 				{
-					port = 5016;
-					port_listen = 5017;
-					socket_interval = 1000;
+					port = ZENTEREX_CONST.DEF_ACT_PORT;
+					port_listen = ZENTEREX_CONST.DEF_LISTEN_PORT;
+					socket_interval = ZENTEREX_CONST.DEF_SOCKET_INTERVAL;
 					adv_mode = false;
 				}
 				// Any failure from here or the event system's init is rethrown as

@@ -169,9 +169,9 @@ namespace lorsarix
 			app.viewctrl.form_main.Cursor = Cursors.WaitCursor;
 			try
 			{
-                // Passes 2 as the init mode. quick_init passes 3. These are the only two values
+                // Passes INIT_MODE_FULL as the init mode. quick_init passes INIT_MODE_QUICK. These are the only two values
                 // sent from here.
-                app.svr_bridge.start_init(ctrl_no, ld_no, 2);
+                app.svr_bridge.start_init(ctrl_no, ld_no, zenterex.CODE.INIT_MODE_FULL);
 			}
             finally
             {
@@ -184,7 +184,7 @@ namespace lorsarix
 			app.viewctrl.form_main.Cursor = Cursors.WaitCursor;
 			try
 			{
-                app.svr_bridge.start_init(ctrl_no, ld_no, 3);
+                app.svr_bridge.start_init(ctrl_no, ld_no, zenterex.CODE.INIT_MODE_QUICK);
 			}
             finally
             {
@@ -616,7 +616,7 @@ namespace lorsarix
             int o_ctrl = ope_ctrl_no;
 			try
 			{
-				// The cache is refreshed first so that the disk lookup for type 3 sees the current
+				// The cache is refreshed first so that the disk lookup for OPE_RBLD sees the current
 				// configuration.
 				app.cache.update_cache();
 				cache_system.cache_context cache = app.cache.get_cache();
@@ -627,17 +627,17 @@ namespace lorsarix
 
 				switch (o_type)
 				{
-				case 1:
-				case 2:
-					// Types 1 and 2 display the sub number less one. For example, sub number 3 is
+				case ZENTEREX_CONST.OPE_INIT:
+				case ZENTEREX_CONST.OPE_CC:
+					// OPE_INIT and OPE_CC display the sub number less one. For example, sub number 3 is
 					// shown as "2".
 					sub_id = (ope_sub_no - 1).ToString();
 					break;
-				case 3:
-					// For type 3 with result 2, the id passed in by the caller is used as is.
+				case ZENTEREX_CONST.OPE_RBLD:
+					// For OPE_RBLD with result OPE_FAIL, the id passed in by the caller is used as is.
 					// Otherwise the id is read from the disk record in the refreshed config, and
 					// an empty string is used when that disk is not found.
-					if (ope_result == 2)
+					if (ope_result == ZENTEREX_CONST.OPE_FAIL)
 					{
 						sub_id = ope_sub_id;
 					}
@@ -657,21 +657,21 @@ namespace lorsarix
 				// refresh happens.
 				switch (o_result)
 				{
-				case 4:
-				case 7:
-				case 8:
-				case 9:
+				case ZENTEREX_CONST.OPE_START:
+				case ZENTEREX_CONST.OPE_PAUSED:
+				case ZENTEREX_CONST.OPE_RESUMED:
+				case ZENTEREX_CONST.OPE_QUEUED:
 					app.viewctrl.form_main.update_start_ope(o_type, o_result, o_ctrl, sub_id);
 					break;
-				case 5:
+				case ZENTEREX_CONST.OPE_PROG:
 					app.viewctrl.form_main.update_prog_ope(o_type, o_ctrl, sub_id);
 					break;
-				case 6:
+				case ZENTEREX_CONST.OPE_CLEAN:
 					app.viewctrl.form_main.clean_ope(o_type, o_ctrl, sub_id);
 					break;
-				case 1:
-				case 2:
-				case 3:
+				case ZENTEREX_CONST.OPE_FIX:
+				case ZENTEREX_CONST.OPE_FAIL:
+				case ZENTEREX_CONST.OPE_STOP:
 					app.viewctrl.form_main.update_fix_ope(o_type, o_result, o_ctrl, sub_id);
 					break;
 				}

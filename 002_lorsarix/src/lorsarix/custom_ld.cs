@@ -60,21 +60,21 @@ namespace lorsarix
 
             // Per-level disk limits are read once here, so the dialogs use the controller's limits
             // as they stood when this object was built.
-            min_raid0 = cfu.check_min_pds_raid_level(ctrlinfo, (int)create_conf.ITefRaidLevel.iRAID_Level0);
-            min_raid1 = cfu.check_min_pds_raid_level(ctrlinfo, (int)create_conf.ITefRaidLevel.iRAID_Level1);
-            min_raid5 = cfu.check_min_pds_raid_level(ctrlinfo, (int)create_conf.ITefRaidLevel.iRAID_Level5);
-            min_raid6 = cfu.check_min_pds_raid_level(ctrlinfo, (int)create_conf.ITefRaidLevel.iRAID_Level6);
-            min_raid10 = cfu.check_min_pds_raid_level(ctrlinfo, (int)create_conf.ITefRaidLevel.iRAID_Level10);
-            min_raid50 = cfu.check_min_pds_raid_level(ctrlinfo, (int)create_conf.ITefRaidLevel.iRAID_Level50);
-            min_raid60 = cfu.check_min_pds_raid_level(ctrlinfo, (int)create_conf.ITefRaidLevel.iRAID_Level60);
+            min_raid0 = cfu.check_min_pds_raid_level(ctrlinfo, zenterex.CODE.RAID_LEVEL_0);
+            min_raid1 = cfu.check_min_pds_raid_level(ctrlinfo, zenterex.CODE.RAID_LEVEL_1);
+            min_raid5 = cfu.check_min_pds_raid_level(ctrlinfo, zenterex.CODE.RAID_LEVEL_5);
+            min_raid6 = cfu.check_min_pds_raid_level(ctrlinfo, zenterex.CODE.RAID_LEVEL_6);
+            min_raid10 = cfu.check_min_pds_raid_level(ctrlinfo, zenterex.CODE.RAID_LEVEL_10);
+            min_raid50 = cfu.check_min_pds_raid_level(ctrlinfo, zenterex.CODE.RAID_LEVEL_50);
+            min_raid60 = cfu.check_min_pds_raid_level(ctrlinfo, zenterex.CODE.RAID_LEVEL_60);
 
-            max_raid0 = cfu.check_max_pds_raid_level(ctrlinfo, (int)create_conf.ITefRaidLevel.iRAID_Level0);
-            max_raid1 = cfu.check_max_pds_raid_level(ctrlinfo, (int)create_conf.ITefRaidLevel.iRAID_Level1);
-            max_raid5 = cfu.check_max_pds_raid_level(ctrlinfo, (int)create_conf.ITefRaidLevel.iRAID_Level5);
-            max_raid6 = cfu.check_max_pds_raid_level(ctrlinfo, (int)create_conf.ITefRaidLevel.iRAID_Level6);
-            max_raid10 = cfu.check_max_pds_raid_level(ctrlinfo, (int)create_conf.ITefRaidLevel.iRAID_Level10);
-            max_raid50 = cfu.check_max_pds_raid_level(ctrlinfo, (int)create_conf.ITefRaidLevel.iRAID_Level50);
-            max_raid60 = cfu.check_max_pds_raid_level(ctrlinfo, (int)create_conf.ITefRaidLevel.iRAID_Level60);
+            max_raid0 = cfu.check_max_pds_raid_level(ctrlinfo, zenterex.CODE.RAID_LEVEL_0);
+            max_raid1 = cfu.check_max_pds_raid_level(ctrlinfo, zenterex.CODE.RAID_LEVEL_1);
+            max_raid5 = cfu.check_max_pds_raid_level(ctrlinfo, zenterex.CODE.RAID_LEVEL_5);
+            max_raid6 = cfu.check_max_pds_raid_level(ctrlinfo, zenterex.CODE.RAID_LEVEL_6);
+            max_raid10 = cfu.check_max_pds_raid_level(ctrlinfo, zenterex.CODE.RAID_LEVEL_10);
+            max_raid50 = cfu.check_max_pds_raid_level(ctrlinfo, zenterex.CODE.RAID_LEVEL_50);
+            max_raid60 = cfu.check_max_pds_raid_level(ctrlinfo, zenterex.CODE.RAID_LEVEL_60);
 
             // ShowDialog blocks, so the forms opened from this dialog run while the constructor is
             // still in progress.

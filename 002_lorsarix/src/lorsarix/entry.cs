@@ -43,16 +43,16 @@ namespace lorsarix{
 						finally{ mutex.ReleaseMutex(); }
 					}
 					else{
-						msg_system.msg_box(5001);
+						msg_system.msg_box(ZENTEREX_CONST.ERR_UTL_ALREADY_RUN);
 					}
 				}
 				else
-					msg_system.msg_box(5002);
+					msg_system.msg_box(ZENTEREX_CONST.ERR_NOT_ADMIN);
 			}
-			catch(zenterex.socket_timeout_exception x)	{ msg_system.msg_box(5992, x.ToString()); }
-			catch(socket_exception x)	{ msg_system.msg_box(5990, x.ToString()); }
-			catch(failstart_exception x){ msg_system.msg_box(5000, x.ToString()); }
-			catch(Exception x)			{ msg_system.msg_box(5991, x.ToString()); }
+			catch(zenterex.socket_timeout_exception x)	{ msg_system.msg_box(ZENTEREX_CONST.ERR_SOCKET_TIMEOUT, x.ToString()); }
+			catch(socket_exception x)	{ msg_system.msg_box(ZENTEREX_CONST.ERR_SOCKET, x.ToString()); }
+			catch(failstart_exception x){ msg_system.msg_box(ZENTEREX_CONST.ERR_FAILED_START_UTL, x.ToString()); }
+			catch(Exception x)			{ msg_system.msg_box(ZENTEREX_CONST.ERR_UNEXPRECTED, x.ToString()); }
 			finally{
 				if(mutex != null) mutex.Close();
 				// Cleanup runs whether startup succeeded or not.

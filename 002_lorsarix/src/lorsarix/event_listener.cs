@@ -107,13 +107,11 @@ namespace lorsarix {
             // Codes listed here wake the processor at once; other queued events wait for its
             // normal cycle.
             switch(evt_code){
-                // This code has the top bit set, so it needs an unchecked cast to fit a signed int
-                // case label.
-                case unchecked((int)0xC2848130):
-                case 0x42080195: case 0x4208019A:
-                case 0x4284812D: case 0x4284812F:
-                case 0x44848133: case 0x44848137: case 0x44848138:
-                case 0x4488019F: case 0x448801A0:
+                case zenterex.EVTCODE.EVTCODE_PD_FAILED:
+                case zenterex.EVTCODE.EVTCODE_INIT_DONE: case zenterex.EVTCODE.EVTCODE_CCHECK_DONE:
+                case zenterex.EVTCODE.EVTCODE_PD_ONLINE: case zenterex.EVTCODE.EVTCODE_PD_HOTSPARE:
+                case zenterex.EVTCODE.EVTCODE_RBLD_DONE: case zenterex.EVTCODE.EVTCODE_PD_INSERTED: case zenterex.EVTCODE.EVTCODE_PD_REMOVED:
+                case zenterex.EVTCODE.EVTCODE_LD_CREATED: case zenterex.EVTCODE.EVTCODE_LD_DELETED:
                     return true;
                 default:
                     break;
@@ -171,9 +169,9 @@ namespace lorsarix {
                     //--------------------//
                     //更新通知以外を流す  //
                     //--------------------//
-                    if(((input_event.evt_code & 0x1000000) != 0) == true){
+                    if(((input_event.evt_code & zenterex.EVTMASK.EVTMASK_UPDATE_NONE) != 0) == true){
                         switch(input_event.evt_code){
-                            case -1056865503:
+                            case zenterex.EVTCODE.EVTCODE_SYSTEM_OS_FATAL:
                                 break;
                             default:
                                 continue;

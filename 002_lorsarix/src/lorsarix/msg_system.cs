@@ -32,186 +32,186 @@ namespace lorsarix
 		        // fall to UNKNOWN_TEXT, so the dialog text is never chosen by accident.
 		        switch (err_code)
 		        {
-			        case 5000:  // EDAMAPP 데몬 (쓰레드) 실행 실패
+			        case ZENTEREX_CONST.ERR_FAILED_START_UTL:  // EDAMAPP 데몬 (쓰레드) 실행 실패
 				        msg_str = rm.GetString("ERR_FAILED_START_UTL");
 				        break;
 
-			        case 5010:  // 구성 완료 전에 Spare 디스크를 추가 시도함
-			        case 5020:  // 구성 완료 전에 디스크를 추가 시도함
-			        case 5030:	// 구성 완료 전에 Spare 디스크를 제거 시도함
+			        case ZENTEREX_CONST.ERR_MAKE_TREEVIEW:  // 구성 완료 전에 Spare 디스크를 추가 시도함
+			        case ZENTEREX_CONST.ERR_MAKE_OPEVIEW:  // 구성 완료 전에 디스크를 추가 시도함
+			        case ZENTEREX_CONST.ERR_RESCAN:	// 구성 완료 전에 Spare 디스크를 제거 시도함
 				        msg_str = rm.GetString("ERR_PP_EXCEPTION");
 				        break;
 
-			        case 5300:
-			        case 5301:
-			        case 5302:
-			        case 5304:
-			        case 5310:
-			        case 5400:
+			        case ZENTEREX_CONST.ERR_DISP_CTRL_PROP:
+			        case ZENTEREX_CONST.ERR_SET_CTRL_PROP:
+			        case ZENTEREX_CONST.ERR_DISP_BATT_PROP:
+			        case ZENTEREX_CONST.ERR_REFRESH_BATT_LOGIC:
+			        case ZENTEREX_CONST.ERR_STOP_BUZZ_LOGIC:
+			        case ZENTEREX_CONST.ERR_DISP_DA_PROP:
 				        msg_str = rm.GetString("ERR_PP_EXCEPTION");
 				        break;
 
-			        case 5303:
+			        case ZENTEREX_CONST.ERR_REFRESH_BATT:
 				        msg_str = rm.GetString("ERR_BATTERY_REFRESH");
 				        break;
 
-			        case 5311:
+			        case ZENTEREX_CONST.ERR_STOP_BUZZ:
 				        msg_str = rm.GetString("ERR_STOP_BUZZ");
 				        break;
 
-			        case 5500:
-			        case 5501:
-			        case 5510:
-			        case 5511:
-			        case 5520:
-			        case 5521:
-			        case 5523:
-			        case 5524:
-			        case 5525:
-			        case 5526:
-			        case 5540:
-			        case 5542:
-			        case 5550:
-			        case 5560:
-			        case 5562:
-			        case 5600:
+			        case ZENTEREX_CONST.ERR_DISP_LD_PROP:
+			        case ZENTEREX_CONST.ERR_SET_LD_PROP:
+			        case ZENTEREX_CONST.ERR_MAKE_LD_SIMPLE:
+			        case ZENTEREX_CONST.ERR_SIMPLE_LOAD:
+			        case ZENTEREX_CONST.ERR_MAKE_LD_CUSTOM:
+			        case ZENTEREX_CONST.ERR_CUSTOM_LOAD:
+			        case ZENTEREX_CONST.ERR_REG_LD:
+			        case ZENTEREX_CONST.ERR_REG_LD_LOAD:
+			        case ZENTEREX_CONST.ERR_ADD_AR:
+			        case ZENTEREX_CONST.ERR_ADD_AR_LOAD:
+			        case ZENTEREX_CONST.ERR_START_INIT_LOGIC:
+			        case ZENTEREX_CONST.ERR_STOP_INIT_LOGIC:
+			        case ZENTEREX_CONST.ERR_DEL_LD_LOGIC:
+			        case ZENTEREX_CONST.ERR_START_CC_LOGIC:
+			        case ZENTEREX_CONST.ERR_STOP_CC_LOGIC:
+			        case ZENTEREX_CONST.ERR_DISP_PD_PROP:
 				        msg_str = rm.GetString("ERR_PP_EXCEPTION");
 				        break;
 
-			        case 5512:
+			        case ZENTEREX_CONST.ERR_SIMPLE_ADD_CFG:
 				        msg_str = rm.GetString("ERR_SIMPLE_ADD_CFG");
 				        break;
 
-			        case 5522:
+			        case ZENTEREX_CONST.ERR_CUSTOM_ADD_CFG:
 				        msg_str = rm.GetString("ERR_CUSTOM_ADD_CFG");
 				        break;
 
-			        case 5528:
+			        case ZENTEREX_CONST.ERR_MKSCD:
 				        msg_str = rm.GetString("ERR_MKSCD");
 				        break;
 
-			        case 5541:
+			        case ZENTEREX_CONST.ERR_START_INIT:
 				        msg_str = rm.GetString("ERR_START_INIT");
 				        break;
 
-			        case 5543:
+			        case ZENTEREX_CONST.ERR_STOP_INIT:
 				        msg_str = rm.GetString("ERR_STOP_INIT");
 				        break;
 
-			        case 5551:
+			        case ZENTEREX_CONST.ERR_DEL_LD:
 				        msg_str = rm.GetString("ERR_DEL_LD");
 				        break;
 
-			        case 5554:
+			        case ZENTEREX_CONST.ERR_DELSCD:
 				        msg_str = rm.GetString("ERR_DELSCD");
 				        break;
 
-			        case 5561:
+			        case ZENTEREX_CONST.ERR_START_CC:
 				        msg_str = rm.GetString("ERR_START_CC");
 				        break;
 
-			        case 5563:
+			        case ZENTEREX_CONST.ERR_STOP_CC:
 				        msg_str = rm.GetString("ERR_STOP_CC");
 				        break;
 
-			        case 5610:
-			        case 5612:
-			        case 5620:
-			        case 5622:
-			        case 5623:
-			        case 5630:
-			        case 5640:
-			        case 5650:
-			        case 5660:
-			        case 5670:
+			        case ZENTEREX_CONST.ERR_START_RBD_LOGIC:
+			        case ZENTEREX_CONST.ERR_STOP_RBD_LOGIC:
+			        case ZENTEREX_CONST.ERR_MAKE_HSP_GLOBAL_LOG:
+			        case ZENTEREX_CONST.ERR_HSP_FORM:
+			        case ZENTEREX_CONST.ERR_HSP_VIEW_LOAD:
+			        case ZENTEREX_CONST.ERR_CANCEL_HSP_LOGIC:
+			        case ZENTEREX_CONST.ERR_MAKE_ONL_LOGIC:
+			        case ZENTEREX_CONST.ERR_MAKE_OFF_LOGIC:
+			        case ZENTEREX_CONST.ERR_LOCATE_ON_LOGIC:
+			        case ZENTEREX_CONST.ERR_LOCATE_OFF_LOGIC:
 				        msg_str = rm.GetString("ERR_PP_EXCEPTION");
 				        break;
 
-			        case 5611:
+			        case ZENTEREX_CONST.ERR_START_RBD:
 				        msg_str = rm.GetString("ERR_START_RBD");
 				        break;
 
-			        case 5613:
+			        case ZENTEREX_CONST.ERR_STOP_RBD:
 				        msg_str = rm.GetString("ERR_STOP_RBD");
 				        break;
 
-			        case 5621:
+			        case ZENTEREX_CONST.ERR_MAKE_HSP_GLOBAL:
 				        msg_str = rm.GetString("ERR_MAKE_HSP_GLOBAL");
 				        break;
 
-			        case 5624:
+			        case ZENTEREX_CONST.ERR_MAKE_HSP_DEDICATED:
 				        msg_str = rm.GetString("ERR_MAKE_HSP_DEDICATED");
 				        break;
 
-			        case 5631:
+			        case ZENTEREX_CONST.ERR_CANCEL_HSP:
 				        msg_str = rm.GetString("ERR_CANCEL_HSP");
 				        break;
 
-			        case 5641:
+			        case ZENTEREX_CONST.ERR_MAKE_ONL:
 				        msg_str = rm.GetString("ERR_MAKE_ONL");
 				        break;
 
-			        case 5651:
+			        case ZENTEREX_CONST.ERR_MAKE_OFF:
 				        msg_str = rm.GetString("ERR_MAKE_OFF");
 				        break;
 
-			        case 5661:
+			        case ZENTEREX_CONST.ERR_LOCATE_ON:
 				        msg_str = rm.GetString("ERR_LOCATE_ON");
 				        break;
 
-			        case 5671:
+			        case ZENTEREX_CONST.ERR_LOCATE_OFF:
 				        msg_str = rm.GetString("ERR_LOCATE_OFF");
 				        break;
 
-			        case 5700:
-			        case 5701:
-			        case 5710:
+			        case ZENTEREX_CONST.ERR_OPTION_FORM:
+			        case ZENTEREX_CONST.ERR_OPTION_VIEW_LOAD:
+			        case ZENTEREX_CONST.ERR_START_LOGVIEW_LOGIC:
 				        msg_str = rm.GetString("ERR_PP_EXCEPTION");
 				        break;
 
-			        case 5702:
+			        case ZENTEREX_CONST.ERR_SET_OPTION:
 				        msg_str = rm.GetString("ERR_SET_OPTION");
 				        break;
 
-			        case 5711:
+			        case ZENTEREX_CONST.ERR_START_LOGVIEW:
 				        msg_str = rm.GetString("ERR_START_LOGVIEW");
 				        break;
 
-			        case 5720:
+			        case ZENTEREX_CONST.ERR_CHANGE_ADVMODE:
 				        msg_str = rm.GetString("ERR_CHANGE_ADVMODE");
 				        break;
 
-			        case 5721:
+			        case ZENTEREX_CONST.ERR_CHANGE_STDMODE:
 				        msg_str = rm.GetString("ERR_CHANGE_STDMODE");
 				        break;
 
-			        case 5730:
-			        case 5731:
+			        case ZENTEREX_CONST.ERR_EASY_CONFIG:
+			        case ZENTEREX_CONST.ERR_EASY_FORM:
 				        msg_str = rm.GetString("ERR_PP_EXCEPTION");
 				        break;
 
-			        case 5732:
+			        case ZENTEREX_CONST.ERR_EASY_ADD_CFG:
 				        msg_str = rm.GetString("ERR_EASY_ADD_CFG");
 				        break;
 
-			        case 5900:
+			        case ZENTEREX_CONST.ERR_VERSION_FORM:
 				        msg_str = rm.GetString("ERR_PP_EXCEPTION");
 				        break;
 
-                    // 5990 is also handled in the one-argument overload. Both must be kept in step
+                    // ERR_SOCKET is also handled in the one-argument overload. Both must be kept in step
                     // if its text changes.
-                    case 5990:  // 소켓 에러
+                    case ZENTEREX_CONST.ERR_SOCKET:  // 소켓 에러
                         msg_str = rm.GetString("ERR_SOCKET");
                         break;
 
                     // The key is spelled "ERR_UNEXPRECTED", so it must match the resource name
                     // exactly. GetString returns null for a missing key, and the dialog then shows
                     // only the code prefix.
-                    case 5991:
+                    case ZENTEREX_CONST.ERR_UNEXPRECTED:
                         msg_str = rm.GetString("ERR_UNEXPRECTED");
                         break;
 
-                    case 5992:  // 소켓 Timeout
+                    case ZENTEREX_CONST.ERR_SOCKET_TIMEOUT:  // 소켓 Timeout
                         msg_str = rm.GetString("ERR_SOCKET_TIMEOUT");
                         break;
 
@@ -263,83 +263,83 @@ namespace lorsarix
 
 	        {
 		        // This switch covers a different set of codes from the two-argument overload. A
-		        // code handled only there, for example 5303, shows UNKNOWN_TEXT here.
+		        // code handled only there, for example ERR_REFRESH_BATT, shows UNKNOWN_TEXT here.
 		        switch (err_code)
 		        {
-			        case 5001:  // 유틸리티가 이미 실행 중일 때
+			        case ZENTEREX_CONST.ERR_UTL_ALREADY_RUN:  // 유틸리티가 이미 실행 중일 때
 				        msg_str = rm.GetString("ERR_UTL_ALREADY_RUN");
 				        break;
 
-			        case 5002:  // 관리자 권한이 없을 때
+			        case ZENTEREX_CONST.ERR_NOT_ADMIN:  // 관리자 권한이 없을 때
 				        msg_str = rm.GetString("ERR_NOT_ADMIN");
 				        break;
 
-			        case 5040:  // 시스템 파일 에러
+			        case ZENTEREX_CONST.ERR_SYSTEM_OS_FATAL:  // 시스템 파일 에러
 				        msg_str = rm.GetString("ERR_SYSTEM_OS_FATAL");
 				        break;
 
-			        case 5513:  // LD 생성시 PD가 꽉찼을 때 (SIMPLE 구성)
+			        case ZENTEREX_CONST.ERR_MAX_PDS_IN_MKLDS:  // LD 생성시 PD가 꽉찼을 때 (SIMPLE 구성)
 				        msg_str = rm.GetString("ERR_MAX_PDS_IN_MKLDS");
 				        break;
 
-			        case 5527:  // SCD 생성시 PD가 꽉찼을 때 
+			        case ZENTEREX_CONST.ERR_MAX_PDS_IN_MKLDC:  // SCD 생성시 PD가 꽉찼을 때 
 				        msg_str = rm.GetString("ERR_MAX_PDS_IN_MKLDC");
 				        break;
 
-			        case 5530:  // LD 생성시 PD가 부족할 때 (ADVANCED 구성)
+			        case ZENTEREX_CONST.ERR_MAKE_LD_NOPD:  // LD 생성시 PD가 부족할 때 (ADVANCED 구성)
 				        msg_str = rm.GetString("ERR_MAKE_LD_NOPD");
 				        break;
 
-			        case 5531:  // SCD 생성시 PD가 부족할 때
+			        case ZENTEREX_CONST.ERR_MKSCD_NOPD:  // SCD 생성시 PD가 부족할 때
 				        msg_str = rm.GetString("ERR_MKSCD_NOPD");
 				        break;
 
-			        case 5545:  // 잘못된 PD를 초기화 시킬 때
+			        case ZENTEREX_CONST.ERR_START_INIT_PARTITION:  // 잘못된 PD를 초기화 시킬 때
 				        msg_str = rm.GetString("ERR_START_INIT_PARTITION");
 				        break;
 
-			        case 5552:  // 잘못된 LD를 삭제시킬 때
+			        case ZENTEREX_CONST.ERR_DEL_LD_PARTITION:  // 잘못된 LD를 삭제시킬 때
 				        msg_str = rm.GetString("ERR_DEL_LD_PARTITION");
 				        break;
 
-			        case 5553:  // 조건 미충족으로 인해 LD를 삭제할 수 없을 때
+			        case ZENTEREX_CONST.ERR_DEL_LD_END_AR:  // 조건 미충족으로 인해 LD를 삭제할 수 없을 때
 				        msg_str = rm.GetString("ERR_DEL_LD_END_AR");
 				        break;
 
-			        case 5544:  // 이미 초기화되어 있을 때
+			        case ZENTEREX_CONST.ERR_ALREADY_INIT:  // 이미 초기화되어 있을 때
 				        msg_str = rm.GetString("ERR_ALREADY_INIT");
 				        break;
 
-			        case 5614:  // 이미 복원 중일 때
+			        case ZENTEREX_CONST.ERR_ALREADY_RBD:  // 이미 복원 중일 때
 				        msg_str = rm.GetString("ERR_ALREADY_RBD");
 				        break;
 
-			        case 5564:  // 이미 일관성 체크중일 때
+			        case ZENTEREX_CONST.ERR_ALREADY_CC:  // 이미 일관성 체크중일 때
 				        msg_str = rm.GetString("ERR_ALREADY_CC");
 				        break;
 
-			        case 5625:  // AR이 존재하지 않을 때
+			        case ZENTEREX_CONST.ERR_NO_ARRAY:  // AR이 존재하지 않을 때
 				        msg_str = rm.GetString("ERR_NO_ARRAY");
 				        break;
 
-			        case 5626:  // Dedicated HSP 생성 최대 AR 개수 초과
+			        case ZENTEREX_CONST.ERR_MAX_ARRAYS_DEDICATED_IN_HSP:  // Dedicated HSP 생성 최대 AR 개수 초과
 				        msg_str = rm.GetString("ERR_MAX_ARRAYS_DEDICATED_IN_HSP");
 				        break;
 
-			        case 5733:  // 구성을 위한 Controller가 존재하지 않을 때
+			        case ZENTEREX_CONST.ERR_MAKE_CONFIG_NOCTRL:  // 구성을 위한 Controller가 존재하지 않을 때
 				        msg_str = rm.GetString("ERR_MAKE_CONFIG_NOCTRL");
 				        break;
 
-			        case 5734:  // EASY CONFIG시 총 디스크 개수 초과
+			        case ZENTEREX_CONST.ERR_MAX_PDS_IN_ECONFIG:  // EASY CONFIG시 총 디스크 개수 초과
 				        msg_str = rm.GetString("ERR_MAX_PDS_IN_ECONFIG");
 				        break;
 
-			        case 5735:  // EASY CONFIG시 Dedicated HSP 최대 개수 초과
+			        case ZENTEREX_CONST.ERR_MAX_ARRAYS_DEDICATED_IN_ECONFIG:  // EASY CONFIG시 Dedicated HSP 최대 개수 초과
 				        msg_str = rm.GetString("ERR_MAX_ARRAYS_DEDICATED_IN_ECONFIG");
 				        break;
 
 
-			        case 5990:  // 소켓 에러
+			        case ZENTEREX_CONST.ERR_SOCKET:  // 소켓 에러
 				        msg_str = rm.GetString("ERR_SOCKET");
 				        break;
 
