@@ -28,12 +28,11 @@ namespace lorsarix
                 {
                     _ctrl_info_cache.Add(entry.Key, (zenterex.ctrl_info)entry.Value.Clone());
                 }
-                var context = new cache_context {
+                return new cache_context {
                     syscnt = this.syscnt,
                     config_cache = _config_cache,
                     ctrl_info_cache = _ctrl_info_cache
                 };
-                return context;
             }
         }
         public class cache_context

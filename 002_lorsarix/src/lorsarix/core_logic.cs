@@ -611,9 +611,6 @@ namespace lorsarix
         public void update_ope_event(int ope_type, int ope_result, int ope_ctrl_no, int ope_sub_no, string ope_sub_id)
         {
 			app.viewctrl.form_main.Cursor = Cursors.WaitCursor;
-            int o_type = ope_type;
-            int o_result = ope_result;
-            int o_ctrl = ope_ctrl_no;
 			try
 			{
 				// The cache is refreshed first so that the disk lookup for OPE_RBLD sees the current
@@ -622,10 +619,10 @@ namespace lorsarix
 				cache_system.cache_context cache = app.cache.get_cache();
 
 				config_util cfg_util = new config_util(cache);
-				zenterex.config cfg = cfg_util.get_config(o_ctrl);
+				zenterex.config cfg = cfg_util.get_config(ope_ctrl_no);
 				string sub_id = null;
 
-				switch (o_type)
+				switch (ope_type)
 				{
 				case ZENTEREX_CONST.OPE_INIT:
 				case ZENTEREX_CONST.OPE_CC:
@@ -655,24 +652,24 @@ namespace lorsarix
 
 				// Any result value not listed here leaves the form unchanged. Only the cache
 				// refresh happens.
-				switch (o_result)
+				switch (ope_result)
 				{
 				case ZENTEREX_CONST.OPE_START:
 				case ZENTEREX_CONST.OPE_PAUSED:
 				case ZENTEREX_CONST.OPE_RESUMED:
 				case ZENTEREX_CONST.OPE_QUEUED:
-					app.viewctrl.form_main.update_start_ope(o_type, o_result, o_ctrl, sub_id);
+					app.viewctrl.form_main.update_start_ope(ope_type, ope_result, ope_ctrl_no, sub_id);
 					break;
 				case ZENTEREX_CONST.OPE_PROG:
-					app.viewctrl.form_main.update_prog_ope(o_type, o_ctrl, sub_id);
+					app.viewctrl.form_main.update_prog_ope(ope_type, ope_ctrl_no, sub_id);
 					break;
 				case ZENTEREX_CONST.OPE_CLEAN:
-					app.viewctrl.form_main.clean_ope(o_type, o_ctrl, sub_id);
+					app.viewctrl.form_main.clean_ope(ope_type, ope_ctrl_no, sub_id);
 					break;
 				case ZENTEREX_CONST.OPE_FIX:
 				case ZENTEREX_CONST.OPE_FAIL:
 				case ZENTEREX_CONST.OPE_STOP:
-					app.viewctrl.form_main.update_fix_ope(o_type, o_result, o_ctrl, sub_id);
+					app.viewctrl.form_main.update_fix_ope(ope_type, ope_result, ope_ctrl_no, sub_id);
 					break;
 				}
 
@@ -721,9 +718,8 @@ namespace lorsarix
             //4:Byte配列をChar配列に変換
             //Byte配列⇒Chara配列⇒Stringの順に変換する。
             System.Text.ASCIIEncoding cod = new System.Text.ASCIIEncoding();
-            byte[] b = byte_code;
             //Byte配列⇒char配列
-            char[] c = cod.GetChars(b);
+            char[] c = cod.GetChars(byte_code);
             //char配列⇒string
             string s = "";
             for (int i = 0; i < c.Length; i++)

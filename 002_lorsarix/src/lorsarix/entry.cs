@@ -38,7 +38,7 @@ namespace lorsarix{
 							throw new failstart_exception(x);
 						}
 
-						app.MainForm = (System.Windows.Forms.Form)app.viewctrl.form_main;
+						app.MainForm = app.viewctrl.form_main;
 						try{ System.Windows.Forms.Application.Run(app); }
 						finally{ mutex.ReleaseMutex(); }
 					}

@@ -73,10 +73,9 @@ namespace lorsarix
                 int cnt = 1;
                 for(int i = 0; i < dev_count.Count; i++)
                 {
-                    int n = dev_count[i];
                     // cnt is the value expected at this position, so a larger element means cnt is
                     // free.
-                    if (cnt < n)
+                    if (cnt < dev_count[i])
                     {
                         number = cnt;
                         break;
