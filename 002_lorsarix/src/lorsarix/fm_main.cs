@@ -62,7 +62,7 @@ namespace lorsarix
                         zenterex_res.GetString("CONTROLLER") + " " + entry.Key + " : " + app.logic.chg_string(ctrl.model));
                     root.Nodes.Add(ctrl_node);
 
-                    if (ctrl.support_battery == 2)
+                    if (ctrl.support_battery == CODE.FEATURE_FLAG_ON)
                     {
                         edamtreenode batt = new_node(edamtreenode.NODE_TYPE.BATTERY, entry.Key, 0, ZENTEREX_CONST.BATT_IMG,
                             cfu.get_bbutype_string(ctrl.battery_type) + " : " + cfu.get_bbustate_string(ctrl.battery_status));
@@ -73,7 +73,7 @@ namespace lorsarix
 
                     foreach (array_config ar in cfg.array_config_list)
                     {
-                        bool ssd = ar.array_type == 2;
+                        bool ssd = ar.array_type == CODE.ARRAY_TYPE_SSD_CACHE;
                         edamtreenode ar_node = new_node(ssd ? edamtreenode.NODE_TYPE.SSD_DA : edamtreenode.NODE_TYPE.DA, entry.Key, ar.array_no,
                             ssd ? ZENTEREX_CONST.DA_SSD_IMG : ZENTEREX_CONST.DA_IMG,
                             zenterex_res.GetString(ssd ? "SSD_CACHE_TEXT" : "ARRAY_TEXT") + " " + ar.array_no);
@@ -155,7 +155,7 @@ namespace lorsarix
 
         private string capacity_string(long blocks, int sector_format)
         {
-            return (blocks / (sector_format == 3 ? 262144 : 2097152)).ToString("#,###0") + "GB";
+            return (blocks / (sector_format == CODE.SECTOR_FORMAT_4KN ? ZENTEREX_CONST.CHANGE_GB_4K : ZENTEREX_CONST.CHANGE_GB)).ToString("#,###0") + "GB";
         }
 
         //-------------//
@@ -303,7 +303,7 @@ namespace lorsarix
 
                 case edamtreenode.NODE_TYPE.CONTROLLER:
                     add_menu("menu_property", () => show_dialog(() => new fm_property_ctrl(app), ZENTEREX_CONST.ERR_DISP_CTRL_PROP));
-                    if (ctrl.support_alarm_control == 2)
+                    if (ctrl.support_alarm_control == CODE.FEATURE_FLAG_ON)
                         add_menu("menu_silence_buzzer", () => run_action("SILENT_BUZZER_MESS1", "SILENT_BUZZER_MESS2", () => app.logic.silence_buzz(c),
                             ZENTEREX_CONST.ERR_STOP_BUZZ_LOGIC, ZENTEREX_CONST.ERR_STOP_BUZZ));
                     // create LD wizards
@@ -316,13 +316,13 @@ namespace lorsarix
                             catch (Exception ex) { msg_system.msg_box(ZENTEREX_CONST.ERR_MAKE_LD_CUSTOM, ex.ToString()); }
                             finally { this.Enabled = true; }
                         });
-                    if (app.logic.run_mode() && ctrl.support_premium_feature == 2 && (ctrl.activated_premium_feature & CODE.PREMIUM_FEATURE_SSD_CACHE) != 0)
+                    if (app.logic.run_mode() && ctrl.support_premium_feature == CODE.FEATURE_FLAG_ON && (ctrl.activated_premium_feature & CODE.PREMIUM_FEATURE_SSD_CACHE) != 0)
                         add_menu("menu_create_scd", () => show_dialog(() => new fm_mkscd(app), ZENTEREX_CONST.ERR_MKSCD));
                     break;
 
                 case edamtreenode.NODE_TYPE.BATTERY:
                     add_menu("menu_property", () => show_dialog(() => new fm_property_battery(app), ZENTEREX_CONST.ERR_DISP_BATT_PROP));
-                    if (ctrl.support_battery_refresh == 2)
+                    if (ctrl.support_battery_refresh == CODE.FEATURE_FLAG_ON)
                         add_menu("menu_refresh_battery", () => run_action("REFRESH_BATTERY_MESS", null, () => app.logic.refresh_battery(c),
                             ZENTEREX_CONST.ERR_REFRESH_BATT_LOGIC, ZENTEREX_CONST.ERR_REFRESH_BATT)).Text = zenterex_res.GetString("REFRESH_BATTERY");
                     break;
@@ -337,20 +337,20 @@ namespace lorsarix
                     bool ssd = node.type == (int)edamtreenode.NODE_TYPE.SSD_LDEV;
                     ld_info ld = cfu.get_ld_info(cfg, no);
                     add_menu("menu_property", () => show_dialog(() => new fm_property_ld(app), ZENTEREX_CONST.ERR_DISP_LD_PROP));
-                    if (!ssd && ld.init_state != CODE.OP_STATE_RUNNING && ctrl.support_init == 2)
+                    if (!ssd && ld.init_state != CODE.OP_STATE_RUNNING && ctrl.support_init == CODE.FEATURE_FLAG_ON)
                     {
                         add_menu("menu_full_init", () => run_action("INIT_START_MESS1", "INIT_START_MESS2", () => app.logic.full_init(c, no),
                             ZENTEREX_CONST.ERR_START_INIT_LOGIC, ZENTEREX_CONST.ERR_START_INIT, ZENTEREX_CONST.ZENTEREX_STATUS_LD_HAS_PARTITION, ZENTEREX_CONST.ERR_START_INIT_PARTITION));
                         add_menu("menu_quick_init", () => run_action("INIT_START_MESS1", "INIT_START_MESS2", () => app.logic.quick_init(c, no),
                             ZENTEREX_CONST.ERR_START_INIT_LOGIC, ZENTEREX_CONST.ERR_START_INIT, ZENTEREX_CONST.ZENTEREX_STATUS_LD_HAS_PARTITION, ZENTEREX_CONST.ERR_START_INIT_PARTITION));
                     }
-                    if (ld.init_state == CODE.OP_STATE_RUNNING && ctrl.support_stop_init == 2)
+                    if (ld.init_state == CODE.OP_STATE_RUNNING && ctrl.support_stop_init == CODE.FEATURE_FLAG_ON)
                         add_menu("menu_stop_init", () => run_action(null, null, () => app.logic.stop_init(c, no),
                             ZENTEREX_CONST.ERR_STOP_INIT_LOGIC, ZENTEREX_CONST.ERR_STOP_INIT));
-                    if (!ssd && ld.ccheck_state != CODE.OP_STATE_RUNNING && ctrl.support_ccheck == 2)
+                    if (!ssd && ld.ccheck_state != CODE.OP_STATE_RUNNING && ctrl.support_ccheck == CODE.FEATURE_FLAG_ON)
                         add_menu("menu_start_cc", () => run_action("CC_START_MESS1", "CC_START_MESS2", () => app.logic.ccheck_ld(c, no, 0),
                             ZENTEREX_CONST.ERR_START_CC_LOGIC, ZENTEREX_CONST.ERR_START_CC));
-                    if (ld.ccheck_state == CODE.OP_STATE_RUNNING && ctrl.support_stop_ccheck == 2)
+                    if (ld.ccheck_state == CODE.OP_STATE_RUNNING && ctrl.support_stop_ccheck == CODE.FEATURE_FLAG_ON)
                         add_menu("menu_stop_cc", () => run_action(null, null, () => app.logic.stop_ccheck(c, no),
                             ZENTEREX_CONST.ERR_STOP_CC_LOGIC, ZENTEREX_CONST.ERR_STOP_CC));
                     // An SSD cache is deleted the same way, with its own texts.
@@ -360,30 +360,30 @@ namespace lorsarix
                     break;
 
                 case edamtreenode.NODE_TYPE.PDEV:
-                    if (node.status == CODE.PD_STATE_FAILED && node.in_da && ctrl.support_rbld == 2)
+                    if (node.status == CODE.PD_STATE_FAILED && node.in_da && ctrl.support_rbld == CODE.FEATURE_FLAG_ON)
                         add_menu("menu_rebuild", () => run_action("REBUILD_STATRT_MESS1", "REBUILD_STATRT_MESS2", () => app.logic.rebuild_pd(c, no),
                             ZENTEREX_CONST.ERR_START_RBD_LOGIC, ZENTEREX_CONST.ERR_START_RBD));
-                    if (node.status == CODE.PD_STATE_REBUILD && ctrl.support_stop_rbld == 2)
+                    if (node.status == CODE.PD_STATE_REBUILD && ctrl.support_stop_rbld == CODE.FEATURE_FLAG_ON)
                         add_menu("menu_stop_rebuild", () => run_action(null, null, () => app.logic.stop_rebuild(c, no),
                             ZENTEREX_CONST.ERR_STOP_RBD_LOGIC, ZENTEREX_CONST.ERR_STOP_RBD));
-                    if (node.status == CODE.PD_STATE_READY && ctrl.support_global_hotspare == 2)
+                    if (node.status == CODE.PD_STATE_READY && ctrl.support_global_hotspare == CODE.FEATURE_FLAG_ON)
                         add_menu("menu_global_hsp", () => run_action("GLOBAL_HSP_MESS1", "GLOBAL_HSP_MESS2", () => app.logic.global_hsp(c, no),
                             ZENTEREX_CONST.ERR_MAKE_HSP_GLOBAL_LOG, ZENTEREX_CONST.ERR_MAKE_HSP_GLOBAL)).Text = zenterex_res.GetString("HSP_GLOBAL");
-                    if (node.status == CODE.PD_STATE_READY && ctrl.support_dedicated_hotspare == 2)
+                    if (node.status == CODE.PD_STATE_READY && ctrl.support_dedicated_hotspare == CODE.FEATURE_FLAG_ON)
                         add_menu("menu_dedicated_hsp", () => show_dialog(() => new fm_dedicated_hsp(app), ZENTEREX_CONST.ERR_HSP_FORM)).Text = zenterex_res.GetString("HSP_DEDICATED");
                     if (node.status == CODE.PD_STATE_GLOBAL_HOTSPARE || node.status == CODE.PD_STATE_DEDICATED_HOTSPARE)
                         add_menu("menu_remove_hsp", () => run_action("REMOVE_HSP_MESS1", "REMOVE_HSP_MESS2", () => app.logic.remove_hsp(c, no),
                             ZENTEREX_CONST.ERR_CANCEL_HSP_LOGIC, ZENTEREX_CONST.ERR_CANCEL_HSP));
-                    if (node.status == CODE.PD_STATE_FAILED && ctrl.support_make_online == 2)
+                    if (node.status == CODE.PD_STATE_FAILED && ctrl.support_make_online == CODE.FEATURE_FLAG_ON)
                         add_menu("menu_make_online", () => run_action("MAKE_ONL_MESS1", "MAKE_ONL_MESS2", () => app.logic.make_online(c, no),
                             ZENTEREX_CONST.ERR_MAKE_ONL_LOGIC, ZENTEREX_CONST.ERR_MAKE_ONL));
-                    if (node.status == CODE.PD_STATE_ONLINE && ctrl.support_make_offline == 2)
+                    if (node.status == CODE.PD_STATE_ONLINE && ctrl.support_make_offline == CODE.FEATURE_FLAG_ON)
                         add_menu("menu_make_offline", () => run_action("MAKE_OFF_MESS1", "MAKE_OFF_MESS2", () => app.logic.make_offline(c, no),
                             ZENTEREX_CONST.ERR_MAKE_OFF_LOGIC, ZENTEREX_CONST.ERR_MAKE_OFF));
-                    if (ctrl.support_locate == 2)
+                    if (ctrl.support_locate == CODE.FEATURE_FLAG_ON)
                         add_menu("menu_locate_on", () => run_action(null, null, () => app.logic.locate_pd_on(c, no),
                             ZENTEREX_CONST.ERR_LOCATE_ON_LOGIC, ZENTEREX_CONST.ERR_LOCATE_ON));
-                    if (ctrl.support_stop_locate == 2)
+                    if (ctrl.support_stop_locate == CODE.FEATURE_FLAG_ON)
                         add_menu("menu_locate_off", () => run_action(null, null, () => app.logic.locate_pd_off(c, no),
                             ZENTEREX_CONST.ERR_LOCATE_OFF_LOGIC, ZENTEREX_CONST.ERR_LOCATE_OFF));
                     break;
@@ -507,7 +507,7 @@ namespace lorsarix
                     msg_system.msg_box(ZENTEREX_CONST.ERR_SYSTEM_OS_FATAL);
                     return;
                 case (int)WINMSG.CONNECTION_TIMEOUT:
-                    msg_system.msg_box(5990);
+                    msg_system.msg_box(ZENTEREX_CONST.ERR_SOCKET);
                     this.Close();
                     return;
                 case (int)WINMSG.CONNECTION_FORCECLOSE:

@@ -43,9 +43,9 @@ namespace lorsarix
             this.button_property_battery_cancel.Enabled = true;
             this.button_property_battery_ok.Enabled = true;
 
-            // A status row is added only when support_battery is 2; otherwise the grid stays empty
+            // A status row is added only when support_battery is FEATURE_FLAG_ON; otherwise the grid stays empty
             // and only the title shows the battery type.
-            if (node_ctrlinfo.support_battery == 2)
+            if (node_ctrlinfo.support_battery == CODE.FEATURE_FLAG_ON)
             {
                 value[0] = zenterex_res.GetString("PROP_STATUS");
                 value[1] = cfu.get_bbustate_string(node_ctrlinfo.battery_status);

@@ -78,7 +78,7 @@ namespace lorsarix
             item[0] = edam_res.GetString("PROP_CTRL_CACHE_SIZE");
             item[1] = node_ctrlinfo.cache_size.ToString("#,###0") + "MB";
             dataGridView_prop_ctrl.Rows.Add(item);
-            if (node_ctrlinfo.support_premium_feature == 2)
+            if (node_ctrlinfo.support_premium_feature == CODE.FEATURE_FLAG_ON)
             {
                 // activated_premium_feature holds the CODE.PREMIUM_FEATURE_* bits.
                 List<string> features = new List<string>();
@@ -100,21 +100,21 @@ namespace lorsarix
             object[] priorities = { new OpPriority(CODE.OP_PRIORITY_LOW), new OpPriority(CODE.OP_PRIORITY_MIDDLE), new OpPriority(CODE.OP_PRIORITY_HIGH) };
             string enable = edam_res.GetString("ENABLE_TEXT");
             string disable = edam_res.GetString("DISABLE_TEXT");
-            if (node_ctrlinfo.support_init_priority == 2)
+            if (node_ctrlinfo.support_init_priority == CODE.FEATURE_FLAG_ON)
                 add_option(CTRL_OPT_ITEM_TAG.INIT_PRIORITY, "PROP_CTRL_INIT_PRI", new OpPriority(node_ctrlinfo.init_priority), priorities);
-            if (node_ctrlinfo.support_rbld_priority == 2)
+            if (node_ctrlinfo.support_rbld_priority == CODE.FEATURE_FLAG_ON)
                 add_option(CTRL_OPT_ITEM_TAG.RBLD_PRIORITY, "PROP_CTRL_RBL_PRI", new OpPriority(node_ctrlinfo.rbld_priority), priorities);
-            if (node_ctrlinfo.support_ccheck_priority == 2)
+            if (node_ctrlinfo.support_ccheck_priority == CODE.FEATURE_FLAG_ON)
                 add_option(CTRL_OPT_ITEM_TAG.CC_PRIORITY, "PROP_CTRL_CC_PRI", new OpPriority(node_ctrlinfo.ccheck_priority), priorities);
-            if (node_ctrlinfo.support_ptrl_read == 2)
+            if (node_ctrlinfo.support_ptrl_read == CODE.FEATURE_FLAG_ON)
                 add_option(CTRL_OPT_ITEM_TAG.PR, "PATROL_SETTING",
                     node_ctrlinfo.ptrl_read_status == CODE.PTRL_READ_STATUS_ENABLED ? enable : disable, enable, disable);
-            if (node_ctrlinfo.support_ptrl_read_priority == 2)
+            if (node_ctrlinfo.support_ptrl_read_priority == CODE.FEATURE_FLAG_ON)
                 add_option(CTRL_OPT_ITEM_TAG.PR_PRIORITY, "PROP_CTRL_PR_PRI", new OpPriority(node_ctrlinfo.ptrl_read_priority), priorities);
-            if (node_ctrlinfo.support_alarm_control == 2)
+            if (node_ctrlinfo.support_alarm_control == CODE.FEATURE_FLAG_ON)
                 add_option(CTRL_OPT_ITEM_TAG.BUZZER, "PROP_CTRL_BUZZER",
                     node_ctrlinfo.alarm_status == CODE.ALARM_STATUS_ENABLED ? enable : disable, enable, disable);
-            if (node_ctrlinfo.support_power_saving == 2)
+            if (node_ctrlinfo.support_power_saving == CODE.FEATURE_FLAG_ON)
             {
                 // The row sets power saving for the unused drives and the hot spares together.
                 add_option(CTRL_OPT_ITEM_TAG.PS_DRIVES, "PROP_CTRL_POWER_SAVE_HOTSPARE",

@@ -89,20 +89,20 @@ namespace lorsarix
 
             // Capacity
             string cap_str;
-            if (node_dainfo.sector_format == 1 || node_dainfo.sector_format == 2)
+            if (node_dainfo.sector_format == zenterex.CODE.SECTOR_FORMAT_512 || node_dainfo.sector_format == zenterex.CODE.SECTOR_FORMAT_512E)
             {
                 // The total spans every member drive: drive count × blocks per drive, then
                 // integer-divided, so anything under 1 GB shows 0. Example: 4 × 4,194,304 =
                 // 16,777,216 / 2097152 = 8 GB.
-                long cap = (node_dainfo.pd_list.Count * node_dainfo.blocks) / 2097152;
+                long cap = (node_dainfo.pd_list.Count * node_dainfo.blocks) / ZENTEREX_CONST.CHANGE_GB;
                 // "#,###0" adds thousands separators and still prints 0 for zero, e.g. 1234
                 // becomes "1,234".
                 cap_str = cap.ToString("#,###0") + "GB";
             }
-            else if (node_dainfo.sector_format == 3)
+            else if (node_dainfo.sector_format == zenterex.CODE.SECTOR_FORMAT_4KN)
             {
                 // Format 3 uses its own divisor. Example: 4 × 524,288 = 2,097,152 / 262144 = 8 GB.
-                long cap = (node_dainfo.pd_list.Count * node_dainfo.blocks) / 262144;
+                long cap = (node_dainfo.pd_list.Count * node_dainfo.blocks) / ZENTEREX_CONST.CHANGE_GB_4K;
                 cap_str = cap.ToString("#,###0") + "GB";
             }
             else
@@ -137,15 +137,15 @@ namespace lorsarix
 
 
                 long free_cap = 0;
-                if (node_dainfo.sector_format == 1 ||
-                    node_dainfo.sector_format == 2)
+                if (node_dainfo.sector_format == zenterex.CODE.SECTOR_FORMAT_512 ||
+                    node_dainfo.sector_format == zenterex.CODE.SECTOR_FORMAT_512E)
                 {
-                    free_cap = (node_dainfo.pd_list.Count * free_num) / 2097152;
+                    free_cap = (node_dainfo.pd_list.Count * free_num) / ZENTEREX_CONST.CHANGE_GB;
                     cv[1] = free_cap.ToString("#,###0") + "GB";
                 }
-                else if (node_dainfo.sector_format == 3)
+                else if (node_dainfo.sector_format == zenterex.CODE.SECTOR_FORMAT_4KN)
                 {
-                    free_cap = (node_dainfo.pd_list.Count * free_num) / 262144;
+                    free_cap = (node_dainfo.pd_list.Count * free_num) / ZENTEREX_CONST.CHANGE_GB_4K;
                     cv[1] = free_cap.ToString("#,###0") + "GB";
                 }
                 else

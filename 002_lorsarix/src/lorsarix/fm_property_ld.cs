@@ -122,7 +122,7 @@ namespace lorsarix
             item[1] = ldlist;
             dataGridView_prop_ld.Rows.Add(item);
             //[LDレベル]
-            if (this.node_ldinfo.ld_type != 2)
+            if (this.node_ldinfo.ld_type != zenterex.CODE.LD_TYPE_SSD_CACHE)
             {
                 item[0] = edam_res.GetString("PROP_LD_LEVEL");
                 item[1] = cfu.get_raidlv_string(this.node_ldinfo.raid_level);
@@ -134,16 +134,16 @@ namespace lorsarix
             dataGridView_prop_ld.Rows.Add(item);
             //[容量]
             item[0] = edam_res.GetString("PROP_CAPA");
-            if (node_ldinfo.sector_format == 1 || node_ldinfo.sector_format == 2)
+            if (node_ldinfo.sector_format == zenterex.CODE.SECTOR_FORMAT_512 || node_ldinfo.sector_format == zenterex.CODE.SECTOR_FORMAT_512E)
             {
                 // The number of blocks per GB depends on the sector format: 2097152 for formats 1
                 // and 2, and 262144 for format 3. For example, 4194304 blocks in format 1 show as
                 // 2GB. Any other format shows the unknown text.
-                item[1] = (node_ldinfo.blocks / 2097152).ToString("#,###0") + "GB";
+                item[1] = (node_ldinfo.blocks / ZENTEREX_CONST.CHANGE_GB).ToString("#,###0") + "GB";
             }
-            else if (node_ldinfo.sector_format == 3)
+            else if (node_ldinfo.sector_format == zenterex.CODE.SECTOR_FORMAT_4KN)
             {
-                item[1] = (node_ldinfo.blocks / 262144).ToString("#,###0") + "GB";
+                item[1] = (node_ldinfo.blocks / ZENTEREX_CONST.CHANGE_GB_4K).ToString("#,###0") + "GB";
             }
             else
             {
@@ -151,7 +151,7 @@ namespace lorsarix
             }
             dataGridView_prop_ld.Rows.Add(item);
             //[ストライプサイズ]
-            if (this.node_ldinfo.ld_type != 2)
+            if (this.node_ldinfo.ld_type != zenterex.CODE.LD_TYPE_SSD_CACHE)
             {
                 item[0] = edam_res.GetString("PROP_LD_STRIPE");
                 item[1] = cfu.get_stripe_string(this.node_ldinfo.stripe_size);
@@ -194,19 +194,19 @@ namespace lorsarix
             }
             dataGridView_property_opt.Columns.Insert(1, column);
 
-            // The cache row is added only when the controller reports 2 for cache-mode support and
+            // The cache row is added only when the controller reports FEATURE_FLAG_ON for cache-mode support and
             // the drive's cache mode is nonzero. Otherwise the grid has no rows and
             // cache_mode_base is not set here. Write-through is always offered; auto and
-            // write-back are offered only when the controller reports 2 for each.
-            if (node_ctrlinfo.support_cache_mode == 2 && this.node_ldinfo.cache_mode != 0)
+            // write-back are offered only when the controller reports FEATURE_FLAG_ON for each.
+            if (node_ctrlinfo.support_cache_mode == zenterex.CODE.FEATURE_FLAG_ON && this.node_ldinfo.cache_mode != zenterex.CODE.CACHE_MODE_UNKNOWN)
             {
 
                 dataGridView_property_opt.Rows.Add(new object[] { edam_res.GetString("PROP_LD_CACHE") });
-                if (node_ctrlinfo.support_cache_mode_auto == 2)
+                if (node_ctrlinfo.support_cache_mode_auto == zenterex.CODE.FEATURE_FLAG_ON)
                 {
                     column.Items.Add(edam_res.GetString("CACHE_MODE_AUTO"));
                 }
-                if (node_ctrlinfo.support_cache_mode_write_back == 2)
+                if (node_ctrlinfo.support_cache_mode_write_back == zenterex.CODE.FEATURE_FLAG_ON)
                 {
                     column.Items.Add(edam_res.GetString("CACHE_MODE_BACK"));
                 }
@@ -243,7 +243,7 @@ namespace lorsarix
                 dataGridView_property_opt.Columns[0].ReadOnly = true;
 
             //Spareの場合は拡張プロパティを表示しない
-            if (this.node_ldinfo.ld_type == 2)
+            if (this.node_ldinfo.ld_type == zenterex.CODE.LD_TYPE_SSD_CACHE)
             {
                 //タブ全体を抑止
                 tabPage_option.SuspendLayout();
@@ -272,7 +272,7 @@ namespace lorsarix
             // to wait for.
             switch (cache_mode_base)
             {
-                case 3://オート
+                case zenterex.CODE.CACHE_MODE_AUTO://オート
                     if (dataGridView_property_opt.Rows[0].Cells[1].FormattedValue.ToString() == edam_res.GetString("CACHE_MODE_BACK"))
                     {
                         // The counter changed since the dialog was filled, so the shown
@@ -282,9 +282,9 @@ namespace lorsarix
                         {
                             throw new zenterex.update_exception();
                         }
-                        app.logic.update_ld_info(node.ctrlno, node.no, 2);
-                        cache_mode_base = 2;
-                        cache_mode_apply_base = 2;
+                        app.logic.update_ld_info(node.ctrlno, node.no, zenterex.CODE.CACHE_MODE_WRITE_BACK);
+                        cache_mode_base = zenterex.CODE.CACHE_MODE_WRITE_BACK;
+                        cache_mode_apply_base = zenterex.CODE.CACHE_MODE_WRITE_BACK;
                     }
                     if (dataGridView_property_opt.Rows[0].Cells[1].FormattedValue.ToString() == edam_res.GetString("CACHE_MODE_TURU"))
                     {
@@ -292,21 +292,21 @@ namespace lorsarix
                         {
                             throw new zenterex.update_exception();
                         }
-                        app.logic.update_ld_info(node.ctrlno, node.no, 1);
-                        cache_mode_base = 1;
-                        cache_mode_apply_base = 1;
+                        app.logic.update_ld_info(node.ctrlno, node.no, zenterex.CODE.CACHE_MODE_WRITE_THROUGH);
+                        cache_mode_base = zenterex.CODE.CACHE_MODE_WRITE_THROUGH;
+                        cache_mode_apply_base = zenterex.CODE.CACHE_MODE_WRITE_THROUGH;
                     }
                     break;
-                case 2://ライトバック
+                case zenterex.CODE.CACHE_MODE_WRITE_BACK://ライトバック
                     if (dataGridView_property_opt.Rows[0].Cells[1].FormattedValue.ToString() == edam_res.GetString("CACHE_MODE_AUTO"))
                     {
                         if (start_sys_count != end_sys_count)
                         {
                             throw new zenterex.update_exception();
                         }
-                        app.logic.update_ld_info(node.ctrlno, node.no, 3);
-                        cache_mode_base = 3;
-                        cache_mode_apply_base = 3;
+                        app.logic.update_ld_info(node.ctrlno, node.no, zenterex.CODE.CACHE_MODE_AUTO);
+                        cache_mode_base = zenterex.CODE.CACHE_MODE_AUTO;
+                        cache_mode_apply_base = zenterex.CODE.CACHE_MODE_AUTO;
                     }
                     if (dataGridView_property_opt.Rows[0].Cells[1].FormattedValue.ToString() == edam_res.GetString("CACHE_MODE_TURU"))
                     {
@@ -314,21 +314,21 @@ namespace lorsarix
                         {
                             throw new zenterex.update_exception();
                         }
-                        app.logic.update_ld_info(node.ctrlno, node.no, 1);
-                        cache_mode_base = 1;
-                        cache_mode_apply_base = 1;
+                        app.logic.update_ld_info(node.ctrlno, node.no, zenterex.CODE.CACHE_MODE_WRITE_THROUGH);
+                        cache_mode_base = zenterex.CODE.CACHE_MODE_WRITE_THROUGH;
+                        cache_mode_apply_base = zenterex.CODE.CACHE_MODE_WRITE_THROUGH;
                     }
                     break;
-                case 1://ライトスルー
+                case zenterex.CODE.CACHE_MODE_WRITE_THROUGH://ライトスルー
                     if (dataGridView_property_opt.Rows[0].Cells[1].FormattedValue.ToString() == edam_res.GetString("CACHE_MODE_AUTO"))
                     {
                         if (start_sys_count != end_sys_count)
                         {
                             throw new zenterex.update_exception();
                         }
-                        app.logic.update_ld_info(node.ctrlno, node.no, 3);
-                        cache_mode_base = 3;
-                        cache_mode_apply_base = 3;
+                        app.logic.update_ld_info(node.ctrlno, node.no, zenterex.CODE.CACHE_MODE_AUTO);
+                        cache_mode_base = zenterex.CODE.CACHE_MODE_AUTO;
+                        cache_mode_apply_base = zenterex.CODE.CACHE_MODE_AUTO;
                     }
                     if (dataGridView_property_opt.Rows[0].Cells[1].FormattedValue.ToString() == edam_res.GetString("CACHE_MODE_BACK"))
                     {
@@ -336,9 +336,9 @@ namespace lorsarix
                         {
                             throw new zenterex.update_exception();
                         }
-                        app.logic.update_ld_info(node.ctrlno, node.no, 2);
-                        cache_mode_base = 2;
-                        cache_mode_apply_base = 2;
+                        app.logic.update_ld_info(node.ctrlno, node.no, zenterex.CODE.CACHE_MODE_WRITE_BACK);
+                        cache_mode_base = zenterex.CODE.CACHE_MODE_WRITE_BACK;
+                        cache_mode_apply_base = zenterex.CODE.CACHE_MODE_WRITE_BACK;
                     }
                     break;
                 default:
@@ -362,7 +362,7 @@ namespace lorsarix
             {
                 // A spare's option tab is disposed in view_property, so there is no cache row to
                 // read.
-                if (this.node_ldinfo.ld_type != 2)
+                if (this.node_ldinfo.ld_type != zenterex.CODE.LD_TYPE_SSD_CACHE)
                 {
                     change_command();
                 }
@@ -381,7 +381,7 @@ namespace lorsarix
             {
                 //view_propertyの前に更新する
                 app.cache.update_cache();
-                msg_system.msg_box(5501, except.ToString());
+                msg_system.msg_box(ZENTEREX_CONST.ERR_SET_LD_PROP, except.ToString());
                 app.viewctrl.form_main.Cursor = Cursors.Default;
                 Dispose();
             }
@@ -391,12 +391,12 @@ namespace lorsarix
                 app.viewctrl.form_main.Cursor = Cursors.Default;
                 // PostMessage returns at once. The main form handles the message from its own
                 // message loop after this handler has finished.
-                PostMessage(app.viewctrl.form_main.Handle.ToInt32(), 32771, 0, 0);
+                PostMessage(app.viewctrl.form_main.Handle.ToInt32(), ZENTEREX_CONST.SYSTEM_OS_FATAL_DLG_BY_EVENT_MESSAGE, 0, 0);
                 Dispose();
             }
             catch (Exception except)
             {
-                msg_system.msg_box(5501, except.ToString());
+                msg_system.msg_box(ZENTEREX_CONST.ERR_SET_LD_PROP, except.ToString());
                 app.viewctrl.form_main.Cursor = Cursors.Default;
                 Dispose();
             }
@@ -425,7 +425,7 @@ namespace lorsarix
 
                 app.viewctrl.form_main.Cursor = Cursors.WaitCursor;
                 //最大10秒待つまで反映されない（設定値１秒でリトライ）
-                for (int i = 0; i < 10; i++)
+                for (int i = 0; i < ZENTEREX_CONST.LD_PROP_RETRY_CNT; i++)
                 {
                     //今の状態を取りに行く(cachemodeをとる)
                     view_property();
@@ -434,7 +434,7 @@ namespace lorsarix
                     {
                         break;
                     }
-                    System.Threading.Thread.Sleep(1000);
+                    System.Threading.Thread.Sleep(ZENTEREX_CONST.LD_PROP_RETRY_TIME);
                 }
                 app.viewctrl.form_main.Cursor = Cursors.Default;
 
@@ -447,7 +447,7 @@ namespace lorsarix
             {
                 //view_propertyの前に更新する
                 app.cache.update_cache();
-                msg_system.msg_box(5501, except.ToString());
+                msg_system.msg_box(ZENTEREX_CONST.ERR_SET_LD_PROP, except.ToString());
                 app.viewctrl.form_main.Cursor = Cursors.Default;
                 Dispose();
             }
@@ -455,12 +455,12 @@ namespace lorsarix
             {
                 app.logic.clear_cache_tree_ope();
                 app.viewctrl.form_main.Cursor = Cursors.Default;
-                PostMessage(app.viewctrl.form_main.Handle.ToInt32(), 32771, 0, 0);
+                PostMessage(app.viewctrl.form_main.Handle.ToInt32(), ZENTEREX_CONST.SYSTEM_OS_FATAL_DLG_BY_EVENT_MESSAGE, 0, 0);
                 Dispose();
             }
             catch (Exception except)
             {
-                msg_system.msg_box(5501, except.ToString());
+                msg_system.msg_box(ZENTEREX_CONST.ERR_SET_LD_PROP, except.ToString());
                 app.viewctrl.form_main.Cursor = Cursors.Default;
                 Dispose();
             }
@@ -494,7 +494,7 @@ namespace lorsarix
             {
                 switch (cache_mode_base)
                 {
-                    case 3://オートの場合
+                    case zenterex.CODE.CACHE_MODE_AUTO://オートの場合
                         if (dataGridView_property_opt.Rows[0].Cells[1].EditedFormattedValue.ToString() == edam_res.GetString("CACHE_MODE_BACK")
                             || dataGridView_property_opt.Rows[0].Cells[1].EditedFormattedValue.ToString() == edam_res.GetString("CACHE_MODE_TURU"))
                         {
@@ -509,7 +509,7 @@ namespace lorsarix
                                 new Font("Tahoma", 9, FontStyle.Regular);
                         }
                         break;
-                    case 2://ライトバックの場合
+                    case zenterex.CODE.CACHE_MODE_WRITE_BACK://ライトバックの場合
                         if (dataGridView_property_opt.Rows[0].Cells[1].EditedFormattedValue.ToString() == edam_res.GetString("CACHE_MODE_AUTO")
                             || dataGridView_property_opt.Rows[0].Cells[1].EditedFormattedValue.ToString() == edam_res.GetString("CACHE_MODE_TURU"))
                         {
@@ -524,7 +524,7 @@ namespace lorsarix
                                 new Font("Tahoma", 9, FontStyle.Regular);
                         }
                         break;
-                    case 1://ライトスルーの場合
+                    case zenterex.CODE.CACHE_MODE_WRITE_THROUGH://ライトスルーの場合
                         if (dataGridView_property_opt.Rows[0].Cells[1].EditedFormattedValue.ToString() == edam_res.GetString("CACHE_MODE_AUTO")
                             || dataGridView_property_opt.Rows[0].Cells[1].EditedFormattedValue.ToString() == edam_res.GetString("CACHE_MODE_BACK"))
                         {
