@@ -119,13 +119,11 @@ namespace lorsarix
             ld_item last_ld = cfu.get_last_ld_item_in_array(cfg, node_dainfo.array_no);
             if (last_ld != null)
             {
-                long _start = last_ld.start;
-                long _num = last_ld.num;
                 long free_num = 0;
 
                 // Only the first free extent in list order that starts at or after the end of the
                 // last LD is counted. If there is none, free_num stays 0 and 0 GB is shown.
-                long ld_end_blocks = _start + _num;
+                long ld_end_blocks = last_ld.start + last_ld.num;
                 for (int i = 0; i < node_dainfo.free_blocks_list.Count; i++)
                 {
                     if (node_dainfo.free_blocks_list[i].start >= ld_end_blocks)

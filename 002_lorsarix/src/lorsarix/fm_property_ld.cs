@@ -81,8 +81,6 @@ namespace lorsarix
             dataGridView_prop_ld.Rows.Add(item);
 
             item[0] = edam_res.GetString("PROP_LD_ARNUM");
-            //サーバのLDNoを取る
-            int ldno = node.no;
             //LDからアレイ番号を取得する
             var list = this.cfu.get_arrayno_from_ldno(cfg,node.no);
             // Starts as null; string concatenation treats null as empty, and with no arrays the
@@ -106,7 +104,7 @@ namespace lorsarix
                 int pos = 0;
                 for (int j = 0; j < ldlist_.Count; j++)
                 {
-                    if (ldlist_[j].ld_no == ldno)
+                    if (ldlist_[j].ld_no == node.no)
                     {
                         //LUNの順番が0～nの小さい順になっているのでposに＋1した値をいれる
                         pos = j + 1;
@@ -261,8 +259,7 @@ namespace lorsarix
         public void change_command()
         {
             //end_sys_countを取得
-            cache_system.cache_context ctx_tmp = app.cache.get_cache();
-            end_sys_count = ctx_tmp.syscnt;
+            end_sys_count = app.cache.get_cache().syscnt;
 
 
             // cache_mode_base holds the mode the drive reported: 3 auto, 2 write-back, 1
