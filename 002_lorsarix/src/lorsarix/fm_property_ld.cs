@@ -82,42 +82,42 @@ namespace lorsarix
 
             item[0] = edam_res.GetString("PROP_LD_ARNUM");
             //LDからアレイ番号を取得する
-            var list = this.cfu.get_arrayno_from_ldno(cfg,node.no);
+            var array_nos = this.cfu.get_arrayno_from_ldno(cfg,node.no);
             // Starts as null; string concatenation treats null as empty, and with no arrays the
             // cell stays empty.
-            string ldlist = null;
+            string array_text = null;
 
-            for (int i = 0; i < list.Count; i++)
+            for (int i = 0; i < array_nos.Count; i++)
             {
-                List<ld_item> ldlist_ = new List<ld_item>();
+                List<ld_item> ld_items = new List<ld_item>();
 
-                ldlist_ = cfu.get_ld_items_in_array(cfg, list[i]);
-                if (ldlist_.Count != 0)
+                ld_items = cfu.get_ld_items_in_array(cfg, array_nos[i]);
+                if (ld_items.Count != 0)
                 {
                     // Orders the array's drives by start so the list index gives this drive's
                     // position in the array.
-                    ldlist_.Sort(new double_sort<ld_item>().Combine(
+                    ld_items.Sort(new double_sort<ld_item>().Combine(
                                 (a, b) => a.start != b.start ? a.start < b.start ? -1 : 1 : 0));
                 }
                 // pos stays 0 when the drive is not found in that array. The text shows position
                 // over drive count, so the second of four drives reads 2/4.
                 int pos = 0;
-                for (int j = 0; j < ldlist_.Count; j++)
+                for (int j = 0; j < ld_items.Count; j++)
                 {
-                    if (ldlist_[j].ld_no == node.no)
+                    if (ld_items[j].ld_no == node.no)
                     {
                         //LUNの順番が0～nの小さい順になっているのでposに＋1した値をいれる
                         pos = j + 1;
                         break;
                     }
                 }
-                ldlist += list[i].ToString() + " (" + edam_res.GetString("LD_POSITION1") + pos.ToString() + "/" + ldlist_.Count.ToString() + edam_res.GetString("LD_POSITION2") + ")";
-                if (i != list.Count - 1)
+                array_text += array_nos[i].ToString() + " (" + edam_res.GetString("LD_POSITION1") + pos.ToString() + "/" + ld_items.Count.ToString() + edam_res.GetString("LD_POSITION2") + ")";
+                if (i != array_nos.Count - 1)
                 {
-                    ldlist += ", ";
+                    array_text += ", ";
                 }
             }
-            item[1] = ldlist;
+            item[1] = array_text;
             dataGridView_prop_ld.Rows.Add(item);
             //[LDレベル]
             if (this.node_ldinfo.ld_type != zenterex.CODE.LD_TYPE_SSD_CACHE)
