@@ -249,9 +249,9 @@ namespace lorsarix {
                     // from SubItems[2].
                     string[] pd_arr = new string[] { name_str, size_str, System.Convert.ToString(all_pd_items[all_pd_idx][i].pd_no) };
                     //エラー状態の物理ドライブ、または寿命残量が0の場合はfalseにする
-                    bool check_version = all_pd_items[all_pd_idx][i].state == 0 || (all_pd_items[all_pd_idx][i].support_ssd_endurance == 2 && all_pd_items[all_pd_idx][i].endurance_remaining == 0)? false : true;
+                    bool pd_usable = all_pd_items[all_pd_idx][i].state == 0 || (all_pd_items[all_pd_idx][i].support_ssd_endurance == 2 && all_pd_items[all_pd_idx][i].endurance_remaining == 0)? false : true;
                     //リストビューに項目を追加する
-                    ListViewItem pd_litem = new ListViewItem(pd_arr, check_version? 1 : 0);
+                    ListViewItem pd_litem = new ListViewItem(pd_arr, pd_usable? 1 : 0);
                     // Drives in an error state or with no endurance left are still listed; only
                     // the image index differs (0 instead of 1).
                     uc_mkscd1.listView_ucmkscd1.Items.Add(pd_litem);
@@ -476,12 +476,12 @@ namespace lorsarix {
                 //チェック数分への対応はPD数を掛けた値
                 double min_size = (double)min_blocks * uc_mkscd1.listView_ucmkscd1.CheckedItems.Count / div_block;
                 //アイテム生成
-                string[] check_status = new string[] {
+                string[] summary_strs = new string[] {
                     " LD #" + make_ld_no.ToString(),
                     min_size.ToString("#,0.000") + "GB"
                 };
                 uc_mkscd2.listView_mkscd2.Items.Clear();
-                uc_mkscd2.listView_mkscd2.Items.Add(new ListViewItem(check_status, 0));
+                uc_mkscd2.listView_mkscd2.Items.Add(new ListViewItem(summary_strs, 0));
             }
         }
         

@@ -371,19 +371,19 @@ namespace lorsarix{
                 size = (Double)(uc_simpleld2.listView_ucsimple2.CheckedItems.Count - 1) * (Double)min_blocks / denominator;
             }
             //cm
-            string cachemode = cfu.get_stripe_string(ctx.ctrl_info_cache[node.ctrlno].default_stripe_size);
-            // cachemode holds the stripe text and str the cache-mode text. The summary columns
-            // take them in that order, with the init mode between them.
-            string str = cfu.get_cachemode_string(ctx.ctrl_info_cache[node.ctrlno].default_cache_mode);
+            string stripe_str = cfu.get_stripe_string(ctx.ctrl_info_cache[node.ctrlno].default_stripe_size);
+            // The summary columns take stripe_str and cachemode_str in that order, with the init
+            // mode between them.
+            string cachemode_str = cfu.get_cachemode_string(ctx.ctrl_info_cache[node.ctrlno].default_cache_mode);
             //initmode=initmodefull
             string init_mode_str = zenterex_res.GetString("INIT_MODE_FULL");
             string[] strs = { 
                 " LD #"+make_ld_no.ToString(),
                 make_vd_level_string, 
                 size.ToString("#,0.000") + "GB", 
-                cachemode, 
+                stripe_str, 
                 init_mode_str,
-                str
+                cachemode_str
             };
             // Cleared so that moving back and forward keeps a single summary row.
             uc_simpleld3.listView_simpleld3.Items.Clear();
