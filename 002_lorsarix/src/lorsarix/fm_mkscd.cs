@@ -212,7 +212,7 @@ namespace lorsarix {
                 }
             }
             //セクタフォーマットコンボボックスに項目が複数ある場合は、有効化
-            uc_mkscd1.comboBox_SectorFormat.Enabled = uc_mkscd1.comboBox_SectorFormat.Items.Count > 1 ? true : false;
+            uc_mkscd1.comboBox_SectorFormat.Enabled = uc_mkscd1.comboBox_SectorFormat.Items.Count > 1;
             //先頭のセクタフォーマットを選択
             uc_mkscd1.comboBox_SectorFormat.SelectedIndex = 0;
             // add_pd_list_from_type clears the list first, so a second run after the format change
@@ -249,7 +249,7 @@ namespace lorsarix {
                     // from SubItems[2].
                     string[] pd_arr = new string[] { name_str, size_str, System.Convert.ToString(all_pd_items[all_pd_idx][i].pd_no) };
                     //エラー状態の物理ドライブ、または寿命残量が0の場合はfalseにする
-                    bool pd_usable = all_pd_items[all_pd_idx][i].state == 0 || (all_pd_items[all_pd_idx][i].support_ssd_endurance == 2 && all_pd_items[all_pd_idx][i].endurance_remaining == 0)? false : true;
+                    bool pd_usable = !(all_pd_items[all_pd_idx][i].state == 0 || (all_pd_items[all_pd_idx][i].support_ssd_endurance == 2 && all_pd_items[all_pd_idx][i].endurance_remaining == 0));
                     //リストビューに項目を追加する
                     ListViewItem pd_litem = new ListViewItem(pd_arr, pd_usable? 1 : 0);
                     // Drives in an error state or with no endurance left are still listed; only

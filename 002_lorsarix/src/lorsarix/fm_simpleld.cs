@@ -214,7 +214,7 @@ namespace lorsarix{
             zenterex.array_config ld_ar_cfg = new zenterex.array_config();
             zenterex.span_info new_span = new zenterex.span_info();
             zenterex.blocks_info blo = new zenterex.blocks_info();
-            blo.start = (long)0;
+            blo.start = 0;
             string stripe = cfu.get_stripe_string(ctx.ctrl_info_cache[node.ctrlno].default_stripe_size);
             // Stripe text such as "1,024KB" becomes 1024 once "KB" and the commas are removed.
             // min_blocks, set in step 3, is then fitted to that stripe size.
@@ -267,10 +267,9 @@ namespace lorsarix{
                     32771, 0, 0);
                 this.Dispose();
             }catch (zenterex.exception ex) {//make_ld失敗(Not enough size of physical device area)
-                int r = ex.retcode;
-                // Return code -1000 gets its own message. Every other library error shows its
-                // details.
-                if (r == -1000) {
+                // Return code ZENTEREX_STATUS_MAX_PDS_IN_ARRAY gets its own message. Every other
+                // library error shows its details.
+                if (ex.retcode == ZENTEREX_CONST.ZENTEREX_STATUS_MAX_PDS_IN_ARRAY) {
                     msg_system.msg_box(5513);
                 }else {
                     msg_system.msg_box(5512, ex.ToString());
@@ -337,7 +336,7 @@ namespace lorsarix{
             // if none is found min_blocks stays 0.
             for(int i=0;i<uc_simpleld2.listView_ucsimple2.CheckedItems.Count;i++){//物理デバイスの最小容量を取得
                 int pd_no = Convert.ToInt32(uc_simpleld2.listView_ucsimple2.CheckedItems[i].SubItems[2].Text);
-                pd_info pdinfo = cfu.get_pd_info(cfg, Convert.ToInt32(pd_no));
+                pd_info pdinfo = cfu.get_pd_info(cfg, pd_no);
                 if(pdinfo != null){
                     if(min_blocks == 0){
                         min_blocks = pdinfo.blocks;
