@@ -176,7 +176,7 @@ namespace lorsarix {
                 }
                 if (all_pd_max < 1) {
                     //使用可能なPDが存在しない場合
-                    msg_system.msg_box(5531);//ERR_MKSCD_NOPD
+                    msg_system.msg_box(ZENTEREX_CONST.ERR_MKSCD_NOPD);
                     // Closes the wizard straight from Load after the message, so no page is shown.
                     this.Close();
                 } else {
@@ -188,7 +188,7 @@ namespace lorsarix {
                 throw;
             } catch (Exception exobj) {
                 //その他エラー
-                msg_system.msg_box(5528, exobj.ToString());//ERR_MKSCD
+                msg_system.msg_box(ZENTEREX_CONST.ERR_MKSCD, exobj.ToString());
                 // Any other load failure also closes the wizard after reporting it.
                 this.Close();
             }
@@ -362,20 +362,20 @@ namespace lorsarix {
                 app.logic.clear_cache_tree_ope();
                 app.viewctrl.form_main.Cursor = Cursors.Default;
                 //エラー発生直後に連打操作による再ログインが失敗することの対応策
-                PostMessage(app.viewctrl.form_main.Handle.ToInt32(), 32771, 0, 0);
+                PostMessage(app.viewctrl.form_main.Handle.ToInt32(), ZENTEREX_CONST.SYSTEM_OS_FATAL_DLG_BY_EVENT_MESSAGE, 0, 0);
                 //ウィンドウを閉じる
                 progress_form.Dispose();
                 this.Dispose();
             }catch(exception exobj){
                 //edameventerrorからのエラー
-                msg_system.msg_box(5528, exobj.ToString());
+                msg_system.msg_box(ZENTEREX_CONST.ERR_MKSCD, exobj.ToString());
                 app.viewctrl.form_main.Cursor = Cursors.Default;
                 //ウィンドウを閉じる
                 progress_form.Dispose();
                 this.Dispose();
             }catch(Exception exobj){
                 //その他エラー
-                msg_system.msg_box(5528, exobj.ToString());
+                msg_system.msg_box(ZENTEREX_CONST.ERR_MKSCD, exobj.ToString());
                 // Reached for anything not matched by the catch blocks above.
                 app.viewctrl.form_main.Cursor = Cursors.Default;
                 //ウィンドウを閉じる

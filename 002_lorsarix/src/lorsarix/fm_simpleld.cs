@@ -103,7 +103,7 @@ namespace lorsarix{
                 // If even the largest group is below the minimum for level code 2, nothing can be
                 // built and the dialog closes.
                 if(max_pd_num < cfu.check_min_pds_raid_level(ctrlinfo, 2)){
-                    msg_system.msg_box(5530);//Physical Device is not enough.
+                    msg_system.msg_box(ZENTEREX_CONST.ERR_MAKE_LD_NOPD);//Physical Device is not enough.
                     this.Close();
                     return;
                 }else if (max_pd_num >= cfu.check_min_pds_raid_level(ctrlinfo, 3)){
@@ -116,7 +116,7 @@ namespace lorsarix{
                         uc_simpleld1.comboBox_simpleld1.Items.Add(raid_levels[0]);
                         uc_simpleld1.comboBox_simpleld1.Text = raid_levels[0];
                     }else{
-                        msg_system.msg_box(5530);//Physical Device is not enough.
+                        msg_system.msg_box(ZENTEREX_CONST.ERR_MAKE_LD_NOPD);//Physical Device is not enough.
                         this.Close();
                         return;
                     }
@@ -124,14 +124,14 @@ namespace lorsarix{
                     uc_simpleld1.comboBox_simpleld1.Items.Add(raid_levels[0]);
                     uc_simpleld1.comboBox_simpleld1.Text = raid_levels[0];
                 }else{
-                    msg_system.msg_box(5530);//Physical Device is not enough.
+                    msg_system.msg_box(ZENTEREX_CONST.ERR_MAKE_LD_NOPD);//Physical Device is not enough.
                     this.Close();
                     return;
                 }
             }catch(zenterex.socket_timeout_exception){
                 throw;
             }catch (Exception ex){
-                msg_system.msg_box(5511, ex.ToString());
+                msg_system.msg_box(ZENTEREX_CONST.ERR_SIMPLE_LOAD, ex.ToString());
                 this.Close();
             }
         }
@@ -256,7 +256,7 @@ namespace lorsarix{
                 throw;
             }catch (update_exception e){
                 app.cache.update_cache();
-                msg_system.msg_box(5512, e.ToString());
+                msg_system.msg_box(ZENTEREX_CONST.ERR_SIMPLE_ADD_CFG, e.ToString());
                 app.viewctrl.form_main.Cursor = Cursors.Default;
                 this.Dispose();
             }catch (os_fatal_exception){
@@ -264,20 +264,20 @@ namespace lorsarix{
                 app.logic.clear_cache_tree_ope();
                 app.viewctrl.form_main.Cursor = Cursors.Default;
                 PostMessage(app.viewctrl.form_main.Handle.ToInt32(),
-                    32771, 0, 0);
+                    ZENTEREX_CONST.SYSTEM_OS_FATAL_DLG_BY_EVENT_MESSAGE, 0, 0);
                 this.Dispose();
             }catch (zenterex.exception ex) {//make_ld失敗(Not enough size of physical device area)
                 // Return code ZENTEREX_STATUS_MAX_PDS_IN_ARRAY gets its own message. Every other
                 // library error shows its details.
                 if (ex.retcode == ZENTEREX_CONST.ZENTEREX_STATUS_MAX_PDS_IN_ARRAY) {
-                    msg_system.msg_box(5513);
+                    msg_system.msg_box(ZENTEREX_CONST.ERR_MAX_PDS_IN_MKLDS);
                 }else {
-                    msg_system.msg_box(5512, ex.ToString());
+                    msg_system.msg_box(ZENTEREX_CONST.ERR_SIMPLE_ADD_CFG, ex.ToString());
                 }
                 app.viewctrl.form_main.Cursor = Cursors.Default;
                 this.Dispose();
             }catch (Exception e){//その他
-                msg_system.msg_box(5512, e.ToString());
+                msg_system.msg_box(ZENTEREX_CONST.ERR_SIMPLE_ADD_CFG, e.ToString());
                 app.viewctrl.form_main.Cursor = Cursors.Default;
                 this.Dispose();
             }
