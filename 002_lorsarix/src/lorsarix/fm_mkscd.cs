@@ -136,13 +136,13 @@ namespace lorsarix {
                 //コントローラ情報の取得
                 ctrlinfo = cfu.get_ctrl_info(node.ctrlno);
                 //configからすべてのready_sas_ssdフィールドのpdを抽出
-                ready_sas_ssd_pd_items_512 = cfu.get_ready_pd_items_in_ctrl(cfg, 2, 0);
+                ready_sas_ssd_pd_items_512 = cfu.get_ready_pd_items_in_ctrl(cfg, (int)HDD_TYPE.SAS_SSD, (int)BLOCK_SIZE.BS512);
                 // The second argument matches the position in interface_types (2 is SAS-SSD, 3 is
                 // SATA-SSD) and the third matches the position in sector_formats.
-                ready_sas_ssd_pd_items_4K = cfu.get_ready_pd_items_in_ctrl(cfg, 2, 1);
+                ready_sas_ssd_pd_items_4K = cfu.get_ready_pd_items_in_ctrl(cfg, (int)HDD_TYPE.SAS_SSD, (int)BLOCK_SIZE.BS4K);
                 //configからすべてのready_sata_ssdフィールドのpdを抽出
-                ready_sata_ssd_pd_items_512 = cfu.get_ready_pd_items_in_ctrl(cfg, 3, 0);
-                ready_sata_ssd_pd_items_4K = cfu.get_ready_pd_items_in_ctrl(cfg, 3, 1);
+                ready_sata_ssd_pd_items_512 = cfu.get_ready_pd_items_in_ctrl(cfg, (int)HDD_TYPE.SATA_SSD, (int)BLOCK_SIZE.BS512);
+                ready_sata_ssd_pd_items_4K = cfu.get_ready_pd_items_in_ctrl(cfg, (int)HDD_TYPE.SATA_SSD, (int)BLOCK_SIZE.BS4K);
                 //インタフェースタイプ、セクタフォーマットごとに番号に対応したpd_itemsをリストに格納
                 all_pd_items = new List<List<pd_item>> ();
                 // The order sets the index rules used elsewhere: slots 0 to 3 share one empty list

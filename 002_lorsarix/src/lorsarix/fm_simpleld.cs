@@ -62,14 +62,14 @@ namespace lorsarix{
                 node = (edamtreenode)app.viewctrl.form_main.treeView_main.SelectedNode;
                 cfg = cfu.get_config(node.ctrlno);
                 ctrlinfo = cfu.get_ctrl_info(node.ctrlno);//取得
-                ready_sas_hdd_pd_items_512 = cfu.get_ready_pd_items_in_ctrl(cfg, 0,0);
-                ready_sas_hdd_pd_items_4K = cfu.get_ready_pd_items_in_ctrl(cfg, 0,1);
-                ready_sata_hdd_pd_items_512 = cfu.get_ready_pd_items_in_ctrl(cfg, 1,0);
-                ready_sata_hdd_pd_items_4K = cfu.get_ready_pd_items_in_ctrl(cfg, 1, 1);
-                ready_sas_ssd_pd_items_512 = cfu.get_ready_pd_items_in_ctrl(cfg, 2, 0);
-                ready_sas_ssd_pd_items_4K = cfu.get_ready_pd_items_in_ctrl(cfg, 2, 1);
-                ready_sata_ssd_pd_items_512 = cfu.get_ready_pd_items_in_ctrl(cfg, 3, 0);
-                ready_sata_ssd_pd_items_4K = cfu.get_ready_pd_items_in_ctrl(cfg, 3, 1);
+                ready_sas_hdd_pd_items_512 = cfu.get_ready_pd_items_in_ctrl(cfg, (int)HDD_TYPE.SAS_HDD,(int)BLOCK_SIZE.BS512);
+                ready_sas_hdd_pd_items_4K = cfu.get_ready_pd_items_in_ctrl(cfg, (int)HDD_TYPE.SAS_HDD,(int)BLOCK_SIZE.BS4K);
+                ready_sata_hdd_pd_items_512 = cfu.get_ready_pd_items_in_ctrl(cfg, (int)HDD_TYPE.SATA_HDD,(int)BLOCK_SIZE.BS512);
+                ready_sata_hdd_pd_items_4K = cfu.get_ready_pd_items_in_ctrl(cfg, (int)HDD_TYPE.SATA_HDD, (int)BLOCK_SIZE.BS4K);
+                ready_sas_ssd_pd_items_512 = cfu.get_ready_pd_items_in_ctrl(cfg, (int)HDD_TYPE.SAS_SSD, (int)BLOCK_SIZE.BS512);
+                ready_sas_ssd_pd_items_4K = cfu.get_ready_pd_items_in_ctrl(cfg, (int)HDD_TYPE.SAS_SSD, (int)BLOCK_SIZE.BS4K);
+                ready_sata_ssd_pd_items_512 = cfu.get_ready_pd_items_in_ctrl(cfg, (int)HDD_TYPE.SATA_SSD, (int)BLOCK_SIZE.BS512);
+                ready_sata_ssd_pd_items_4K = cfu.get_ready_pd_items_in_ctrl(cfg, (int)HDD_TYPE.SATA_SSD, (int)BLOCK_SIZE.BS4K);
                 // The list order is fixed: slot = interface × 2 + sector format, with interfaces
                 // in interface_types order and format 0 = 512/512e, 1 = 4Kn. For example, SATA-SSD
                 // 4Kn is slot 7. The paired loop in view_simple_step2_wizard and the even/odd test
