@@ -240,7 +240,7 @@ namespace lorsarix {
             int all_pd_idx = cfu.pd_items_index(uc_mkscd1.comboBox_cs_mkscd1.SelectedItem.ToString(), uc_mkscd1.comboBox_SectorFormat.SelectedItem.ToString());
             if (all_pd_idx != -1) {
                 //ブロックサイズ除算値
-                long blocks_divider = all_pd_idx % 2 == 0 ? 2097152L : 262144L;
+                long blocks_divider = all_pd_idx % 2 == 0 ? ZENTEREX_CONST.CHANGE_GB : ZENTEREX_CONST.CHANGE_GB_4K;
                 for (int i = 0; i < all_pd_items[all_pd_idx].Count; i++) {
                     string name_str = " PD " + cfu.get_pd_enclosure_str(all_pd_items[all_pd_idx][i].enclosure_number) + cfu.get_pd_slot_str(all_pd_items[all_pd_idx][i].slot_number);
                     //G単位の調整
@@ -249,7 +249,7 @@ namespace lorsarix {
                     // from SubItems[2].
                     string[] pd_arr = new string[] { name_str, size_str, System.Convert.ToString(all_pd_items[all_pd_idx][i].pd_no) };
                     //エラー状態の物理ドライブ、または寿命残量が0の場合はfalseにする
-                    bool pd_usable = !(all_pd_items[all_pd_idx][i].state == 0 || (all_pd_items[all_pd_idx][i].support_ssd_endurance == 2 && all_pd_items[all_pd_idx][i].endurance_remaining == 0));
+                    bool pd_usable = !(all_pd_items[all_pd_idx][i].state == 0 || (all_pd_items[all_pd_idx][i].support_ssd_endurance == CODE.FEATURE_FLAG_ON && all_pd_items[all_pd_idx][i].endurance_remaining == 0));
                     //リストビューに項目を追加する
                     ListViewItem pd_litem = new ListViewItem(pd_arr, pd_usable? 1 : 0);
                     // Drives in an error state or with no endurance left are still listed; only
@@ -266,7 +266,7 @@ namespace lorsarix {
         /// <param name="e">EventArgs、　($inheritdoc).</param>
         private void listView_mkscd_ItemChecked(object sender, System.EventArgs e) {
             //チェックされた項目の有無に応じて次へボタンを切り替える
-            if (uc_mkscd1.listView_ucmkscd1.CheckedItems.Count >= cfu.check_min_pds_raid_level(ctrlinfo, 2)) {
+            if (uc_mkscd1.listView_ucmkscd1.CheckedItems.Count >= cfu.check_min_pds_raid_level(ctrlinfo, CODE.RAID_LEVEL_1)) {
                 // Next depends on there being enough checked drives for RAID 1.
                 button_mkscd_next.Enabled = true;
             } else {
@@ -301,25 +301,25 @@ namespace lorsarix {
                 add_ar.pd_list.Add(System.Convert.ToInt32(uc_mkscd1.listView_ucmkscd1.CheckedItems[i].SubItems[2].Text));
             }
             //省電力化設定
-            add_ar.power_save_mode = 5;
+            add_ar.power_save_mode = CODE.POWER_SAVE_MODE_CONTROLLER_SETTING;
             //アレイタイプ
-            add_ar.array_type = 2;//SSD cache
+            add_ar.array_type = CODE.ARRAY_TYPE_SSD_CACHE;
             //LD番号
             add_ld.ld_no = make_ld_no;
             //RAIDレベル
-            add_ld.raid_level = 2;//RAID 1
+            add_ld.raid_level = CODE.RAID_LEVEL_1;
             //キャッシュ設定取得
             add_ld.cache_mode = ctx.ctrl_info_cache[node.ctrlno].default_cache_mode;
             //Stripeサイズ
             add_ld.stripe_size = ctx.ctrl_info_cache[node.ctrlno].default_stripe_size;
             //初期化取得
-            add_ld.init_mode = 2;//full
+            add_ld.init_mode = CODE.INIT_MODE_FULL;
             //スパンリスト
             add_ld.span_list.Add(add_span);
             //ownerToDisplay属性
-            add_ld.ld_type = 2;//SSD cache
+            add_ld.ld_type = CODE.LD_TYPE_SSD_CACHE;
             // Uses the same power save mode as the array config.
-            add_ld.power_save_mode = 5;
+            add_ld.power_save_mode = CODE.POWER_SAVE_MODE_CONTROLLER_SETTING;
             // The LD finds its array through the span array_no, which was taken from the same cfg
             // as the array number.
             build_config.array_config_list.Add(add_ar);
@@ -462,10 +462,10 @@ namespace lorsarix {
             // div_block at -1 and the confirmation list is left as it was.
             switch (uc_mkscd1.comboBox_SectorFormat.SelectedItem.ToString()) {
                 case "512/512e":
-                    div_block = 2097152L;
+                    div_block = ZENTEREX_CONST.CHANGE_GB;
                     break;
                 case "4Kn":
-                    div_block = 262144L;
+                    div_block = ZENTEREX_CONST.CHANGE_GB_4K;
                     break;
                 default:
                     break;

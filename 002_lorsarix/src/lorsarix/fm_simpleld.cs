@@ -100,19 +100,19 @@ namespace lorsarix{
                 for(int i=0;i<all_pd_items.Count;i++){
                     max_pd_num = Math.Max(all_pd_items[i].Count,max_pd_num);
                 }
-                // If even the largest group is below the minimum for level code 2, nothing can be
+                // If even the largest group is below the minimum for RAID_LEVEL_1, nothing can be
                 // built and the dialog closes.
-                if(max_pd_num < cfu.check_min_pds_raid_level(ctrlinfo, 2)){
+                if(max_pd_num < cfu.check_min_pds_raid_level(ctrlinfo, CODE.RAID_LEVEL_1)){
                     msg_system.msg_box(ZENTEREX_CONST.ERR_MAKE_LD_NOPD);//Physical Device is not enough.
                     this.Close();
                     return;
-                }else if (max_pd_num >= cfu.check_min_pds_raid_level(ctrlinfo, 3)){
+                }else if (max_pd_num >= cfu.check_min_pds_raid_level(ctrlinfo, CODE.RAID_LEVEL_5)){
                     // With RAID 5 support both levels are listed and RAID 5 is preselected.
                     // Otherwise only RAID 1 is offered, and only when it is supported.
-                    if(ctrlinfo.support_raid_5 == 2){
+                    if(ctrlinfo.support_raid_5 == CODE.FEATURE_FLAG_ON){
                         uc_simpleld1.comboBox_simpleld1.Items.AddRange(raid_levels);
                         uc_simpleld1.comboBox_simpleld1.Text = raid_levels[1];
-                    }else if(ctrlinfo.support_raid_1 == 2){
+                    }else if(ctrlinfo.support_raid_1 == CODE.FEATURE_FLAG_ON){
                         uc_simpleld1.comboBox_simpleld1.Items.Add(raid_levels[0]);
                         uc_simpleld1.comboBox_simpleld1.Text = raid_levels[0];
                     }else{
@@ -120,7 +120,7 @@ namespace lorsarix{
                         this.Close();
                         return;
                     }
-                }else if (ctrlinfo.support_raid_1 == 2){
+                }else if (ctrlinfo.support_raid_1 == CODE.FEATURE_FLAG_ON){
                     uc_simpleld1.comboBox_simpleld1.Items.Add(raid_levels[0]);
                     uc_simpleld1.comboBox_simpleld1.Text = raid_levels[0];
                 }else{
@@ -162,7 +162,7 @@ namespace lorsarix{
         }
         /// <summary>
         /// Fills the drive list from the group chosen by interface and sector format. Capacity is
-        /// blocks divided by 2097152 for 512-byte sectors or 262144 for 4Kn, both 1 GiB. The
+        /// blocks divided by CHANGE_GB for 512-byte sectors or CHANGE_GB_4K for 4Kn, both 1 GiB. The
         /// integer division drops the fraction, e.g. 3907029168 blocks at 512 shows as 1,863GB.
         /// </summary>
         private void add_pd_list_from_type() {
@@ -170,7 +170,7 @@ namespace lorsarix{
             //１)インターフェース＋セクタータイプからindexを取得
             int index = cfu.pd_items_index(uc_simpleld2.comboBox_cs_simpleld2.SelectedItem.ToString(), uc_simpleld2.comboBox_SectorFormat.SelectedItem.ToString());
             //添え字が０は「Sector Format＝５１２/５１２e」、添え字が１は「Sector Format＝４Kn」
-            long denominator = index % 2 == 0 ? 2097152L : 262144L;
+            long denominator = index % 2 == 0 ? ZENTEREX_CONST.CHANGE_GB : ZENTEREX_CONST.CHANGE_GB_4K;
             //２)選択された添え字に該当するPDをpd_itemsから取得
             if(index != -1){//add pd_list
                 for(int i=0;i<all_pd_items[index].Count;i++){
@@ -182,10 +182,10 @@ namespace lorsarix{
                             Convert.ToString(all_pd_items[index][i].pd_no)
                     };
                     // Image 0 marks a drive whose state is 0, or whose endurance is reported
-                    // (support_ssd_endurance 2) and used up. All other drives get image 1.
+                    // (support_ssd_endurance FEATURE_FLAG_ON) and used up. All other drives get image 1.
                     uc_simpleld2.listView_ucsimple2.Items.Add(new ListViewItem(strs, 
                         ( (all_pd_items[index][i].state == 0) || 
-                        ( (all_pd_items[index][i].support_ssd_endurance == 2) && 
+                        ( (all_pd_items[index][i].support_ssd_endurance == CODE.FEATURE_FLAG_ON) && 
                         (all_pd_items[index][i].endurance_remaining == 0) ) 
                         ) ? 0 : 1));
                 }
@@ -227,16 +227,16 @@ namespace lorsarix{
             for (int i = 0; i < uc_simpleld2.listView_ucsimple2.CheckedItems.Count; i++) {
                 ld_ar_cfg.pd_list.Add(Convert.ToInt32(uc_simpleld2.listView_ucsimple2.CheckedItems[i].SubItems[2].Text));
             }
-            ld_ar_cfg.power_save_mode = 5;
-            ld_ar_cfg.array_type = 1;
+            ld_ar_cfg.power_save_mode = CODE.POWER_SAVE_MODE_CONTROLLER_SETTING;
+            ld_ar_cfg.array_type = CODE.ARRAY_TYPE_NORMAL;
             ld_cfg.ld_no = make_ld_no;
             ld_cfg.raid_level = make_raid_level;
             ld_cfg.cache_mode = ctx.ctrl_info_cache[node.ctrlno].default_cache_mode;
             ld_cfg.stripe_size = ctx.ctrl_info_cache[node.ctrlno].default_stripe_size;
-            ld_cfg.init_mode = 2;
+            ld_cfg.init_mode = CODE.INIT_MODE_FULL;
             ld_cfg.span_list.Add(new_span);
-            ld_cfg.ld_type = 1;
-            ld_cfg.power_save_mode = 5;
+            ld_cfg.ld_type = CODE.LD_TYPE_NORMAL;
+            ld_cfg.power_save_mode = CODE.POWER_SAVE_MODE_CONTROLLER_SETTING;
             //１－３)config に設定する値を追加、さらに、add_configを実行する。
             make_cfg.array_config_list.Add(ld_ar_cfg);
             make_cfg.ld_config_list.Add(ld_cfg);
@@ -348,10 +348,10 @@ namespace lorsarix{
             long denominator=-1;
             switch(uc_simpleld2.comboBox_SectorFormat.SelectedItem.ToString()){
                 case "512/512e":
-                    denominator = 2097152L;
+                    denominator = ZENTEREX_CONST.CHANGE_GB;
                     break;
                 case "4Kn":
-                    denominator = 262144L;
+                    denominator = ZENTEREX_CONST.CHANGE_GB_4K;
                     break;
                 default:
                     break;
