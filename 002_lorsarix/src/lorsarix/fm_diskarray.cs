@@ -186,17 +186,17 @@ namespace lorsarix
 				button_diskarray_ok.Enabled = false;
 				button_diskarray_cancel.Enabled = true;
 
-				ready_sas_hdd_pd_items_512 = ctmld.cfu.get_ready_pd_items_in_ctrl(modify_cfg, ptype.type_sasdisk, ss.sector_s512);
-				ready_sas_hdd_pd_items_4K = ctmld.cfu.get_ready_pd_items_in_ctrl(modify_cfg, ptype.type_sasdisk, ss.sector_s4k);
+				ready_sas_hdd_pd_items_512 = ctmld.cfu.get_ready_pd_items_in_ctrl(modify_cfg, (int)HDD_TYPE.SAS_HDD, (int)BLOCK_SIZE.BS512);
+				ready_sas_hdd_pd_items_4K = ctmld.cfu.get_ready_pd_items_in_ctrl(modify_cfg, (int)HDD_TYPE.SAS_HDD, (int)BLOCK_SIZE.BS4K);
 
-				ready_sata_hdd_pd_items_512 = ctmld.cfu.get_ready_pd_items_in_ctrl(modify_cfg, ptype.type_satadisk, ss.sector_s512);
-				ready_sata_hdd_pd_items_4K = ctmld.cfu.get_ready_pd_items_in_ctrl(modify_cfg, ptype.type_satadisk, ss.sector_s4k);
+				ready_sata_hdd_pd_items_512 = ctmld.cfu.get_ready_pd_items_in_ctrl(modify_cfg, (int)HDD_TYPE.SATA_HDD, (int)BLOCK_SIZE.BS512);
+				ready_sata_hdd_pd_items_4K = ctmld.cfu.get_ready_pd_items_in_ctrl(modify_cfg, (int)HDD_TYPE.SATA_HDD, (int)BLOCK_SIZE.BS4K);
 
-				ready_sas_ssd_pd_items_512 = ctmld.cfu.get_ready_pd_items_in_ctrl(modify_cfg, ptype.type_sasssd, ss.sector_s512);
-				ready_sas_ssd_pd_items_4K = ctmld.cfu.get_ready_pd_items_in_ctrl(modify_cfg, ptype.type_sasssd, ss.sector_s4k);
+				ready_sas_ssd_pd_items_512 = ctmld.cfu.get_ready_pd_items_in_ctrl(modify_cfg, (int)HDD_TYPE.SAS_SSD, (int)BLOCK_SIZE.BS512);
+				ready_sas_ssd_pd_items_4K = ctmld.cfu.get_ready_pd_items_in_ctrl(modify_cfg, (int)HDD_TYPE.SAS_SSD, (int)BLOCK_SIZE.BS4K);
 
-				ready_sata_ssd_pd_items_512 = ctmld.cfu.get_ready_pd_items_in_ctrl(modify_cfg, ptype.type_satassd, ss.sector_s512);
-				ready_sata_ssd_pd_items_4K = ctmld.cfu.get_ready_pd_items_in_ctrl(modify_cfg, ptype.type_satassd, ss.sector_s4k);
+				ready_sata_ssd_pd_items_512 = ctmld.cfu.get_ready_pd_items_in_ctrl(modify_cfg, (int)HDD_TYPE.SATA_SSD, (int)BLOCK_SIZE.BS512);
+				ready_sata_ssd_pd_items_4K = ctmld.cfu.get_ready_pd_items_in_ctrl(modify_cfg, (int)HDD_TYPE.SATA_SSD, (int)BLOCK_SIZE.BS4K);
 
 				// Keep this order. The even/odd position decides the capacity divisor passed to
 				// add_pd_list.

@@ -312,17 +312,17 @@ namespace lorsarix
 				// The two numbers follow the list names: interface 0 SAS-HDD, 1 SATA-HDD, 2
 				// SAS-SSD, 3 SATA-SSD, and sector 0 512/512e, 1 4Kn. The add order below must stay
 				// hdd_type * 2 + block_size to match raid_level_list rows.
-				ready_sas_hdd_pd_items_512 = ctmld.cfu.get_ready_pd_items_in_ctrl(ctmld.modify_cfg, 0, 0);
-				ready_sas_hdd_pd_items_4K = ctmld.cfu.get_ready_pd_items_in_ctrl(ctmld.modify_cfg, 0, 1);
+				ready_sas_hdd_pd_items_512 = ctmld.cfu.get_ready_pd_items_in_ctrl(ctmld.modify_cfg, (int)HDD_TYPE.SAS_HDD, (int)BLOCK_SIZE.BS512);
+				ready_sas_hdd_pd_items_4K = ctmld.cfu.get_ready_pd_items_in_ctrl(ctmld.modify_cfg, (int)HDD_TYPE.SAS_HDD, (int)BLOCK_SIZE.BS4K);
 
-				ready_sata_hdd_pd_items_512 = ctmld.cfu.get_ready_pd_items_in_ctrl(ctmld.modify_cfg, 1, 0);
-				ready_sata_hdd_pd_items_4K = ctmld.cfu.get_ready_pd_items_in_ctrl(ctmld.modify_cfg, 1, 1);
+				ready_sata_hdd_pd_items_512 = ctmld.cfu.get_ready_pd_items_in_ctrl(ctmld.modify_cfg, (int)HDD_TYPE.SATA_HDD, (int)BLOCK_SIZE.BS512);
+				ready_sata_hdd_pd_items_4K = ctmld.cfu.get_ready_pd_items_in_ctrl(ctmld.modify_cfg, (int)HDD_TYPE.SATA_HDD, (int)BLOCK_SIZE.BS4K);
 
-				ready_sas_ssd_pd_items_512 = ctmld.cfu.get_ready_pd_items_in_ctrl(ctmld.modify_cfg, 2, 0);
-				ready_sas_ssd_pd_items_4K = ctmld.cfu.get_ready_pd_items_in_ctrl(ctmld.modify_cfg, 2, 1);
+				ready_sas_ssd_pd_items_512 = ctmld.cfu.get_ready_pd_items_in_ctrl(ctmld.modify_cfg, (int)HDD_TYPE.SAS_SSD, (int)BLOCK_SIZE.BS512);
+				ready_sas_ssd_pd_items_4K = ctmld.cfu.get_ready_pd_items_in_ctrl(ctmld.modify_cfg, (int)HDD_TYPE.SAS_SSD, (int)BLOCK_SIZE.BS4K);
 
-				ready_sata_ssd_pd_items_512 = ctmld.cfu.get_ready_pd_items_in_ctrl(ctmld.modify_cfg, 3, 0);
-				ready_sata_ssd_pd_items_4K = ctmld.cfu.get_ready_pd_items_in_ctrl(ctmld.modify_cfg, 3, 1);
+				ready_sata_ssd_pd_items_512 = ctmld.cfu.get_ready_pd_items_in_ctrl(ctmld.modify_cfg, (int)HDD_TYPE.SATA_SSD, (int)BLOCK_SIZE.BS512);
+				ready_sata_ssd_pd_items_4K = ctmld.cfu.get_ready_pd_items_in_ctrl(ctmld.modify_cfg, (int)HDD_TYPE.SATA_SSD, (int)BLOCK_SIZE.BS4K);
 
 				all_pd_items = new List<List<pd_item>>();
 				all_pd_items.Add(ready_sas_hdd_pd_items_512);
@@ -356,8 +356,8 @@ namespace lorsarix
 					List<int> lds = ctmld.cfu.get_ld_num_from_arno(this.modify_cfg, ar.array_no);
 
 					int hdd_type = ctmld.cfu.get_hdd_type_for_array(this.modify_cfg, ar.array_no);
-					// hdd_type 4 is the "none of the four types" value, as in add_array_tree.
-					if (hdd_type != 4)
+					// hdd_type TYPE_UNKNOWN is the "none of the four types" value, as in add_array_tree.
+					if (hdd_type != (int)HDD_TYPE.TYPE_UNKNOWN)
 					{
 						int block_size = -1;
 						div = -1;
@@ -366,15 +366,15 @@ namespace lorsarix
 						switch (ar.sector_format)
 						{
 							case 1:
-								block_size = 0;
+								block_size = (int)BLOCK_SIZE.BS512;
 								div = 2097152L;
 								break;
 							case 2:
-								block_size = 0;
+								block_size = (int)BLOCK_SIZE.BS512;
 								div = 2097152L;
 								break;
 							case 3:
-								block_size = 1;
+								block_size = (int)BLOCK_SIZE.BS4K;
 								div = 262144L;
 								break;
 						}
@@ -833,36 +833,36 @@ namespace lorsarix
 		/// -------------------------------------------------------
 		private void add_array_tree()
 		{
-			// The values 4 and -1 below mark unrecognised interface or sector text. The tree then
+			// The values TYPE_UNKNOWN and -1 below mark unrecognised interface or sector text. The tree then
 			// stays empty and the buttons are left as they were.
 			this.uc_registld2.treeView_registld2.Nodes.Clear();
-			int hdd_type = 4;
+			int hdd_type = (int)HDD_TYPE.TYPE_UNKNOWN;
 			switch (this.uc_registld2.comboBox_uc_registld2.SelectedItem.ToString())
 			{
 				case "SAS-HDD":
-					hdd_type = 0;
+					hdd_type = (int)HDD_TYPE.SAS_HDD;
 					break;
 				case "SATA-HDD":
-					hdd_type = 1;
+					hdd_type = (int)HDD_TYPE.SATA_HDD;
 					break;
 				case "SAS-SSD":
-					hdd_type = 2;
+					hdd_type = (int)HDD_TYPE.SAS_SSD;
 					break;
 				case "SATA-SSD":
-					hdd_type = 3;
+					hdd_type = (int)HDD_TYPE.SATA_SSD;
 					break;
 
 			}
 			int block_size = -1;
-			if (hdd_type != 4)
+			if (hdd_type != (int)HDD_TYPE.TYPE_UNKNOWN)
 			{
 				switch (this.uc_registld2.comboBox_SectorFormat.SelectedItem.ToString())
 				{
 					case "512/512e":
-						block_size = 0;
+						block_size = (int)BLOCK_SIZE.BS512;
 						break;
 					case "4Kn":
-						block_size = 1;
+						block_size = (int)BLOCK_SIZE.BS4K;
 						break;
 
 				}
@@ -944,7 +944,7 @@ namespace lorsarix
 					// only if its sector class matches the selected one.
 					switch (block_size)
 					{
-						case 0:
+						case (int)BLOCK_SIZE.BS512:
 							if (group[0].sector_format == 1 || group[0].sector_format == 2)
 							{
 								this.div = 2097152L;
@@ -952,7 +952,7 @@ namespace lorsarix
 							else
 								continue;
 							break;
-						case 1:
+						case (int)BLOCK_SIZE.BS4K:
 							if (group[0].sector_format == 3)
 							{
 								this.div = 262144L;
