@@ -215,16 +215,16 @@ namespace lorsarix
 					// Divisor is the number of blocks per GB. For 512-byte sectors it is
 					// 2,097,152; for 4K sectors it is 262,144. For example, 1,953,525,168 blocks /
 					// 2,097,152 gives 931 GB, because integer division truncates.
-					add_pd_list(all_pd_items[index], index % 2 == 0 ? (1024L * 1024 * 2) : (1024L * 1024 * 2 / 8));
+					add_pd_list(all_pd_items[index], index % 2 == 0 ? ZENTEREX_CONST.CHANGE_GB : ZENTEREX_CONST.CHANGE_GB_4K);
 				}
 			}
 			catch(socket_timeout_exception) {
-				// A socket timeout goes to the caller. Any other error shows message 5526 and
+				// A socket timeout goes to the caller. Any other error shows message ERR_ADD_AR_LOAD and
 				// closes the dialog.
 				throw;
 			}
 			catch(Exception ex) {
-				msg_system.msg_box(5526, ex.ToString());
+				msg_system.msg_box(ZENTEREX_CONST.ERR_ADD_AR_LOAD, ex.ToString());
 				this.Dispose();
 			}
 		}
@@ -241,9 +241,9 @@ namespace lorsarix
 				string str2;
 				str2 = ""+(ready_pd_items[i].blocks / div).ToString("#,###0") + "GB";
 				string[] item1 = { str1,str2,""+ready_pd_items[i].pd_no};
-				// Icon 0 when state is 0, or when support_ssd_endurance is 2 and no endurance
-				// remains. Every other disk gets icon 1.
-				int imgidx = (ready_pd_items[i].state == 0 || (ready_pd_items[i].support_ssd_endurance == 2 && ready_pd_items[i].endurance_remaining == 0)) ? 0 : 1;
+				// Icon 0 when state is 0, or when support_ssd_endurance is 2 and the endurance
+				// remaining is unknown. Every other disk gets icon 1.
+				int imgidx = (ready_pd_items[i].state == CODE.PD_STATE_UNKNOWN || (ready_pd_items[i].support_ssd_endurance == CODE.FEATURE_FLAG_ON && ready_pd_items[i].endurance_remaining == CODE.ENDURANCE_REMAINING_UNKNOWN)) ? ZENTEREX_CONST.ARRAY_PDRDY_IMAGE_BASE : ZENTEREX_CONST.ARRAY_PDRDY_IMAGE;
 				listView_diskarray.Items.Add(new ListViewItem(item1, imgidx));
 			}
 		}
@@ -308,7 +308,7 @@ namespace lorsarix
 			// One span unless support_span is 2. With it, RAID 10 uses pairs (6 disks give 3
 			// spans) and RAID 50/60 always use 2 spans.
 			int span_number = 1;
-			if(ctmld.ctrlinfo.support_span == 2) {
+			if(ctmld.ctrlinfo.support_span == CODE.FEATURE_FLAG_ON) {
 				switch(ctmld.form_registld.uc_registld1.comboBox_registld1.SelectedItem.ToString()) {
 					case "RAID 10":
 						span_number = listView_diskarray.CheckedItems.Count/2;
@@ -323,7 +323,7 @@ namespace lorsarix
 			TreeNode tn_dskgrp = new TreeNode(
 				string.Format("{0} #{1}", edam_res.GetString("DA_GROUP_TEXT"), group_list.Count + 1));
 			ctm_nodetag tag_dskgrp = new ctm_nodetag();
-			tag_dskgrp.type = 3;
+			tag_dskgrp.type = ZENTEREX_CONST.GRP_TYPE;
 			tn_dskgrp.Tag = tag_dskgrp;
 			tag_dskgrp.sub_no = group_list.Count + 1;
 
@@ -336,7 +336,7 @@ namespace lorsarix
 					TreeNode tn_array = new TreeNode();
 
 					ctm_nodetag tag_array = new ctm_nodetag();
-					tag_array.type = 1;
+					tag_array.type = ZENTEREX_CONST.ARRAY_TYPE;
 					tag_array.sub_no = array_no + j;
 
 					tag_array.block_capa = min_block_capacity;
@@ -353,16 +353,16 @@ namespace lorsarix
 						string device_str = null;
 						// Icon 5 replaces 4 when the disk meets the state and endurance test
 						// below. Either branch stops at the first matching pd_no.
-						int disk_image_index = 4;
+						int disk_image_index = ZENTEREX_CONST.MKLDC_PD_BASE_IMAGE;
 						foreach(pd_info tpd in modify_cfg.pd_info_list) {
 							if(tpd.pd_no == Convert.ToInt32(listView_diskarray.CheckedItems[array_len * j + k].SubItems[2].Text)) {
 								enclosure_no = tpd.enclosure_number;
 								slot_no = tpd.slot_number;
 								interface_str = ctmld.cfu.get_tree_interface_string(tpd.interface_type);
 								device_str = ctmld.cfu.get_devicetype_string(tpd.device_type, tpd.is_ssd);
-								if(tpd.state != 0 &&
-									(tpd.support_ssd_endurance == 1 || tpd.endurance_remaining != 0) ) {
-									disk_image_index = 5;
+								if(tpd.state != CODE.PD_STATE_UNKNOWN &&
+									(tpd.support_ssd_endurance == CODE.FEATURE_FLAG_OFF || tpd.endurance_remaining != CODE.ENDURANCE_REMAINING_UNKNOWN) ) {
+									disk_image_index = ZENTEREX_CONST.MKLDC_PD_NORMAL_IMAGE;
 									if(array_state < 0) {
 										array_state = 0;
 									}
@@ -376,7 +376,7 @@ namespace lorsarix
 
 						ctm_nodetag tag1 = new ctm_nodetag();
 						config_util cu = new config_util(app.cache.get_cache());
-						tag1.type = 2;
+						tag1.type = ZENTEREX_CONST.PD_TYPE;
 						tag1.sub_no = Convert.ToInt32(listView_diskarray.CheckedItems[array_len * j + k].SubItems[2].Text);
 						tag1.block_capa = 0;
 						tn.Text = "PD " + cu.get_pd_enclosure_str(enclosure_no) + cu.get_pd_slot_str(slot_no) + " [" + edam_res.GetString("PD_STATE_ONL") + "] " + interface_str + device_str;
@@ -388,12 +388,12 @@ namespace lorsarix
 						// disks met the test, and the group icon follows the highest state over
 						// all arrays.
 						if(array_state < 0) {
-							tn_array.ImageIndex = 0;
-							tn_array.SelectedImageIndex = 0;
+							tn_array.ImageIndex = ZENTEREX_CONST.MKLDC_DA_BASE_IMAGE;
+							tn_array.SelectedImageIndex = ZENTEREX_CONST.MKLDC_DA_BASE_IMAGE;
 						}
 						else {
-							tn_array.ImageIndex = 1;
-							tn_array.SelectedImageIndex = 1;
+							tn_array.ImageIndex = ZENTEREX_CONST.MKLDC_DA_NORMAL_IMAGE;
+							tn_array.SelectedImageIndex = ZENTEREX_CONST.MKLDC_DA_NORMAL_IMAGE;
 						}
 
 						dskgrp_state = Math.Max(dskgrp_state,array_state);
@@ -404,12 +404,12 @@ namespace lorsarix
 				}
 			}
 			if(dskgrp_state < 0) {
-				tn_dskgrp.ImageIndex = 0;
-				tn_dskgrp.SelectedImageIndex = 0;
+				tn_dskgrp.ImageIndex = ZENTEREX_CONST.MKLDC_DA_BASE_IMAGE;
+				tn_dskgrp.SelectedImageIndex = ZENTEREX_CONST.MKLDC_DA_BASE_IMAGE;
 			}
 			else {
-				tn_dskgrp.ImageIndex = 1;
-				tn_dskgrp.SelectedImageIndex = 1;
+				tn_dskgrp.ImageIndex = ZENTEREX_CONST.MKLDC_DA_NORMAL_IMAGE;
+				tn_dskgrp.SelectedImageIndex = ZENTEREX_CONST.MKLDC_DA_NORMAL_IMAGE;
 			}
 
 			ctmld.form_registld.uc_registld2.treeView_registld2.Nodes.Add(tn_dskgrp);

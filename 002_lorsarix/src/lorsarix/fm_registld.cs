@@ -365,17 +365,17 @@ namespace lorsarix
 						// Any other value leaves block_size at -1, and the array is ignored.
 						switch (ar.sector_format)
 						{
-							case 1:
+							case zenterex.CODE.SECTOR_FORMAT_512:
 								block_size = (int)BLOCK_SIZE.BS512;
-								div = 2097152L;
+								div = ZENTEREX_CONST.CHANGE_GB;
 								break;
-							case 2:
+							case zenterex.CODE.SECTOR_FORMAT_512E:
 								block_size = (int)BLOCK_SIZE.BS512;
-								div = 2097152L;
+								div = ZENTEREX_CONST.CHANGE_GB;
 								break;
-							case 3:
+							case zenterex.CODE.SECTOR_FORMAT_4KN:
 								block_size = (int)BLOCK_SIZE.BS4K;
-								div = 262144L;
+								div = ZENTEREX_CONST.CHANGE_GB_4K;
 								break;
 						}
 						if (block_size != -1)
@@ -409,31 +409,31 @@ namespace lorsarix
 											// and code 9 sets column 7. Other codes set nothing.
 											if (ld.ld_no == names[0])
 											{
-												if (ld.raid_level == 1)
+												if (ld.raid_level == zenterex.CODE.RAID_LEVEL_0)
 												{
 													this.raid_level_list[hdd_type * 2 + block_size, 0] = true;
 												}
-												if (ld.raid_level == 2)
+												if (ld.raid_level == zenterex.CODE.RAID_LEVEL_1)
 												{
 													this.raid_level_list[hdd_type * 2 + block_size, 1] = true;
 												}
-												if (ld.raid_level == 3)
+												if (ld.raid_level == zenterex.CODE.RAID_LEVEL_5)
 												{
 													this.raid_level_list[hdd_type * 2 + block_size, 2] = true;
 												}
-												if (ld.raid_level == 4)
+												if (ld.raid_level == zenterex.CODE.RAID_LEVEL_6)
 												{
 													this.raid_level_list[hdd_type * 2 + block_size, 3] = true;
 												}
-												if (ld.raid_level == 5)
+												if (ld.raid_level == zenterex.CODE.RAID_LEVEL_10)
 												{
 													this.raid_level_list[hdd_type * 2 + block_size, 4] = true;
 												}
-												if (ld.raid_level == 6)
+												if (ld.raid_level == zenterex.CODE.RAID_LEVEL_50)
 												{
 													this.raid_level_list[hdd_type * 2 + block_size, 5] = true;
 												}
-												if (ld.raid_level == 9 )
+												if (ld.raid_level == zenterex.CODE.RAID_LEVEL_60 )
 												{
 													this.raid_level_list[hdd_type * 2 + block_size, 7] = true;											
 												}
@@ -488,7 +488,7 @@ namespace lorsarix
 				//raid 0
 				for (int j = 0; j < this.all_pd_items.Count; j++)
 				{
-					if (this.raid_level_list[j, 0] == true && ctmld.ctrlinfo.support_raid_0 == 2)
+					if (this.raid_level_list[j, 0] == true && ctmld.ctrlinfo.support_raid_0 == zenterex.CODE.FEATURE_FLAG_ON)
 					{
 						this.uc_registld1.comboBox_registld1.Items.Add("RAID 0");
 						ex_raid0 = true;
@@ -498,7 +498,7 @@ namespace lorsarix
 				//raid 1
 				for (int j = 0; j < this.all_pd_items.Count; j++)
 				{
-					if (this.raid_level_list[j, 1] == true && ctmld.ctrlinfo.support_raid_1 == 2)
+					if (this.raid_level_list[j, 1] == true && ctmld.ctrlinfo.support_raid_1 == zenterex.CODE.FEATURE_FLAG_ON)
 					{
 						this.uc_registld1.comboBox_registld1.Items.Add("RAID 1");
 						ex_raid1 = true;
@@ -508,7 +508,7 @@ namespace lorsarix
 				//raid 5
 				for (int j = 0; j < this.all_pd_items.Count; j++)
 				{
-					if (this.raid_level_list[j, 2] == true && ctmld.ctrlinfo.support_raid_5 == 2)
+					if (this.raid_level_list[j, 2] == true && ctmld.ctrlinfo.support_raid_5 == zenterex.CODE.FEATURE_FLAG_ON)
 					{
 						this.uc_registld1.comboBox_registld1.Items.Add("RAID 5");
 						ex_raid5 = true;
@@ -519,7 +519,7 @@ namespace lorsarix
 				//raid 6
 				for (int j = 0; j < this.all_pd_items.Count; j++)
 				{
-					if (this.raid_level_list[j, 3] == true && ctmld.ctrlinfo.support_raid_6 == 2)
+					if (this.raid_level_list[j, 3] == true && ctmld.ctrlinfo.support_raid_6 == zenterex.CODE.FEATURE_FLAG_ON)
 					{
 						this.uc_registld1.comboBox_registld1.Items.Add("RAID 6");
 						ex_raid6 = true;
@@ -529,7 +529,7 @@ namespace lorsarix
 				//raid 10
 				for (int j = 0; j < this.all_pd_items.Count; j++)
 				{
-					if (this.raid_level_list[j, 4] == true && ctmld.ctrlinfo.support_raid_10 == 2)
+					if (this.raid_level_list[j, 4] == true && ctmld.ctrlinfo.support_raid_10 == zenterex.CODE.FEATURE_FLAG_ON)
 					{
 						this.uc_registld1.comboBox_registld1.Items.Add("RAID 10");
 						ex_raid10 = true;
@@ -539,7 +539,7 @@ namespace lorsarix
 				//raid 50
 				for (int j = 0; j < this.all_pd_items.Count; j++)
 				{
-					if (this.raid_level_list[j, 5] == true && ctmld.ctrlinfo.support_raid_50 == 2)
+					if (this.raid_level_list[j, 5] == true && ctmld.ctrlinfo.support_raid_50 == zenterex.CODE.FEATURE_FLAG_ON)
 					{
 						this.uc_registld1.comboBox_registld1.Items.Add("RAID 50");
 						ex_raid50 = true;
@@ -550,7 +550,7 @@ namespace lorsarix
 				//raid 60
 				for (int j = 0; j < this.all_pd_items.Count; j++)
 				{
-					if (this.raid_level_list[j, 7] == true && ctmld.ctrlinfo.support_raid_60 == 2)
+					if (this.raid_level_list[j, 7] == true && ctmld.ctrlinfo.support_raid_60 == zenterex.CODE.FEATURE_FLAG_ON)
 					{
 						this.uc_registld1.comboBox_registld1.Items.Add("RAID 60");
 						ex_raid60 = true;
@@ -605,7 +605,7 @@ namespace lorsarix
 					// the form closed.
 					if (this.uc_registld1.comboBox_registld1.Items.Count == 0)
 					{
-						msg_system.msg_box(5530);
+						msg_system.msg_box(ZENTEREX_CONST.ERR_MAKE_LD_NOPD);
 						this.Dispose();
 					}
 
@@ -625,7 +625,7 @@ namespace lorsarix
 			}
 			catch (Exception ex)
 			{
-				msg_system.msg_box(5524, ex.ToString());
+				msg_system.msg_box(ZENTEREX_CONST.ERR_REG_LD_LOAD, ex.ToString());
 				this.Dispose();
 			}
 		}
@@ -945,17 +945,17 @@ namespace lorsarix
 					switch (block_size)
 					{
 						case (int)BLOCK_SIZE.BS512:
-							if (group[0].sector_format == 1 || group[0].sector_format == 2)
+							if (group[0].sector_format == zenterex.CODE.SECTOR_FORMAT_512 || group[0].sector_format == zenterex.CODE.SECTOR_FORMAT_512E)
 							{
-								this.div = 2097152L;
+								this.div = ZENTEREX_CONST.CHANGE_GB;
 							}
 							else
 								continue;
 							break;
 						case (int)BLOCK_SIZE.BS4K:
-							if (group[0].sector_format == 3)
+							if (group[0].sector_format == zenterex.CODE.SECTOR_FORMAT_4KN)
 							{
-								this.div = 262144L;
+								this.div = ZENTEREX_CONST.CHANGE_GB_4K;
 							}
 							else
 								continue;
@@ -996,12 +996,12 @@ namespace lorsarix
 							{
 								// Create a new treeView node for the group
 								TreeNode ga_node = new TreeNode(string.Format("{0} #{1}", edam_res.GetString("DA_GROUP_TEXT"), group_num));
-								// Tag types are 3 for a group, 1 for an array (sub_no is array_no)
-								// and 2 for a disk (sub_no is the PD number). Step 3 and
+								// Tag types are GRP_TYPE for a group, ARRAY_TYPE for an array (sub_no is array_no)
+								// and PD_TYPE for a disk (sub_no is the PD number). Step 3 and
 								// add_ld_info read sub_no from the array nodes under the selected
 								// group.
 								ctm_nodetag ga_tag = default(ctm_nodetag);
-								ga_tag.type = 3; //Declare the node type as group
+								ga_tag.type = ZENTEREX_CONST.GRP_TYPE; //Declare the node type as group
 								ga_tag.sub_no = group_num;
 								ga_node.Tag = ga_tag;
 								int group_status = -1;
@@ -1010,7 +1010,7 @@ namespace lorsarix
 									// Create a new treeView node for the array
 									TreeNode ar_node = new TreeNode();
 									ctm_nodetag ar_tag = default(ctm_nodetag);
-									ar_tag.type = 1; //Declare the node type as array
+									ar_tag.type = ZENTEREX_CONST.ARRAY_TYPE; //Declare the node type as array
 									ar_tag.sub_no = ar.array_no;
 									ar_tag.block_capa = min_one_free_capa;
 									ar_node.Text = edam_res.GetString("ARRAY_LIST_TEXT") + ar_tag.sub_no;
@@ -1023,21 +1023,21 @@ namespace lorsarix
 									{
 										switch (ld_items_in_ar.state)
 										{
-											case 3:
+											case zenterex.CODE.LD_STATE_OFFLINE:
 
 												if (ld_status < 2)
 												{
 													ld_status = 2;
 												}
 												break;
-											case 2:
+											case zenterex.CODE.LD_STATE_CRITICAL:
 
 												if (ld_status < 1)
 												{
 													ld_status = 1;
 												}
 												break;
-											case 1:
+											case zenterex.CODE.LD_STATE_ONLINE:
 												if (ld_status < 0)
 												{
 													ld_status = 0;
@@ -1077,11 +1077,11 @@ namespace lorsarix
 											}
 											TreeNode pd_node = new TreeNode();
 											ctm_nodetag pd_tag = default(ctm_nodetag);
-											pd_tag.type = 2; //Declare the node type as disk
+											pd_tag.type = ZENTEREX_CONST.PD_TYPE; //Declare the node type as disk
 											pd_tag.sub_no = pd_num;
 											pd_tag.block_capa = 0;
 											config_util u_cfg = new config_util(this.app.cache.get_cache());
-											if (smart == 4)
+											if (smart == zenterex.CODE.SMART_STATE_WARNING)
 											{
 												add_str = ", S.M.A.R.T.";
 											}
@@ -1093,33 +1093,33 @@ namespace lorsarix
 											// State 0, or endurance 0 with endurance support 2,
 											// leaves the status unchanged. Anything else gives at
 											// least 0.
-											if (state == 6 || endurance == 5)
+											if (state == zenterex.CODE.PD_STATE_FAILED || endurance == zenterex.CODE.ENDURANCE_REMAINING_ERROR)
 											{
-												pd_node.ImageIndex = 7;
-												pd_node.SelectedImageIndex = 7;
+												pd_node.ImageIndex = ZENTEREX_CONST.MKLDC_PD_ERR_IMAGE;
+												pd_node.SelectedImageIndex = ZENTEREX_CONST.MKLDC_PD_ERR_IMAGE;
 												if (ld_status < 2)
 												{
 													ld_status = 2;
 												}
 											}
-											else if (smart == 4 || endurance == 4 || endurance == 3)
+											else if (smart == zenterex.CODE.SMART_STATE_WARNING || endurance == zenterex.CODE.ENDURANCE_REMAINING_WARNING || endurance == zenterex.CODE.ENDURANCE_REMAINING_RUNNING_OUT)
 											{
-												pd_node.ImageIndex = 6;
-												pd_node.SelectedImageIndex = 6;
+												pd_node.ImageIndex = ZENTEREX_CONST.MKLDC_PD_WARN_IMAGE;
+												pd_node.SelectedImageIndex = ZENTEREX_CONST.MKLDC_PD_WARN_IMAGE;
 												if (ld_status < 1)
 												{
 													ld_status = 1;
 												}
 											}
-											else if (state == 0 || (endurance == 0 && support_endurance == 2))
+											else if (state == zenterex.CODE.PD_STATE_UNKNOWN || (endurance == zenterex.CODE.ENDURANCE_REMAINING_UNKNOWN && support_endurance == zenterex.CODE.FEATURE_FLAG_ON))
 											{
-												pd_node.ImageIndex = 4;
-												pd_node.SelectedImageIndex = 4;
+												pd_node.ImageIndex = ZENTEREX_CONST.MKLDC_PD_BASE_IMAGE;
+												pd_node.SelectedImageIndex = ZENTEREX_CONST.MKLDC_PD_BASE_IMAGE;
 											}
 											else
 											{
-												pd_node.ImageIndex = 5;
-												pd_node.SelectedImageIndex = 5;
+												pd_node.ImageIndex = ZENTEREX_CONST.MKLDC_PD_NORMAL_IMAGE;
+												pd_node.SelectedImageIndex = ZENTEREX_CONST.MKLDC_PD_NORMAL_IMAGE;
 												if (ld_status < 0)
 												{
 													ld_status = 0;
@@ -1131,20 +1131,20 @@ namespace lorsarix
 											switch (ld_status)
 											{
 												case 0:
-													ar_node.ImageIndex = 1;
-													ar_node.SelectedImageIndex = 1;
+													ar_node.ImageIndex = ZENTEREX_CONST.MKLDC_DA_NORMAL_IMAGE;
+													ar_node.SelectedImageIndex = ZENTEREX_CONST.MKLDC_DA_NORMAL_IMAGE;
 													break;
 												case 1:
-													ar_node.ImageIndex = 2;
-													ar_node.SelectedImageIndex = 2;
+													ar_node.ImageIndex = ZENTEREX_CONST.MKLDC_DA_WARN_IMAGE;
+													ar_node.SelectedImageIndex = ZENTEREX_CONST.MKLDC_DA_WARN_IMAGE;
 													break;
 												case 2:
-													ar_node.ImageIndex = 3;
-													ar_node.SelectedImageIndex = 3;
+													ar_node.ImageIndex = ZENTEREX_CONST.MKLDC_DA_ERR_IMAGE;
+													ar_node.SelectedImageIndex = ZENTEREX_CONST.MKLDC_DA_ERR_IMAGE;
 													break;
 												default:
-													ar_node.ImageIndex = 0;
-													ar_node.SelectedImageIndex = 0;
+													ar_node.ImageIndex = ZENTEREX_CONST.MKLDC_DA_BASE_IMAGE;
+													ar_node.SelectedImageIndex = ZENTEREX_CONST.MKLDC_DA_BASE_IMAGE;
 													break;
 											}
 											// The group takes the worst status of its arrays.
@@ -1158,20 +1158,20 @@ namespace lorsarix
 								switch (group_status)
 								{
 									case 0:
-										ga_node.ImageIndex = 1;
-										ga_node.SelectedImageIndex = 1;
+										ga_node.ImageIndex = ZENTEREX_CONST.MKLDC_DA_NORMAL_IMAGE;
+										ga_node.SelectedImageIndex = ZENTEREX_CONST.MKLDC_DA_NORMAL_IMAGE;
 										break;
 									case 1:
-										ga_node.ImageIndex = 2;
-										ga_node.SelectedImageIndex = 2;
+										ga_node.ImageIndex = ZENTEREX_CONST.MKLDC_DA_WARN_IMAGE;
+										ga_node.SelectedImageIndex = ZENTEREX_CONST.MKLDC_DA_WARN_IMAGE;
 										break;
 									case 2:
-										ga_node.ImageIndex = 3;
-										ga_node.SelectedImageIndex = 3;
+										ga_node.ImageIndex = ZENTEREX_CONST.MKLDC_DA_ERR_IMAGE;
+										ga_node.SelectedImageIndex = ZENTEREX_CONST.MKLDC_DA_ERR_IMAGE;
 										break;
 									default:
-										ga_node.ImageIndex = 0;
-										ga_node.SelectedImageIndex = 0;
+										ga_node.ImageIndex = ZENTEREX_CONST.MKLDC_DA_BASE_IMAGE;
+										ga_node.SelectedImageIndex = ZENTEREX_CONST.MKLDC_DA_BASE_IMAGE;
 										break;
 								}
 
@@ -1204,7 +1204,7 @@ namespace lorsarix
 				ctm_nodetag tag = (ctm_nodetag)n.Tag; //Cast the node tag to a ctm_nodetag structure
 				// Next is allowed only on a group node, because later steps read the arrays under
 				// the selected node. The cast assumes every tree node carries a ctm_nodetag.
-				if (tag.type == 3)
+				if (tag.type == ZENTEREX_CONST.GRP_TYPE)
 				{
 					button_registld_next.Enabled = true;
 				}
@@ -1286,10 +1286,10 @@ namespace lorsarix
 			switch (this.uc_registld2.comboBox_SectorFormat.SelectedItem.ToString())
 			{
 				case "512/512e":
-					div = 2097152L;
+					div = ZENTEREX_CONST.CHANGE_GB;
 					break;
 				case "4Kn":
-					div = 262144L;
+					div = ZENTEREX_CONST.CHANGE_GB_4K;
 					break;
 				default:
 					return;
@@ -1319,13 +1319,13 @@ namespace lorsarix
 			// Write-through is always offered. Auto and write-back appear only when the controller
 			// reports support 2 for them, and without cache-mode support the box is locked to
 			// write-through.
-			if (ctmld.ctrlinfo.support_cache_mode == 2)
+			if (ctmld.ctrlinfo.support_cache_mode == zenterex.CODE.FEATURE_FLAG_ON)
 			{
-				if (ctmld.ctrlinfo.support_cache_mode_auto == 2)
+				if (ctmld.ctrlinfo.support_cache_mode_auto == zenterex.CODE.FEATURE_FLAG_ON)
 				{
 					this.uc_registld3.comboBox_registld3_cache.Items.Add(edam_res.GetString("CACHE_MODE_AUTO"));
 				}
-				if (ctmld.ctrlinfo.support_cache_mode_write_back == 2)
+				if (ctmld.ctrlinfo.support_cache_mode_write_back == zenterex.CODE.FEATURE_FLAG_ON)
 				{
 					this.uc_registld3.comboBox_registld3_cache.Items.Add(edam_res.GetString("CACHE_MODE_BACK"));
 				}
@@ -1339,13 +1339,13 @@ namespace lorsarix
 			// Default cache codes are 3 for auto, 2 for write-back and 1 for write-through.
 			switch (ctmld.ctrlinfo.default_cache_mode)
 			{
-				case 3:
+				case zenterex.CODE.CACHE_MODE_AUTO:
 					this.uc_registld3.comboBox_registld3_cache.Text = edam_res.GetString("CACHE_MODE_AUTO");
 					break;
-				case 2:
+				case zenterex.CODE.CACHE_MODE_WRITE_BACK:
 					this.uc_registld3.comboBox_registld3_cache.Text = edam_res.GetString("CACHE_MODE_BACK");
 					break;
-				case 1:
+				case zenterex.CODE.CACHE_MODE_WRITE_THROUGH:
 					this.uc_registld3.comboBox_registld3_cache.Text = edam_res.GetString("CACHE_MODE_TURU");
 					break;
 			}
@@ -1467,15 +1467,15 @@ namespace lorsarix
 			// falls back to the controller default.
 			if (this.uc_registld3.comboBox_registld3_cache.Text == edam_res.GetString("CACHE_MODE_TURU"))
 			{
-				cache_mode =1;
+				cache_mode =zenterex.CODE.CACHE_MODE_WRITE_THROUGH;
 			}
 			else if (this.uc_registld3.comboBox_registld3_cache.Text == edam_res.GetString("CACHE_MODE_BACK"))
 			{
-				cache_mode =2;
+				cache_mode =zenterex.CODE.CACHE_MODE_WRITE_BACK;
 			}
 			else if (this.uc_registld3.comboBox_registld3_cache.Text == edam_res.GetString("CACHE_MODE_AUTO"))
 			{
-				cache_mode = 3;
+				cache_mode = zenterex.CODE.CACHE_MODE_AUTO;
 			}
 			else
 			{
@@ -1486,11 +1486,11 @@ namespace lorsarix
 			// Full is 2 and quick is 3; any other text leaves 0.
 			if (this.uc_registld3.comboBox_registld3_initialize.Text == edam_res.GetString("INIT_MODE_FULL"))
 			{
-				init_mode = 2;
+				init_mode = zenterex.CODE.INIT_MODE_FULL;
 			}
 			else if (this.uc_registld3.comboBox_registld3_initialize.Text == edam_res.GetString("INIT_MODE_QUICK"))
 			{
-				init_mode = 3;
+				init_mode = zenterex.CODE.INIT_MODE_QUICK;
 			}
 
 			// The new LD starts at the last free extent of the group's first array. A start of 0
@@ -1549,7 +1549,7 @@ namespace lorsarix
 			long stripe = System.Convert.ToInt64(this.uc_registld3.comboBox_registld3_stripe.Text.Replace("KB", "").Replace(",", ""));
 			num = ctmld.cfu.get_block_size_for_stripe(num, stripe);
 			// Blocks are 512 bytes for the 512/512e class and 4096 for 4Kn.
-			long block_size_for_edam = this.div == 2097152L ? 512 : 4096;
+			long block_size_for_edam = this.div == ZENTEREX_CONST.CHANGE_GB ? ZENTEREX_CONST.BLOCK_SIZE : ZENTEREX_CONST.BLOCK_SIZE_4K;
 			// The per-drive count grows one stripe at a time until the data drives hold at least
 			// the requested bytes. With a 64 KB stripe and 512-byte blocks, each step adds 65536 /
 			// 512 = 128 blocks. Going past the free extent throws edam.exception. With "use all",
@@ -1573,8 +1573,8 @@ namespace lorsarix
 			conf.cache_mode = cache_mode;
 			conf.stripe_size = stripe_size;
 			conf.init_mode = init_mode;
-			conf.ld_type = 1;
-			conf.power_save_mode = 5;
+			conf.ld_type = zenterex.CODE.LD_TYPE_NORMAL;
+			conf.power_save_mode = zenterex.CODE.POWER_SAVE_MODE_CONTROLLER_SETTING;
 			// Every array in the group gets a span with the same start and block count, and the
 			// same trailing free extent.
 			foreach (TreeNode n in this.uc_registld2.treeView_registld2.SelectedNode.Nodes)
@@ -1604,18 +1604,18 @@ namespace lorsarix
 						{
 							if (pd.pd_no == pd_tag.sub_no)
 							{
-								pd.state = 1;
+								pd.state = zenterex.CODE.PD_STATE_ONLINE;
 								break;
 							}
 						}
 					}
 					ar.free_blocks_list.Add(fr);
 				}
-				ar.power_save_mode = 5;
-				ar.array_type = 1;
+				ar.power_save_mode = zenterex.CODE.POWER_SAVE_MODE_CONTROLLER_SETTING;
+				ar.array_type = zenterex.CODE.ARRAY_TYPE_NORMAL;
 				// Sector format code 1 marks the 512 class and 3 marks 4Kn, matching the codes
 				// read in Load.
-				ar.sector_format = this.div == 2097152L ? 1 : 3;
+				ar.sector_format = this.div == ZENTEREX_CONST.CHANGE_GB ? zenterex.CODE.SECTOR_FORMAT_512 : zenterex.CODE.SECTOR_FORMAT_4KN;
 				// New arrays go to both configurations. For an existing array, only the trailing
 				// free extent is appended in modify_cfg.
 				if (start == 0)
@@ -1781,7 +1781,7 @@ namespace lorsarix
 			}
 			catch (Exception ex)
 			{
-				msg_system.msg_box(5525, ex.ToString());
+				msg_system.msg_box(ZENTEREX_CONST.ERR_ADD_AR, ex.ToString());
 				this.Dispose();
 			}
 		}
