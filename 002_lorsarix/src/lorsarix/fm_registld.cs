@@ -411,31 +411,31 @@ namespace lorsarix
 											{
 												if (ld.raid_level == zenterex.CODE.RAID_LEVEL_0)
 												{
-													this.raid_level_list[hdd_type * 2 + block_size, 0] = true;
+													this.raid_level_list[hdd_type * 2 + block_size, (int)RAID_LEVEL.RAID0] = true;
 												}
 												if (ld.raid_level == zenterex.CODE.RAID_LEVEL_1)
 												{
-													this.raid_level_list[hdd_type * 2 + block_size, 1] = true;
+													this.raid_level_list[hdd_type * 2 + block_size, (int)RAID_LEVEL.RAID1] = true;
 												}
 												if (ld.raid_level == zenterex.CODE.RAID_LEVEL_5)
 												{
-													this.raid_level_list[hdd_type * 2 + block_size, 2] = true;
+													this.raid_level_list[hdd_type * 2 + block_size, (int)RAID_LEVEL.RAID5] = true;
 												}
 												if (ld.raid_level == zenterex.CODE.RAID_LEVEL_6)
 												{
-													this.raid_level_list[hdd_type * 2 + block_size, 3] = true;
+													this.raid_level_list[hdd_type * 2 + block_size, (int)RAID_LEVEL.RAID6] = true;
 												}
 												if (ld.raid_level == zenterex.CODE.RAID_LEVEL_10)
 												{
-													this.raid_level_list[hdd_type * 2 + block_size, 4] = true;
+													this.raid_level_list[hdd_type * 2 + block_size, (int)RAID_LEVEL.RAID10] = true;
 												}
 												if (ld.raid_level == zenterex.CODE.RAID_LEVEL_50)
 												{
-													this.raid_level_list[hdd_type * 2 + block_size, 5] = true;
+													this.raid_level_list[hdd_type * 2 + block_size, (int)RAID_LEVEL.RAID50] = true;
 												}
 												if (ld.raid_level == zenterex.CODE.RAID_LEVEL_60 )
 												{
-													this.raid_level_list[hdd_type * 2 + block_size, 7] = true;											
+													this.raid_level_list[hdd_type * 2 + block_size, (int)RAID_LEVEL.RAID60] = true;											
 												}
 											}
 										}
@@ -451,31 +451,31 @@ namespace lorsarix
 				{
 					if (all_pd_items[j].Count >= ctmld.min_raid0)
 					{
-						raid_level_list[j, 0] = true;
+						raid_level_list[j, (int)RAID_LEVEL.RAID0] = true;
 					}
 					if (all_pd_items[j].Count >= ctmld.min_raid1)
 					{
-						raid_level_list[j, 1] = true;
+						raid_level_list[j, (int)RAID_LEVEL.RAID1] = true;
 					}
 					if (all_pd_items[j].Count >= ctmld.min_raid5)
 					{
-						raid_level_list[j, 2] = true;
+						raid_level_list[j, (int)RAID_LEVEL.RAID5] = true;
 					}
 					if (all_pd_items[j].Count >= ctmld.min_raid6)
 					{
-						raid_level_list[j, 3] = true;
+						raid_level_list[j, (int)RAID_LEVEL.RAID6] = true;
 					}
 					if (all_pd_items[j].Count >= ctmld.min_raid10)
 					{
-						raid_level_list[j, 4] = true;
+						raid_level_list[j, (int)RAID_LEVEL.RAID10] = true;
 					}
 					if (all_pd_items[j].Count >= ctmld.min_raid50)
 					{
-						raid_level_list[j, 5] = true;
+						raid_level_list[j, (int)RAID_LEVEL.RAID50] = true;
 					}
 					if (all_pd_items[j].Count >= ctmld.min_raid60)
 					{
-						raid_level_list[j, 7] = true;
+						raid_level_list[j, (int)RAID_LEVEL.RAID60] = true;
 					}
 				}
 				bool ex_raid0 = false;
@@ -488,7 +488,7 @@ namespace lorsarix
 				//raid 0
 				for (int j = 0; j < this.all_pd_items.Count; j++)
 				{
-					if (this.raid_level_list[j, 0] == true && ctmld.ctrlinfo.support_raid_0 == zenterex.CODE.FEATURE_FLAG_ON)
+					if (this.raid_level_list[j, (int)RAID_LEVEL.RAID0] == true && ctmld.ctrlinfo.support_raid_0 == zenterex.CODE.FEATURE_FLAG_ON)
 					{
 						this.uc_registld1.comboBox_registld1.Items.Add("RAID 0");
 						ex_raid0 = true;
@@ -498,7 +498,7 @@ namespace lorsarix
 				//raid 1
 				for (int j = 0; j < this.all_pd_items.Count; j++)
 				{
-					if (this.raid_level_list[j, 1] == true && ctmld.ctrlinfo.support_raid_1 == zenterex.CODE.FEATURE_FLAG_ON)
+					if (this.raid_level_list[j, (int)RAID_LEVEL.RAID1] == true && ctmld.ctrlinfo.support_raid_1 == zenterex.CODE.FEATURE_FLAG_ON)
 					{
 						this.uc_registld1.comboBox_registld1.Items.Add("RAID 1");
 						ex_raid1 = true;
@@ -508,7 +508,7 @@ namespace lorsarix
 				//raid 5
 				for (int j = 0; j < this.all_pd_items.Count; j++)
 				{
-					if (this.raid_level_list[j, 2] == true && ctmld.ctrlinfo.support_raid_5 == zenterex.CODE.FEATURE_FLAG_ON)
+					if (this.raid_level_list[j, (int)RAID_LEVEL.RAID5] == true && ctmld.ctrlinfo.support_raid_5 == zenterex.CODE.FEATURE_FLAG_ON)
 					{
 						this.uc_registld1.comboBox_registld1.Items.Add("RAID 5");
 						ex_raid5 = true;
@@ -519,7 +519,7 @@ namespace lorsarix
 				//raid 6
 				for (int j = 0; j < this.all_pd_items.Count; j++)
 				{
-					if (this.raid_level_list[j, 3] == true && ctmld.ctrlinfo.support_raid_6 == zenterex.CODE.FEATURE_FLAG_ON)
+					if (this.raid_level_list[j, (int)RAID_LEVEL.RAID6] == true && ctmld.ctrlinfo.support_raid_6 == zenterex.CODE.FEATURE_FLAG_ON)
 					{
 						this.uc_registld1.comboBox_registld1.Items.Add("RAID 6");
 						ex_raid6 = true;
@@ -529,7 +529,7 @@ namespace lorsarix
 				//raid 10
 				for (int j = 0; j < this.all_pd_items.Count; j++)
 				{
-					if (this.raid_level_list[j, 4] == true && ctmld.ctrlinfo.support_raid_10 == zenterex.CODE.FEATURE_FLAG_ON)
+					if (this.raid_level_list[j, (int)RAID_LEVEL.RAID10] == true && ctmld.ctrlinfo.support_raid_10 == zenterex.CODE.FEATURE_FLAG_ON)
 					{
 						this.uc_registld1.comboBox_registld1.Items.Add("RAID 10");
 						ex_raid10 = true;
@@ -539,7 +539,7 @@ namespace lorsarix
 				//raid 50
 				for (int j = 0; j < this.all_pd_items.Count; j++)
 				{
-					if (this.raid_level_list[j, 5] == true && ctmld.ctrlinfo.support_raid_50 == zenterex.CODE.FEATURE_FLAG_ON)
+					if (this.raid_level_list[j, (int)RAID_LEVEL.RAID50] == true && ctmld.ctrlinfo.support_raid_50 == zenterex.CODE.FEATURE_FLAG_ON)
 					{
 						this.uc_registld1.comboBox_registld1.Items.Add("RAID 50");
 						ex_raid50 = true;
@@ -550,7 +550,7 @@ namespace lorsarix
 				//raid 60
 				for (int j = 0; j < this.all_pd_items.Count; j++)
 				{
-					if (this.raid_level_list[j, 7] == true && ctmld.ctrlinfo.support_raid_60 == zenterex.CODE.FEATURE_FLAG_ON)
+					if (this.raid_level_list[j, (int)RAID_LEVEL.RAID60] == true && ctmld.ctrlinfo.support_raid_60 == zenterex.CODE.FEATURE_FLAG_ON)
 					{
 						this.uc_registld1.comboBox_registld1.Items.Add("RAID 60");
 						ex_raid60 = true;
@@ -650,25 +650,25 @@ namespace lorsarix
 			switch (this.uc_registld1.comboBox_registld1.SelectedItem.ToString())
 			{
 				case "RAID 0":
-					add_pdlist_in_comboBox2(0);
+					add_pdlist_in_comboBox2((int)RAID_LEVEL.RAID0);
 					break;
 				case "RAID 1":
-					add_pdlist_in_comboBox2(1);
+					add_pdlist_in_comboBox2((int)RAID_LEVEL.RAID1);
 					break;
 				case "RAID 5":
-					add_pdlist_in_comboBox2(2);
+					add_pdlist_in_comboBox2((int)RAID_LEVEL.RAID5);
 					break;
 				case "RAID 6":
-					add_pdlist_in_comboBox2(3);
+					add_pdlist_in_comboBox2((int)RAID_LEVEL.RAID6);
 					break;
 				case "RAID 10":
-					add_pdlist_in_comboBox2(4);
+					add_pdlist_in_comboBox2((int)RAID_LEVEL.RAID10);
 					break;
 				case "RAID 50":
-					add_pdlist_in_comboBox2(5);
+					add_pdlist_in_comboBox2((int)RAID_LEVEL.RAID50);
 					break;
 				case "RAID 60":
-					add_pdlist_in_comboBox2(7);
+					add_pdlist_in_comboBox2((int)RAID_LEVEL.RAID60);
 					break;
 			}
 		}
@@ -747,35 +747,35 @@ namespace lorsarix
 		/// -------------------------------------------------------
 		private void comboBox_uc_registld2_SelectedIndexChanged(object sender, EventArgs e)
 		{
-			// 6 stands for "no level" because column 6 is never used. Unknown level text leaves
+			// LEVEL_UNKNOWN stands for "no level" because its column is never used. Unknown level text leaves
 			// the sector list and tree as they were.
-			int level = 6;
+			int level = (int)RAID_LEVEL.LEVEL_UNKNOWN;
 			switch (this.uc_registld1.comboBox_registld1.SelectedItem.ToString())
 			{
 				case "RAID 0":
-					level = 0;
+					level = (int)RAID_LEVEL.RAID0;
 					break;
 				case "RAID 1":
-					level = 1;
+					level = (int)RAID_LEVEL.RAID1;
 					break;
 				case "RAID 5":
-					level = 2;
+					level = (int)RAID_LEVEL.RAID5;
 					break;
 				case "RAID 6":
-					level = 3;
+					level = (int)RAID_LEVEL.RAID6;
 					break;
 				case "RAID 10":
-					level = 4;
+					level = (int)RAID_LEVEL.RAID10;
 					break;
 				case "RAID 50":
-					level = 5;
+					level = (int)RAID_LEVEL.RAID50;
 					break;
 				case "RAID 60":
-					level = 7;
+					level = (int)RAID_LEVEL.RAID60;
 					break;
 			}
 
-			if (level != 6)
+			if (level != (int)RAID_LEVEL.LEVEL_UNKNOWN)
 			{
 				this.uc_registld2.comboBox_SectorFormat.Items.Clear();
 				for (int i = 0; i < sector_formats.Length; i++)
