@@ -237,14 +237,14 @@ namespace lorsarix
 		{
 			config_util cu = new config_util(app.cache.get_cache());
 			for(int i = 0; i < ready_pd_items.Count; i++) {
-				string str1 = " PD " + cu.get_pd_enclosure_str(ready_pd_items[i].enclosure_number) + cu.get_pd_slot_str(ready_pd_items[i].slot_number) + " ";
-				string str2;
-				str2 = ""+(ready_pd_items[i].blocks / div).ToString("#,###0") + "GB";
-				string[] item1 = { str1,str2,""+ready_pd_items[i].pd_no};
+				string pd_text = " PD " + cu.get_pd_enclosure_str(ready_pd_items[i].enclosure_number) + cu.get_pd_slot_str(ready_pd_items[i].slot_number) + " ";
+				string capa_text;
+				capa_text = ""+(ready_pd_items[i].blocks / div).ToString("#,###0") + "GB";
+				string[] sub_items = { pd_text,capa_text,""+ready_pd_items[i].pd_no};
 				// Icon 0 when state is 0, or when support_ssd_endurance is 2 and the endurance
 				// remaining is unknown. Every other disk gets icon 1.
 				int imgidx = (ready_pd_items[i].state == CODE.PD_STATE_UNKNOWN || (ready_pd_items[i].support_ssd_endurance == CODE.FEATURE_FLAG_ON && ready_pd_items[i].endurance_remaining == CODE.ENDURANCE_REMAINING_UNKNOWN)) ? ZENTEREX_CONST.ARRAY_PDRDY_IMAGE_BASE : ZENTEREX_CONST.ARRAY_PDRDY_IMAGE;
-				listView_diskarray.Items.Add(new ListViewItem(item1, imgidx));
+				listView_diskarray.Items.Add(new ListViewItem(sub_items, imgidx));
 			}
 		}
 
@@ -374,15 +374,15 @@ namespace lorsarix
 
 						TreeNode tn = new TreeNode();
 
-						ctm_nodetag tag1 = new ctm_nodetag();
+						ctm_nodetag tag_pd = new ctm_nodetag();
 						config_util cu = new config_util(app.cache.get_cache());
-						tag1.type = ZENTEREX_CONST.PD_TYPE;
-						tag1.sub_no = Convert.ToInt32(listView_diskarray.CheckedItems[array_len * j + k].SubItems[2].Text);
-						tag1.block_capa = 0;
+						tag_pd.type = ZENTEREX_CONST.PD_TYPE;
+						tag_pd.sub_no = Convert.ToInt32(listView_diskarray.CheckedItems[array_len * j + k].SubItems[2].Text);
+						tag_pd.block_capa = 0;
 						tn.Text = "PD " + cu.get_pd_enclosure_str(enclosure_no) + cu.get_pd_slot_str(slot_no) + " [" + edam_res.GetString("PD_STATE_ONL") + "] " + interface_str + device_str;
 						tn.ImageIndex = disk_image_index;
 						tn.SelectedImageIndex = disk_image_index;
-						tn.Tag = tag1;
+						tn.Tag = tag_pd;
 
 						// Re-evaluated after each disk. The array gets icon 1 once any of its
 						// disks met the test, and the group icon follows the highest state over

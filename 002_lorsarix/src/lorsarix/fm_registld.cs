@@ -97,28 +97,28 @@ namespace lorsarix
 						}
 					}
 				}
-				bool flg = false;
+				bool group_exists = false;
 				foreach (List<zenterex.array_config> arlist in group_list)
 				{
 					if (ar_group.Count == arlist.Count)
 					{
-						bool flg1 = false;
+						bool differs = false;
 						for (int i = 0; i < ar_group.Count; i++)
 						{
 							if (ar_group[i] != (arlist[i]))
 							{
-								flg1 = true;
+								differs = true;
 								break;
 							}
 						}
-						if (!flg1)
+						if (!differs)
 						{
-							flg = true;
+							group_exists = true;
 							break;
 						}
 					}
 				}
-				if (!flg)
+				if (!group_exists)
 					group_list.Add(ar_group);
 			}
 			// These handlers are attached here, after InitializeComponent, because the child
@@ -399,15 +399,15 @@ namespace lorsarix
 									}
 									// Drive count is the array's drives times the span count of
 									// its first LD, so a multi-span group is sized as a whole.
-									long k = (long)regmod.calc_ld_capa(this.ctmld.cfu.get_raidlv_string(raid_level), ar.pd_list.Count * span_num, one_free_capa, div);
-									if (k > 0)
+									long free_ld_capa = (long)regmod.calc_ld_capa(this.ctmld.cfu.get_raidlv_string(raid_level), ar.pd_list.Count * span_num, one_free_capa, div);
+									if (free_ld_capa > 0)
 									{
-										List<int> names = ctmld.cfu.get_ld_num_from_arno(modify_cfg, ar.array_no);
+										List<int> ld_nos = ctmld.cfu.get_ld_num_from_arno(modify_cfg, ar.array_no);
 										foreach (zenterex.ld_config ld in this.modify_cfg.ld_config_list)
 										{
 											// Existing RAID level codes 1 to 6 set columns 0 to 5,
 											// and code 9 sets column 7. Other codes set nothing.
-											if (ld.ld_no == names[0])
+											if (ld.ld_no == ld_nos[0])
 											{
 												if (ld.raid_level == zenterex.CODE.RAID_LEVEL_0)
 												{
@@ -977,16 +977,16 @@ namespace lorsarix
 								raid_level = ld.raid_level;
 							}
 						}
-						// This is the same remaining-capacity test as in Load; a group with k <= 0
+						// This is the same remaining-capacity test as in Load; a group with free_ld_capa <= 0
 						// is not offered.
-						long k = (long)regmod.calc_ld_capa(this.ctmld.cfu.get_raidlv_string(raid_level), group[0].pd_list.Count * group.Count, one_free_capa, div);
-						if (k > 0)
+						long free_ld_capa = (long)regmod.calc_ld_capa(this.ctmld.cfu.get_raidlv_string(raid_level), group[0].pd_list.Count * group.Count, one_free_capa, div);
+						if (free_ld_capa > 0)
 						{
-							List<int> names = ctmld.cfu.get_ld_num_from_arno(modify_cfg, group[0].array_no);
+							List<int> ld_nos = ctmld.cfu.get_ld_num_from_arno(modify_cfg, group[0].array_no);
 							String type = null;
 							foreach (zenterex.ld_config ld in this.modify_cfg.ld_config_list)
 							{
-								if (ld.ld_no == names[0])
+								if (ld.ld_no == ld_nos[0])
 								{
 									type = this.ctmld.cfu.get_raidlv_string(ld.raid_level);
 								}
@@ -1505,45 +1505,45 @@ namespace lorsarix
 					break;
 				}
 			}
-			// cap_may is the requested size in GB; 0 means "use all".
-			long cap_may = this.uc_registld3.checkBox_registld3_useAll.Checked ? 0 : System.Convert.ToInt64(this.uc_registld3.textBox_registld3_capa.Text);
+			// req_capa_gb is the requested size in GB; 0 means "use all".
+			long req_capa_gb = this.uc_registld3.checkBox_registld3_useAll.Checked ? 0 : System.Convert.ToInt64(this.uc_registld3.textBox_registld3_capa.Text);
 			long num = 0;
-			int span = 0;
-			// span is the number of data-bearing drives for each level: all drives for RAID 0, one
+			int data_pd_num = 0;
+			// data_pd_num is the number of data-bearing drives for each level: all drives for RAID 0, one
 			// for RAID 1, half for RAID 10, one fewer for RAID 5, two fewer for RAID 6 and RAID
 			// 50, four fewer for RAID 60. Any other level text returns before anything is added.
 			switch (this.uc_registld1.comboBox_registld1.Text)
 			{
 				case "RAID 0":
-					span = pd_num;
+					data_pd_num = pd_num;
 					break;
 				case "RAID 1":
-					span = 1;
+					data_pd_num = 1;
 					break;
 				case "RAID 10":
-					span = pd_num / 2;
+					data_pd_num = pd_num / 2;
 					break;
 				case "RAID 5":
-					span = pd_num - 1;
+					data_pd_num = pd_num - 1;
 					break;
 				case "RAID 50":
-					span = pd_num - 2;
+					data_pd_num = pd_num - 2;
 					break;
 				case "RAID 6":
-					span = pd_num - 2;
+					data_pd_num = pd_num - 2;
 					break;
 				case "RAID 60":
-					span = pd_num - 4;
+					data_pd_num = pd_num - 4;
 					break;
 				default:
 					return;
 			}
 			// Per-drive block count for the requested size is GB times blocks-per-GB, divided by
 			// the number of data drives. Example with 512-byte sectors, RAID 5 on 4 drives and 100
-			// GB: span is 3, so 100 * 2097152 / 3 = 69905066 blocks per drive, and integer
+			// GB: data_pd_num is 3, so 100 * 2097152 / 3 = 69905066 blocks per drive, and integer
 			// division drops the remainder. With "use all" the whole last free extent is taken
 			// instead.
-			num = this.uc_registld3.checkBox_registld3_useAll.Checked ? one_capa : cap_may * div / span;
+			num = this.uc_registld3.checkBox_registld3_useAll.Checked ? one_capa : req_capa_gb * div / data_pd_num;
 
 			// Stripe text such as "1,024KB" is reduced to 1024 for the rounding below.
 			long stripe = System.Convert.ToInt64(this.uc_registld3.comboBox_registld3_stripe.Text.Replace("KB", "").Replace(",", ""));
@@ -1553,8 +1553,8 @@ namespace lorsarix
 			// The per-drive count grows one stripe at a time until the data drives hold at least
 			// the requested bytes. With a 64 KB stripe and 512-byte blocks, each step adds 65536 /
 			// 512 = 128 blocks. Going past the free extent throws edam.exception. With "use all",
-			// cap_may is 0, so the loop body never runs.
-			while (num * span * block_size_for_edam < cap_may * 1024 * 1024 * 1024)
+			// req_capa_gb is 0, so the loop body never runs.
+			while (num * data_pd_num * block_size_for_edam < req_capa_gb * 1024 * 1024 * 1024)
 			{
 				num += stripe * 1024 / block_size_for_edam;
 				if (one_capa < num)
