@@ -1066,12 +1066,12 @@ namespace lorsarix
 												{
 													interface_type = this.ctmld.cfu.get_tree_interface_string(p.interface_type);
 													device_type = ctmld.cfu.get_devicetype_string(p.device_type, p.is_ssd);
-													state = Convert.ToInt32(p.state);
-													smart = Convert.ToInt32(p.smart_state);
-													encl_num = Convert.ToInt32(p.enclosure_number);
-													slot_num = Convert.ToInt32(p.slot_number);
-													endurance = Convert.ToInt32(p.endurance_remaining);
-													support_endurance = Convert.ToInt32(p.support_ssd_endurance);
+													state = p.state;
+													smart = p.smart_state;
+													encl_num = p.enclosure_number;
+													slot_num = p.slot_number;
+													endurance = p.endurance_remaining;
+													support_endurance = p.support_ssd_endurance;
 													break;
 												}
 											}
@@ -1452,13 +1452,12 @@ namespace lorsarix
 		{
 			// The new LD takes the lowest unused LD number.
 			int ld_no = ctmld.cfu.get_min_none_ld_no(modify_cfg);
-			string ld = ld_no.ToString();
 			string ra = this.uc_registld1.comboBox_registld1.Text;
 			string ca = this.uc_registld3.textBox_registld3_capa.Text + "GB";
 			string st = this.uc_registld3.comboBox_registld3_stripe.Text;
 			string dm = this.uc_registld3.comboBox_registld3_cache.Text;
 			string im = this.uc_registld3.comboBox_registld3_initialize.Text;
-			string[] items ={ " LD #" + ld, ra, ca, st, dm, im };
+			string[] items ={ " LD #" + ld_no, ra, ca, st, dm, im };
 			this.ctmld.form_customld.listView_customld.Items.Add(new ListViewItem(items, 0));
 
 			int raid_level = ctmld.cfu.get_raidlv_int(this.uc_registld1.comboBox_registld1.Text);
@@ -1499,7 +1498,7 @@ namespace lorsarix
 			ctm_nodetag tag = (ctm_nodetag)this.uc_registld2.treeView_registld2.SelectedNode.Nodes[0].Tag;
 			foreach (zenterex.array_config ar in this.modify_cfg.array_config_list)
 			{
-				if (tag.sub_no == ar.array_no && ar.array_no == tag.sub_no)
+				if (tag.sub_no == ar.array_no)
 				{
 					start = ar.free_blocks_list[ar.free_blocks_list.Count - 1].start;
 					break;
@@ -1568,7 +1567,7 @@ namespace lorsarix
 			long free = tag.block_capa - end;
 
 			zenterex.ld_config conf = new zenterex.ld_config();
-			conf.ld_no = System.Convert.ToInt32(ld);
+			conf.ld_no = ld_no;
 			conf.raid_level = raid_level;
 			conf.cache_mode = cache_mode;
 			conf.stripe_size = stripe_size;
