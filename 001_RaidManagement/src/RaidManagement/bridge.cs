@@ -1,1435 +1,685 @@
 using System;
 using System.Collections.Generic;
-using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
-internal partial class Module1
-{
-	internal static unsafe std.NativeValue14* GetAllocator(std.NativeValue14* allocator)
-	{
-		return allocator;
-	}
 
-	[SpecialName]
-	internal static unsafe std.NativeValue14* AssignAllocator(std.NativeValue14* allocator, std.NativeValue14* other)
-	{
-		return allocator;
-	}
-
-	/// <summary>
-	/// Node layout used by every accessor here: left link at 0, parent at 4, right at 8, value at
-	/// 12, colour byte at 20 and nil flag at 21. These offsets assume 4-byte pointers, so every
-	/// link is stored as an int.
-	/// </summary>
-	internal static unsafe int* GetNodeValuePtr(std.NodeAllocator._Node* node)
-	{
-		return (int*)((IntPtr)node + 12);
-	}
-
-	/// <summary>
-	/// Builds an empty tree whose head node has its left (0), parent (4) and right (8) links all
-	/// pointing at itself, so the head alone marks both ends of the range.
-	/// </summary>
-	internal static unsafe std.NodeList* InitListHead(std.NodeList* list, std.AllocArg* allocArg, std.NativeValue15* allocator)
-	{
-		std.AllocArg arg = *allocArg;
-		// The node comes from big; it becomes the list's head at offset 4 and must stay owned by
-		// this list until it is freed.
-		std.NodeAllocator._Node* head = big(list);
-		*(int*)((IntPtr)list + 4) = (int)head;
-		*(sbyte*)((IntPtr)head + 21) = 1;
-		*(int*)((IntPtr)head + 4) = (int)head;
-		*(int*)head = (int)head;
-		*(int*)((IntPtr)head + 8) = (int)head;
-		*(int*)((IntPtr)list + 8) = 0;
-		return list;
-	}
-
-	/// <summary>
-	/// This iterator points at the head node and takes the list as its owner. The head is the nil
-	/// sentinel, so it marks the end position.
-	/// </summary>
-	internal static unsafe std.NodeList.iterator* SetIteratorToList(std.NodeList* list, std.NodeList.iterator* iterator)
-	{
-		*(int*)((IntPtr)iterator + 4) = *(int*)((IntPtr)list + 4);
-		*(int*)iterator = (int)list;
-		return iterator;
-	}
-
-	/// <summary>
-	/// Produces an iterator to the node that bho returns for the key. The owner field stays zero
-	/// until the list is checked, so a null list leaves an iterator with no owner.
-	/// </summary>
-	internal static unsafe std.NodeList.iterator* FindIterator(std.NodeList* list, std.NodeList.iterator* iterator, int* key)
-	{
-		std.NodeAllocator._Node* node = bho(list, key);
-		*(int*)iterator = 0;
-		*(int*)((IntPtr)iterator + 4) = (int)node;
-		// A null list is reported through the invalid-parameter handler before it is stored as the
-		// owner.
-		if (list == null)
-		{
-			_invalid_parameter_noinfo();
-		}
-		*(int*)iterator = (int)list;
-		return iterator;
-	}
-
-	internal static unsafe std.NativeValue15* GetAllocatorBase(std.NativeValue15* allocator)
-	{
-		return allocator;
-	}
-
-	/// <summary>
-	/// Orders keys by signed int value, so negative keys sort before positive ones.
-	/// </summary>
-	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool CompareLess(std.AllocArg* compare, int* left, int* right)
-	{
-		return *(int*)left < *(int*)right;
-	}
-
-	/// <summary>
-	/// Iterators carry their owning list at offset 0 and their node at offset 4. Only iterators of
-	/// the same, non-null list may be compared; anything else goes to the invalid-parameter
-	/// handler.
-	/// </summary>
-	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool ConstIteratorEquals(std.NodeList.const_iterator* left, std.NodeList.const_iterator* right)
-	{
-		uint owner = (uint)(*(int*)left);
-		if (owner == 0 || (int)owner != *(int*)right)
-		{
-			_invalid_parameter_noinfo();
-		}
-		// Equality is decided by node address alone, once both iterators are known to share the
-		// same owner.
-		return *(int*)((IntPtr)left + 4) == *(int*)((IntPtr)right + 4);
-	}
-
-	internal static unsafe std.NodeAllocator._Node* GetConstIteratorNode(std.NodeList.const_iterator* iterator)
-	{
-		return (std.NodeAllocator._Node*)(*(int*)((IntPtr)iterator + 4));
-	}
-
-	/// <summary>
-	/// Copies the key and then a 4-byte pointer value taken from second; only the address is
-	/// stored, not the string it points to.
-	/// </summary>
-	internal static unsafe std.Pair* InitPair(std.Pair* pair, int* first, sbyte** second)
-	{
-		*(int*)pair = *(int*)first;
-		*(int*)((IntPtr)pair + 4) = *(int*)second;
-		return pair;
-	}
-
-	/// <summary>
-	/// Returns the same constant regardless of the allocator passed in.
-	/// </summary>
-	internal static unsafe uint GetVersionMagic(std.ConfigAllocBase* allocator)
-	{
-		return 48806446u;
-	}
-
-	/// <summary>
-	/// Config records are laid out back to back, 88 bytes apart. Both ends must belong to the same
-	/// array and last must be reached by whole steps, or the loop never stops.
-	/// </summary>
-	internal static unsafe void DestroyConfigRange(std.ConfigAllocBase* allocator, edamglobal.config* first, edamglobal.config* last)
-	{
-		edamglobal.config* current = first;
-		// An empty range (first equal to last) does nothing, because the do-while would otherwise
-		// run once before testing.
-		if (first != last)
-		{
-			do
-			{
-				zk(current);
-				current = (edamglobal.config*)((IntPtr)current + 88);
-			}
-			while (current != last);
-		}
-	}
-
-	/// <summary>
-	/// Frees the whole block in one call; count is not used, so the records must have been
-	/// destroyed first, for example with DestroyConfigRange.
-	/// </summary>
-	internal static unsafe void DeallocateConfig(std.NativeValue14* allocator, edamglobal.config* config, uint count)
-	{
-		delete(config);
-	}
-
-	internal static unsafe sbyte* GetIsNilFlag(std.NodeAllocator._Node* node)
-	{
-		return (sbyte*)((IntPtr)node + 21);
-	}
-
-	internal static unsafe std.NodeAllocator._Node** GetLeftLinkPtr(std.NodeAllocator._Node* node)
-	{
-		return (std.NodeAllocator._Node**)node;
-	}
-
-	internal static unsafe std.NodeAllocator._Node** GetParentLinkPtr(std.NodeAllocator._Node* node)
-	{
-		return (std.NodeAllocator._Node**)((IntPtr)node + 4);
-	}
-
-	internal static unsafe std.NodeAllocator._Node** GetRightLinkPtr(std.NodeAllocator._Node* node)
-	{
-		return (std.NodeAllocator._Node**)((IntPtr)node + 8);
-	}
-
-	/// <summary>
-	/// The value at offset 12 is read as a pair of two 4-byte fields, so the int key from
-	/// GetNodeValuePtr and the first field of this pair share an address.
-	/// </summary>
-	internal static unsafe std.Pair* GetNodeValue(std.NodeAllocator._Node* node)
-	{
-		return (std.Pair*)((IntPtr)node + 12);
-	}
-
-	internal static unsafe uint GetSize(std.NodeList* list)
-	{
-		return (uint)(*(int*)((IntPtr)list + 8));
-	}
-
-	internal static unsafe std.NodeAllocator._Node** GetHeadNodeLinkPtr(std.NodeList* list)
-	{
-		// Reads the head's right link at offset 8; the head must already have been set up by
-		// InitListHead, or this reads through an unset pointer.
-		return (std.NodeAllocator._Node**)(*(int*)((IntPtr)list + 4) + 8);
-	}
-
-	internal static unsafe std.ArgHolder* InitArgHolder(std.ArgHolder* holder, std.AllocArg* allocArg, std.NativeValue15* allocator)
-	{
-		std.AllocArg arg = *allocArg;
-		return holder;
-	}
-
-	internal static unsafe int* ToIntPtr(std.Pair* pair)
-	{
-		return (int*)pair;
-	}
-
-	[SpecialName]
-	internal static unsafe std.NativeValue15* AssignAllocatorBase(std.NativeValue15* allocator, std.NativeValue15* other)
-	{
-		return allocator;
-	}
-
-	/// <summary>
-	/// The node is freed directly; count is ignored and the node must already be unlinked.
-	/// </summary>
-	internal static unsafe void DeallocateNode(std.NodeAllocatorRef* allocator, std.NodeAllocator._Node* node, uint count)
-	{
-		delete(node);
-	}
-
-	internal static unsafe void DestroyNodePtr(std.NodePtrAllocator* allocator, std.NodeAllocator._Node** node)
-	{
-	}
-
-	/// <summary>
-	/// A zeroed iterator has no owner, and the comparison routines reject it until it is given a
-	/// list.
-	/// </summary>
-	internal static unsafe std.NodeList.iterator* InitIterator(std.NodeList.iterator* iterator)
-	{
-		*(int*)iterator = 0;
-		*(int*)((IntPtr)iterator + 4) = 0;
-		return iterator;
-	}
-
-	/// <summary>
-	/// The owner is written last, after the null check, matching InitConstIterator; both produce
-	/// the same two-field layout.
-	/// </summary>
-	internal static unsafe std.NodeList.iterator* InitIterator(std.NodeList.iterator* iterator, std.NodeAllocator._Node* node, std.NodeList* list)
-	{
-		*(int*)iterator = 0;
-		*(int*)((IntPtr)iterator + 4) = (int)node;
-		if (list == null)
-		{
-			_invalid_parameter_noinfo();
-		}
-		*(int*)iterator = (int)list;
-		return iterator;
-	}
-
-	internal static unsafe std.NodeList.iterator* PrevIterator(std.NodeList.iterator* iterator)
-	{
-		bix((std.NodeList.const_iterator*)iterator);
-		return iterator;
-	}
-
-	internal static unsafe std.NodeList.iterator* NextIterator(std.NodeList.iterator* iterator)
-	{
-		biw((std.NodeList.const_iterator*)iterator);
-		return iterator;
-	}
-
-	/// <summary>
-	/// Returns the same constant as GetVersionMagic; the allocator argument is not read.
-	/// </summary>
-	internal static unsafe uint GetMaxAllocSize(std.NativeValue14* allocator)
-	{
-		return 48806446u;
-	}
-
-	internal static unsafe sbyte* GetColorFlag(std.NodeAllocator._Node* node)
-	{
-		return (sbyte*)((IntPtr)node + 20);
-	}
-
-	/// <summary>
-	/// A fixed upper bound that does not depend on the list's state.
-	/// </summary>
-	internal static unsafe uint GetMaxSize(std.NodeList* list)
-	{
-		return 536870911u;
-	}
-
-	internal static unsafe std.NodeAllocator._Node** GetHeadPtr(std.NodeList* list)
-	{
-		return (std.NodeAllocator._Node**)(*(int*)((IntPtr)list + 4));
-	}
-
-	internal static unsafe std.NodeAllocator._Node** GetLeftmostLinkPtr(std.NodeList* list)
-	{
-		// Reads the head's parent link at offset 4, which for the head node holds the tree's top.
-		return (std.NodeAllocator._Node**)(*(int*)((IntPtr)list + 4) + 4);
-	}
-
-	internal static unsafe std.SetBase* InitSetBase(std.SetBase* set, std.AllocArg* allocArg, std.NativeValue15* allocator)
-	{
-		std.AllocArg arg = *allocArg;
-		return set;
-	}
-
-	internal static unsafe std.NodeList.const_iterator* InitConstIterator(std.NodeList.const_iterator* iterator)
-	{
-		*(int*)iterator = 0;
-		*(int*)((IntPtr)iterator + 4) = 0;
-		return iterator;
-	}
-
-	internal static unsafe std.NodeList.const_iterator* InitConstIterator(std.NodeList.const_iterator* iterator, std.NodeAllocator._Node* node, std.NodeList* list)
-	{
-		*(int*)iterator = 0;
-		*(int*)((IntPtr)iterator + 4) = (int)node;
-		if (list == null)
-		{
-			_invalid_parameter_noinfo();
-		}
-		*(int*)iterator = (int)list;
-		return iterator;
-	}
-
-	internal static unsafe std.NodeList.const_iterator* PrevConstIterator(std.NodeList.const_iterator* iterator)
-	{
-		bix(iterator);
-		return iterator;
-	}
-
-	internal static unsafe std.NodeList.const_iterator* NextConstIterator(std.NodeList.const_iterator* iterator)
-	{
-		biw(iterator);
-		return iterator;
-	}
-
-	/// <summary>
-	/// Uses the same owner check as ConstIteratorEquals, so a default-built iterator with owner
-	/// zero is always reported, even when it is compared with itself.
-	/// </summary>
-	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool ConstIteratorNotEquals(std.NodeList.const_iterator* left, std.NodeList.const_iterator* right)
-	{
-		uint owner = (uint)(*(int*)left);
-		if (owner == 0 || (int)owner != *(int*)right)
-		{
-			_invalid_parameter_noinfo();
-		}
-		return *(int*)((IntPtr)left + 4) != *(int*)((IntPtr)right + 4);
-	}
-
-	internal static unsafe std.CountHolder* ResetCount(std.CountHolder* holder)
-	{
-		*(int*)holder = 0;
-		return holder;
-	}
-
-	/// <summary>
-	/// Frees a whole subtree without a stack per node: it recurses only into each right child and
-	/// walks the left links in a loop. A node flagged as nil at offset 21 ends the walk, so the
-	/// shared head node is never freed here.
-	/// </summary>
-	internal static unsafe void FreeTree(std.NodeList* list, std.NodeAllocator._Node* rootNode)
-	{
-		std.NodeAllocator._Node* next = rootNode;
-		if (*(sbyte*)((IntPtr)rootNode + 21) == 0)
-		{
-			do
-			{
-				// The right subtree must be freed before this node is deleted, because its link is
-				// read from the node's memory at offset 8.
-				FreeTree(list, (std.NodeAllocator._Node*)(*(int*)((IntPtr)next + 8)));
-				// The left link is saved before the delete below; reading it afterwards would
-				// touch freed memory.
-				next = (std.NodeAllocator._Node*)(*(int*)next);
-				delete(rootNode);
-				rootNode = next;
-			}
-			while (*(sbyte*)((IntPtr)next + 21) == 0);
-		}
-	}
-
-	internal static unsafe std.NodeAllocator* InitNodeAllocator(std.NodeAllocator* allocator, std.AllocArg* allocArg, std.NativeValue15* other)
-	{
-		std.AllocArg arg = *allocArg;
-		return allocator;
-	}
-
-	internal static unsafe uint GetMaxNodeCount(std.NativeValue15* allocator)
-	{
-		return 536870911u;
-	}
-
-	internal static unsafe void ReleaseNode(std.NodeAllocatorRef* allocator, std.NodeAllocator._Node* node)
-	{
-	}
-
-	/// <summary>
-	/// A null target is skipped silently; value must still be a valid pointer whenever target is
-	/// not null.
-	/// </summary>
-	internal static unsafe void AssignNodePtr(std.NodePtrAllocator* allocator, std.NodeAllocator._Node** target, std.NodeAllocator._Node** value)
-	{
-		if (target != null)
-		{
-			*(int*)target = *(int*)value;
-		}
-	}
-
-	internal static unsafe std.LinkCompare* InitLinkCompare(std.LinkCompare* compare, std.AllocArg arg)
-	{
-		return compare;
-	}
-
-	/// <summary>
-	/// The destination size passed to strncpy_s must match the buffer type, 28 here; the result is
-	/// the CRT error code, zero on success.
-	/// </summary>
-	internal static unsafe int CopyName28(a.Name28Buffer* dest, sbyte* source, uint count)
-	{
-		return strncpy_s((sbyte*)dest, 28u, source, count);
-	}
-
-	/// <summary>
-	/// Buffer size 32, matching Name32Buffer.
-	/// </summary>
-	internal static unsafe int CopyName32(a.Name32Buffer* dest, sbyte* source, uint count)
-	{
-		return strncpy_s((sbyte*)dest, 32u, source, count);
-	}
-
-	/// <summary>
-	/// Buffer size 64, matching Name64Buffer.
-	/// </summary>
-	internal static unsafe int CopyName64(a.Name64Buffer* dest, sbyte* source, uint count)
-	{
-		return strncpy_s((sbyte*)dest, 64u, source, count);
-	}
-
-	internal static unsafe void DestroyConfigRange(edamglobal.config* first, edamglobal.config* last, std.NativeValue14* allocator)
-	{
-		edamglobal.config* current = first;
-		if (first != last)
-		{
-			do
-			{
-				zk(current);
-				current = (edamglobal.config*)((IntPtr)current + 88);
-			}
-			while (current != last);
-		}
-	}
-
-	internal static unsafe void ReleaseNodePtr(std.NodeAllocator._Node** node)
-	{
-	}
-
-	/// <summary>
-	/// Swaps a single byte in place; the same address on both sides leaves the byte unchanged.
-	/// </summary>
-	internal static unsafe void SwapBytes(sbyte* left, sbyte* right)
-	{
-		sbyte b = *left;
-		*left = *right;
-		*right = b;
-	}
-
-	internal static unsafe std.NodePtrAllocator* GetNodePtrAlloc(std.NodePtrAllocator* allocator, std.NativeValue15* other)
-	{
-		return allocator;
-	}
-
-	internal static unsafe std.NodeAllocatorRef* GetNodeAlloc(std.NodeAllocatorRef* allocator, std.NativeValue15* other)
-	{
-		return allocator;
-	}
-
-	internal static unsafe void ReleaseNodeValue(std.NodeAllocator._Node* node)
-	{
-	}
-
-	internal static unsafe void AssignNodePointer(std.NodeAllocator._Node** target, std.NodeAllocator._Node** value)
-	{
-		if (target != null)
-		{
-			*(int*)target = *(int*)value;
-		}
-	}
-
-	internal static unsafe std._Nonscalar_ptr_iterator_tag GetIteratorCategory(edamglobal.config** first, edamglobal.config** last)
-	{
-		std._Nonscalar_ptr_iterator_tag nonscalar_ptr_iterator_tag = default(std._Nonscalar_ptr_iterator_tag);
-		return nonscalar_ptr_iterator_tag;
-	}
-
-	/// <summary>
-	/// Same walk as the other overloads; the tag only selects this overload and is never read.
-	/// </summary>
-	internal static unsafe void DestroyConfigRange(edamglobal.config* first, edamglobal.config* last, std.NativeValue14* allocator, std._Nonscalar_ptr_iterator_tag tag)
-	{
-		if (first != last)
-		{
-			do
-			{
-				zk(first);
-				first = (edamglobal.config*)((IntPtr)first + 88);
-			}
-			while (first != last);
-		}
-	}
-
-	internal static unsafe void DestroyConfig(std.NativeValue14* allocator, edamglobal.config* config)
-	{
-		zk(config);
-	}
-
-	internal static unsafe void DestroyConfigValue(edamglobal.config* config)
-	{
-		zk(config);
-	}
-
-	/// <summary>
-	/// zk always runs on the record. Only bit 0 of flags decides whether its memory is also
-	/// released, and the pointer is returned either way, so callers must not use it after a delete.
-	/// </summary>
-	internal static unsafe void* DeleteConfigArray(edamglobal.config* config, uint flags)
-	{
-		zk(config);
-		if ((flags & 1) != 0)
-		{
-			delete(config);
-		}
-		return (void*)config;
-	}
-}
 namespace RaidManagement
 {
-	/// <summary>
-	/// Clone produces an independent copy; no list or array is shared with the source.
-	/// </summary>
-	public class spare_info : ICloneable
-	{
-		public int pd_no;
-
-		public byte[] pd_id;
-
-		public int spare_type;
-
-		public List<int> array_list;
-
-		public static int PD_ID_BYTES = 16;
-
-		public spare_info()
-		{
-			array_list = new List<int>();
-			// The literal 16 is used here and in Clone, so changing PD_ID_BYTES alone does not
-			// resize the identifier.
-			pd_id = new byte[16];
-		}
-
-		public virtual object Clone()
-		{
-			int num = 0;
-			spare_info spare_info = new spare_info();
-			spare_info.pd_no = pd_no;
-			num = 0;
-			// Exactly 16 bytes are copied, so a pd_id shorter than 16 makes Clone throw an index
-			// error. Null lists or arrays throw as well.
-			while (true)
-			{
-				spare_info.pd_id[num] = pd_id[num];
-				num++;
-				if (num >= 16)
-				{
-					break;
-				}
-			}
-			spare_info.spare_type = spare_type;
-			int num2 = 0;
-			// An empty list gives an empty copy; the guard stops the do-while from reading index
-			// 0.
-			if (0 < array_list.Count)
-			{
-				do
-				{
-					spare_info.array_list.Add(array_list[num2]);
-					num2 = checked(num2 + 1);
-				}
-				while (num2 < array_list.Count);
-			}
-			return spare_info;
-		}
-	}
-	public class blocks_info : ICloneable
-	{
-		public long start;
-
-		public long num;
-
-		public virtual object Clone()
-		{
-			return new blocks_info
-			{
-				start = start,
-				num = num
-			};
-		}
-
-		public blocks_info()
-		{
-		}
-	}
-	/// <summary>
-	/// Plain int lists are copied by value. The free block entries are cloned one by one so that
-	/// edits to the copy leave the source alone.
-	/// </summary>
-	public class array_config : ICloneable
-	{
-		public int array_no;
-
-		public int array_id;
-
-		public long blocks;
-
-		public List<int> pd_list;
-
-		public List<blocks_info> free_blocks_list;
-
-		public array_config()
-		{
-			pd_list = new List<int>();
-			free_blocks_list = new List<blocks_info>();
-		}
-
-		public virtual object Clone()
-		{
-			array_config array_config = new array_config();
-			array_config.array_no = array_no;
-			array_config.array_id = array_id;
-			array_config.blocks = blocks;
-			int num = 0;
-			if (0 < pd_list.Count)
-			{
-				List<int> list = array_config.pd_list;
-				do
-				{
-					list.Add(pd_list[num]);
-					num = checked(num + 1);
-				}
-				while (num < pd_list.Count);
-			}
-			int num2 = 0;
-			if (0 < free_blocks_list.Count)
-			{
-				List<blocks_info> list2 = array_config.free_blocks_list;
-				do
-				{
-					list2.Add((blocks_info)free_blocks_list[num2].Clone());
-					num2 = checked(num2 + 1);
-				}
-				while (num2 < free_blocks_list.Count);
-			}
-			return array_config;
-		}
-	}
-	/// <summary>
-	/// The blocks object is cloned, not shared; a null blocks field makes Clone throw.
-	/// </summary>
-	public class span_info : ICloneable
-	{
-		public blocks_info blocks;
-
-		public int array_no;
-
-		public int array_id;
-
-		public span_info()
-		{
-			blocks = new blocks_info();
-		}
-
-		public virtual object Clone()
-		{
-			return new span_info
-			{
-				blocks = (blocks_info)blocks.Clone(),
-				array_no = array_no,
-				array_id = array_id
-			};
-		}
-	}
-	/// <summary>
-	/// Each span is cloned in order, so the copy keeps the span order of the source.
-	/// </summary>
-	public class ld_config : ICloneable
-	{
-		public int ld_no;
-
-		public int ld_id;
-
-		public int raid_level;
-
-		public int cache_mode;
-
-		public int current_cache_mode;
-
-		public int stripe_size;
-
-		public int init_mode;
-
-		public List<span_info> span_list;
-
-		public ld_config()
-		{
-			span_list = new List<span_info>();
-		}
-
-		public virtual object Clone()
-		{
-			ld_config ld_config = new ld_config();
-			ld_config.ld_no = ld_no;
-			ld_config.ld_id = ld_id;
-			ld_config.raid_level = raid_level;
-			ld_config.cache_mode = cache_mode;
-			ld_config.current_cache_mode = current_cache_mode;
-			ld_config.stripe_size = stripe_size;
-			ld_config.init_mode = init_mode;
-			int num = 0;
-			if (0 < span_list.Count)
-			{
-				List<span_info> list = ld_config.span_list;
-				do
-				{
-					list.Add((span_info)span_list[num].Clone());
-					num = checked(num + 1);
-				}
-				while (num < span_list.Count);
-			}
-			return ld_config;
-		}
-	}
-	/// <summary>
-	/// The byte-count statics hold the same values as the literal array sizes in the constructor
-	/// and in Clone. Those sizes are written out, not read from the statics, so all three places
-	/// must change together.
-	/// </summary>
-	public class ctrl_info : ICloneable
-	{
-		public static int VENDOR_BYTES;
-
-		public static int MODEL_BYTES;
-
-		public static int FW_REV_BYTES;
-
-		public int ctrl_no;
-
-		public int ctrl_id;
-
-		public byte[] vendor;
-
-		public byte[] model;
-
-		public byte[] fw_rev;
-
-		public int rbld_priority;
-
-		public int ccheck_priority;
-
-		public int init_priority;
-
-		public int ptrl_read_priority;
-
-		public int alarm_status;
-
-		public int battery_status;
-
-		public int ptrl_read_status;
-
-		public int cache_size;
-
-		public int support_raid_0;
-
-		public int support_raid_1;
-
-		public int support_raid_5;
-
-		public int support_raid_6;
-
-		public int support_raid_10;
-
-		public int support_raid_50;
-
-		public int support_mixed_raid_level;
-
-		public int support_span;
-
-		public int support_rbld;
-
-		public int support_stop_rbld;
-
-		public int support_rbld_priority;
-
-		public int support_ccheck;
-
-		public int support_stop_ccheck;
-
-		public int support_ccheck_priority;
-
-		public int support_init;
-
-		public int support_stop_init;
-
-		public int support_init_priority;
-
-		public int support_ptrl_read;
-
-		public int support_stop_ptrl_read;
-
-		public int support_ptrl_read_priority;
-
-		public int support_alarm_control;
-
-		public int support_battery;
-
-		public int support_global_hotspare;
-
-		public int support_dedicated_hotspare;
-
-		public int support_make_online;
-
-		public int support_make_offline;
-
-		public int support_cache_mode;
-
-		public int support_cache_mode_write_back;
-
-		public int support_cache_mode_auto;
-
-		public int support_cache_size;
-
-		public int support_locate;
-
-		public int support_stop_locate;
-
-		public int min_stripe_size;
-
-		public int max_stripe_size;
-
-		public int default_stripe_size;
-
-		public int default_cache_mode;
-
-		public int max_pds_per_array;
-
-		public int max_spans;
-
-		public int max_arrays;
-
-		public int max_lds;
-
-		public int max_pds;
-
-		public int max_dedicated_hotspares;
-
-		public int max_global_hotspares;
-
-		public int max_lds_per_array;
-
-		public int max_arrays_dedicated;
-
-		public int min_pds_for_raid_0;
-
-		public int max_pds_for_raid_0;
-
-		public int min_pds_for_raid_1;
-
-		public int max_pds_for_raid_1;
-
-		public int min_pds_for_raid_5;
-
-		public int max_pds_for_raid_5;
-
-		public int min_pds_for_raid_6;
-
-		public int max_pds_for_raid_6;
-
-		public int min_pds_for_raid_10;
-
-		public int max_pds_for_raid_10;
-
-		public int min_pds_for_raid_50;
-
-		public int max_pds_for_raid_50;
-
-		static ctrl_info()
-		{
-			FW_REV_BYTES = 64;
-			MODEL_BYTES = 64;
-			VENDOR_BYTES = 64;
-		}
-
-		public ctrl_info()
-		{
-			vendor = new byte[64];
-			model = new byte[64];
-			fw_rev = new byte[64];
-		}
-
-		public virtual object Clone()
-		{
-			int num = 0;
-			ctrl_info ctrl_info = new ctrl_info();
-			ctrl_info.ctrl_no = ctrl_no;
-			ctrl_info.ctrl_id = ctrl_id;
-			num = 0;
-			// Each text field is copied as exactly 64 bytes whatever its contents; a shorter array
-			// here throws.
-			while (true)
-			{
-				ctrl_info.vendor[num] = vendor[num];
-				num++;
-				if (num >= 64)
-				{
-					break;
-				}
-			}
-			num = 0;
-			while (true)
-			{
-				ctrl_info.model[num] = model[num];
-				num++;
-				if (num >= 64)
-				{
-					break;
-				}
-			}
-			num = 0;
-			while (true)
-			{
-				ctrl_info.fw_rev[num] = fw_rev[num];
-				num++;
-				if (num >= 64)
-				{
-					break;
-				}
-			}
-			// Every scalar field must appear in this list. A field added to the class but left out
-			// here keeps its default value in the copy.
-			ctrl_info.rbld_priority = rbld_priority;
-			ctrl_info.ccheck_priority = ccheck_priority;
-			ctrl_info.init_priority = init_priority;
-			ctrl_info.ptrl_read_priority = ptrl_read_priority;
-			ctrl_info.alarm_status = alarm_status;
-			ctrl_info.battery_status = battery_status;
-			ctrl_info.ptrl_read_status = ptrl_read_status;
-			ctrl_info.cache_size = cache_size;
-			ctrl_info.support_raid_0 = support_raid_0;
-			ctrl_info.support_raid_1 = support_raid_1;
-			ctrl_info.support_raid_5 = support_raid_5;
-			ctrl_info.support_raid_6 = support_raid_6;
-			ctrl_info.support_raid_10 = support_raid_10;
-			ctrl_info.support_raid_50 = support_raid_50;
-			ctrl_info.support_mixed_raid_level = support_mixed_raid_level;
-			ctrl_info.support_span = support_span;
-			ctrl_info.support_rbld = support_rbld;
-			ctrl_info.support_stop_rbld = support_stop_rbld;
-			ctrl_info.support_rbld_priority = support_rbld_priority;
-			ctrl_info.support_ccheck = support_ccheck;
-			ctrl_info.support_stop_ccheck = support_stop_ccheck;
-			ctrl_info.support_ccheck_priority = support_ccheck_priority;
-			ctrl_info.support_init = support_init;
-			ctrl_info.support_stop_init = support_stop_init;
-			ctrl_info.support_init_priority = support_init_priority;
-			ctrl_info.support_ptrl_read = support_ptrl_read;
-			ctrl_info.support_stop_ptrl_read = support_stop_ptrl_read;
-			ctrl_info.support_ptrl_read_priority = support_ptrl_read_priority;
-			ctrl_info.support_alarm_control = support_alarm_control;
-			ctrl_info.support_battery = support_battery;
-			ctrl_info.support_global_hotspare = support_global_hotspare;
-			ctrl_info.support_dedicated_hotspare = support_dedicated_hotspare;
-			ctrl_info.support_make_online = support_make_online;
-			ctrl_info.support_make_offline = support_make_offline;
-			ctrl_info.support_cache_mode = support_cache_mode;
-			ctrl_info.support_cache_mode_write_back = support_cache_mode_write_back;
-			ctrl_info.support_cache_mode_auto = support_cache_mode_auto;
-			ctrl_info.support_cache_size = support_cache_size;
-			ctrl_info.support_locate = support_locate;
-			ctrl_info.support_stop_locate = support_stop_locate;
-			ctrl_info.min_stripe_size = min_stripe_size;
-			ctrl_info.max_stripe_size = max_stripe_size;
-			ctrl_info.default_stripe_size = default_stripe_size;
-			ctrl_info.default_cache_mode = default_cache_mode;
-			ctrl_info.max_pds_per_array = max_pds_per_array;
-			ctrl_info.max_spans = max_spans;
-			ctrl_info.max_arrays = max_arrays;
-			ctrl_info.max_lds = max_lds;
-			ctrl_info.max_pds = max_pds;
-			ctrl_info.max_dedicated_hotspares = max_dedicated_hotspares;
-			ctrl_info.max_global_hotspares = max_global_hotspares;
-			ctrl_info.max_lds_per_array = max_lds_per_array;
-			ctrl_info.max_arrays_dedicated = max_arrays_dedicated;
-			ctrl_info.min_pds_for_raid_0 = min_pds_for_raid_0;
-			ctrl_info.max_pds_for_raid_0 = max_pds_for_raid_0;
-			ctrl_info.min_pds_for_raid_1 = min_pds_for_raid_1;
-			ctrl_info.max_pds_for_raid_1 = max_pds_for_raid_1;
-			ctrl_info.min_pds_for_raid_5 = min_pds_for_raid_5;
-			ctrl_info.max_pds_for_raid_5 = max_pds_for_raid_5;
-			ctrl_info.min_pds_for_raid_6 = min_pds_for_raid_6;
-			ctrl_info.max_pds_for_raid_6 = max_pds_for_raid_6;
-			ctrl_info.min_pds_for_raid_10 = min_pds_for_raid_10;
-			ctrl_info.max_pds_for_raid_10 = max_pds_for_raid_10;
-			ctrl_info.min_pds_for_raid_50 = min_pds_for_raid_50;
-			ctrl_info.max_pds_for_raid_50 = max_pds_for_raid_50;
-			return ctrl_info;
-		}
-	}
-	/// <summary>
-	/// The array lengths are 16, 28, 8 and 32 bytes, written out in the constructor, in Clone and
-	/// in the static constructor; all three places must agree.
-	/// </summary>
-	public class pd_info : ICloneable
-	{
-		public static int PD_ID_BYTES;
-
-		public static int MODEL_BYTES;
-
-		public static int REV_BYTES;
-
-		public static int SERIAL_BYTES;
-
-		public int ctrl_no;
-
-		public int pd_no;
-
-		public int ctrl_id;
-
-		public byte[] pd_id;
-
-		public int device_type;
-
-		public int is_ssd;
-
-		public int interface_type;
-
-		public byte[] model;
-
-		public byte[] revision;
-
-		public byte[] serial_no;
-
-		public long blocks;
-
-		public int state;
-
-		public int smart_state;
-
-		public int rbld_state;
-
-		public int rbld_progress;
-
-		public int enclosure_number;
-
-		public int slot_number;
-
-		static pd_info()
-		{
-			SERIAL_BYTES = 32;
-			REV_BYTES = 8;
-			MODEL_BYTES = 28;
-			PD_ID_BYTES = 16;
-		}
-
-		public pd_info()
-		{
-			pd_id = new byte[16];
-			model = new byte[28];
-			revision = new byte[8];
-			serial_no = new byte[32];
-		}
-
-		public virtual object Clone()
-		{
-			int num = 0;
-			pd_info pd_info = new pd_info();
-			pd_info.ctrl_no = ctrl_no;
-			pd_info.pd_no = pd_no;
-			pd_info.ctrl_id = ctrl_id;
-			num = 0;
-			while (true)
-			{
-				pd_info.pd_id[num] = pd_id[num];
-				num++;
-				if (num >= 16)
-				{
-					break;
-				}
-			}
-			pd_info.device_type = device_type;
-			pd_info.is_ssd = is_ssd;
-			pd_info.interface_type = interface_type;
-			int num2 = 0;
-			// The whole fixed length is copied, including bytes after any terminator, so the copy
-			// is byte-identical to the source.
-			while (true)
-			{
-				pd_info.model[num2] = model[num2];
-				num2 = checked(num2 + 1);
-				if (num2 >= 28)
-				{
-					break;
-				}
-			}
-			int num3 = 0;
-			while (true)
-			{
-				pd_info.revision[num3] = revision[num3];
-				num3 = checked(num3 + 1);
-				if (num3 >= 8)
-				{
-					break;
-				}
-			}
-			int num4 = 0;
-			while (true)
-			{
-				pd_info.serial_no[num4] = serial_no[num4];
-				num4 = checked(num4 + 1);
-				if (num4 >= 32)
-				{
-					break;
-				}
-			}
-			pd_info.blocks = blocks;
-			pd_info.state = state;
-			pd_info.smart_state = smart_state;
-			pd_info.rbld_state = rbld_state;
-			pd_info.rbld_progress = rbld_progress;
-			pd_info.enclosure_number = enclosure_number;
-			pd_info.slot_number = slot_number;
-			return pd_info;
-		}
-	}
-	public class ld_info : ICloneable
-	{
-		public int ctrl_no;
-
-		public int ld_no;
-
-		public int ctrl_id;
-
-		public int ld_id;
-
-		public int state;
-
-		public int raid_level;
-
-		public long blocks;
-
-		public int cache_mode;
-
-		public int current_cache_mode;
-
-		public int stripe_size;
-
-		public int init_state;
-
-		public int init_progress;
-
-		public int ccheck_state;
-
-		public int ccheck_progress;
-
-		public virtual object Clone()
-		{
-			return new ld_info
-			{
-				ctrl_no = ctrl_no,
-				ld_no = ld_no,
-				ctrl_id = ctrl_id,
-				ld_id = ld_id,
-				state = state,
-				raid_level = raid_level,
-				blocks = blocks,
-				cache_mode = cache_mode,
-				current_cache_mode = current_cache_mode,
-				stripe_size = stripe_size,
-				init_state = init_state,
-				init_progress = init_progress,
-				ccheck_state = ccheck_state,
-				ccheck_progress = ccheck_progress
-			};
-		}
-
-		public ld_info()
-		{
-		}
-	}
-	/// <summary>
-	/// Clone deep-copies all five lists in their original order, so indexes taken on the source
-	/// remain valid on the copy.
-	/// </summary>
-	public class config : ICloneable
-	{
-		public int ctrl_no;
-
-		public int ctrl_id;
-
-		public List<array_config> array_config_list;
-
-		public List<ld_config> ld_config_list;
-
-		public List<spare_info> spare_list;
-
-		public List<pd_info> pd_info_list;
-
-		public List<ld_info> ld_info_list;
-
-		public config()
-		{
-			array_config_list = new List<array_config>();
-			ld_config_list = new List<ld_config>();
-			spare_list = new List<spare_info>();
-			pd_info_list = new List<pd_info>();
-			ld_info_list = new List<ld_info>();
-		}
-
-		public virtual object Clone()
-		{
-			config config = new config();
-			config.ctrl_no = ctrl_no;
-			config.ctrl_id = ctrl_id;
-			int num2 = 0;
-			if (0 < array_config_list.Count)
-			{
-				List<array_config> list = config.array_config_list;
-				do
-				{
-					list.Add((array_config)array_config_list[num2].Clone());
-					num2 = checked(num2 + 1);
-				}
-				while (num2 < array_config_list.Count);
-			}
-			int num3 = 0;
-			if (0 < ld_config_list.Count)
-			{
-				List<ld_config> list2 = config.ld_config_list;
-				do
-				{
-					list2.Add((ld_config)ld_config_list[num3].Clone());
-					num3 = checked(num3 + 1);
-				}
-				while (num3 < ld_config_list.Count);
-			}
-			int num4 = 0;
-			if (0 < spare_list.Count)
-			{
-				List<spare_info> list3 = config.spare_list;
-				do
-				{
-					list3.Add((spare_info)spare_list[num4].Clone());
-					num4 = checked(num4 + 1);
-				}
-				while (num4 < spare_list.Count);
-			}
-			int num5 = 0;
-			if (0 < pd_info_list.Count)
-			{
-				List<pd_info> list4 = config.pd_info_list;
-				do
-				{
-					list4.Add((pd_info)pd_info_list[num5].Clone());
-					num5 = checked(num5 + 1);
-				}
-				while (num5 < pd_info_list.Count);
-			}
-			int num6 = 0;
-			if (0 < ld_info_list.Count)
-			{
-				List<ld_info> list5 = config.ld_info_list;
-				do
-				{
-					list5.Add((ld_info)ld_info_list[num6].Clone());
-					num6 = checked(num6 + 1);
-				}
-				while (num6 < ld_info_list.Count);
-			}
-			return config;
-		}
-	}
-	public class ipv6_addr : ICloneable
-	{
-		public static int IPV6_ADDR_BYTES = 16;
-
-		public byte[] data;
-
-		public ipv6_addr()
-		{
-			data = new byte[16];
-		}
-
-		public virtual object Clone()
-		{
-			ipv6_addr ipv6_addr = new ipv6_addr();
-			int num = 0;
-			// The do-while copies all 16 bytes unconditionally; the array length is fixed by the
-			// constructor.
-			do
-			{
-				ipv6_addr.data[num] = data[num];
-				num = checked(num + 1);
-			}
-			while (num < 16);
-			return ipv6_addr;
-		}
-	}
-	/// <summary>
-	/// The host name is copied as all 256 bytes and the uuid as 16; the statics hold the same
-	/// values but are not used for sizing.
-	/// </summary>
-	public class server_info : ICloneable
-	{
-		public static int HOSTNAME_BYTES = 256;
-
-		public static int UUID_BYTES = 16;
-
-		public byte[] host_name;
-
-		public byte[] uuid;
-
-		public List<int> ipv4_addr_list;
-
-		public List<ipv6_addr> ipv6_addr_list;
-
-		public server_info()
-		{
-			host_name = new byte[256];
-			uuid = new byte[16];
-			ipv4_addr_list = new List<int>();
-			ipv6_addr_list = new List<ipv6_addr>();
-		}
-
-		public virtual object Clone()
-		{
-			// This counter is set up early but is used only by the IPv6 loop at the end, which
-			// clones each address so the copy shares no byte arrays.
-			int num2 = 0;
-			server_info server_info = new server_info();
-			int num3 = 0;
-			while (true)
-			{
-				server_info.host_name[num3] = host_name[num3];
-				num3++;
-				if (num3 >= 256)
-				{
-					break;
-				}
-			}
-			int num4 = 0;
-			while (true)
-			{
-				server_info.uuid[num4] = uuid[num4];
-				num4++;
-				if (num4 >= 16)
-				{
-					break;
-				}
-			}
-			int num5 = 0;
-			if (0 < ipv4_addr_list.Count)
-			{
-				List<int> list = server_info.ipv4_addr_list;
-				do
-				{
-					list.Add(ipv4_addr_list[num5]);
-					num5 = checked(num5 + 1);
-				}
-				while (num5 < ipv4_addr_list.Count);
-			}
-			if (0 < ipv6_addr_list.Count)
-			{
-				List<ipv6_addr> list2 = server_info.ipv6_addr_list;
-				do
-				{
-					list2.Add((ipv6_addr)ipv6_addr_list[num2].Clone());
-					num2 = checked(num2 + 1);
-				}
-				while (num2 < ipv6_addr_list.Count);
-			}
-			return server_info;
-		}
-	}
-	/// <summary>
-	/// The parameterless constructor and every subclass leave retcode at 0, so only the int
-	/// constructor carries a real return code.
-	/// </summary>
-	public class exception : System.Exception
-	{
-		public int retcode;
-
-		public exception(int retcode)
-		{
-			this.retcode = retcode;
-		}
-
-		public exception()
-		{
-			retcode = 0;
-		}
-	}
-	/// <summary>
-	/// No return code can be set through this type, so retcode stays 0.
-	/// </summary>
-	public class update_exception : exception
-	{
-		public update_exception()
-		{
-		}
-	}
-	public class socket_timeout_exception : exception
-	{
-		public socket_timeout_exception()
-		{
-		}
-	}
-	public class os_fatal_exception : exception
-	{
-		public os_fatal_exception()
-		{
-		}
-	}
+    public class bridge : IDisposable
+    {
+        private unsafe server_connector* svr_con;
+
+        /// <summary>
+        /// Copies the 16 raw address bytes unchanged, with no byte-order conversion.
+        /// </summary>
+        private unsafe void convert_to_managed(edamglobal.ipv6_addr* from, ipv6_addr to)
+        {
+            for (int i = 0; i < 16; i += 1)
+            {
+                to.data[i] = ((byte*)from)[i];
+            }
+        }
+
+        private unsafe void convert_to_managed(edamglobal.ld_config* from, ld_config to)
+        {
+            // The native ld_config keeps six ints at offsets 0 to 24 and its span vector at offset
+            // 28, so a config record steps by 44 bytes (28 + 16 for the vector).
+            to.ld_no = *(int*)from;
+            to.ld_id = *(int*)((byte*)from + 4);
+            to.raid_level = *(int*)((byte*)from + 8);
+            to.cache_mode = *(int*)((byte*)from + 12);
+            to.current_cache_mode = *(int*)((byte*)from + 16);
+            to.stripe_size = *(int*)((byte*)from + 20);
+            to.init_mode = *(int*)((byte*)from + 24);
+            std.SpanVector* spans = (std.SpanVector*)((byte*)from + 28);
+            // Walks a native vector laid out as three 32-bit words: the element start pointer sits
+            // at +4 and the end pointer at +8. A null start means no spans, and the count is (end
+            // - start) / 24 because each span record is 24 bytes. For example, start 0x1000 and
+            // end 0x1048 give 72 / 24 = 3 spans.
+            for (int i = 0; *(int*)((byte*)spans + 4) != 0 && i < (*(int*)((byte*)spans + 8) - *(int*)((byte*)spans + 4)) / 24; i += 1)
+            {
+                var span_list = new span_info();
+                // Element addresses are built from a 32-bit int, so this read assumes a 32-bit
+                // process where a native pointer fits in four bytes.
+                edamglobal.span_info* span_list1 = (edamglobal.span_info*)(*(int*)((byte*)spans + 4) + i * 24);
+                span_list.array_no = *(int*)((byte*)span_list1 + 16);
+                span_list.array_id = *(int*)((byte*)span_list1 + 20);
+                // Inside a span record the blocks_info (start, num) comes first at offsets 0 and
+                // 8, and array_no and array_id follow at 16 and 20. The order here differs from
+                // the field order of the managed object.
+                span_list.blocks.start = *(long*)span_list1;
+                span_list.blocks.num = *(long*)((byte*)span_list1 + 8);
+                to.span_list.Add(span_list);
+            }
+        }
+
+        /// <summary>
+        /// Reads a fixed native layout. There are three 64-byte text fields at 8, 72 and 136, then
+        /// a run of 4-byte ints from 200 to 456. Each offset must stay in step with
+        /// convert_to_native for ctrl_info.
+        /// </summary>
+        private unsafe void convert_to_managed(edamglobal.ctrl_info* from, ctrl_info to)
+        {
+            to.ctrl_no = *(int*)from;
+            to.ctrl_id = *(int*)((byte*)from + 4);
+            for (int i = 0; i < 64; i += 1)
+            {
+                // The text fields are copied byte for byte across their full 64-byte width, so any
+                // terminator and the bytes after it are carried over too.
+                to.vendor[i] = (byte)((byte*)from + 8)[i];
+                to.model[i] = (byte)((byte*)from + 72)[i];
+                to.fw_rev[i] = (byte)((byte*)from + 136)[i];
+            }
+            to.rbld_priority = *(int*)((byte*)from + 200);
+            to.rbld_priority = *(int*)((byte*)from + 200);
+            to.ccheck_priority = *(int*)((byte*)from + 204);
+            to.init_priority = *(int*)((byte*)from + 208);
+            to.ptrl_read_priority = *(int*)((byte*)from + 212);
+            to.alarm_status = *(int*)((byte*)from + 216);
+            to.battery_status = *(int*)((byte*)from + 220);
+            to.ptrl_read_status = *(int*)((byte*)from + 224);
+            to.cache_size = *(int*)((byte*)from + 228);
+            to.support_raid_0 = *(int*)((byte*)from + 232);
+            to.support_raid_1 = *(int*)((byte*)from + 236);
+            to.support_raid_5 = *(int*)((byte*)from + 240);
+            to.support_raid_6 = *(int*)((byte*)from + 244);
+            to.support_raid_10 = *(int*)((byte*)from + 248);
+            to.support_raid_50 = *(int*)((byte*)from + 252);
+            to.support_mixed_raid_level = *(int*)((byte*)from + 256);
+            to.support_span = *(int*)((byte*)from + 260);
+            to.support_rbld = *(int*)((byte*)from + 264);
+            to.support_stop_rbld = *(int*)((byte*)from + 268);
+            to.support_rbld_priority = *(int*)((byte*)from + 272);
+            to.support_ccheck = *(int*)((byte*)from + 276);
+            to.support_stop_ccheck = *(int*)((byte*)from + 280);
+            to.support_ccheck_priority = *(int*)((byte*)from + 284);
+            to.support_init = *(int*)((byte*)from + 288);
+            to.support_stop_init = *(int*)((byte*)from + 292);
+            to.support_init_priority = *(int*)((byte*)from + 296);
+            to.support_ptrl_read = *(int*)((byte*)from + 300);
+            to.support_stop_ptrl_read = *(int*)((byte*)from + 304);
+            to.support_ptrl_read_priority = *(int*)((byte*)from + 308);
+            to.support_alarm_control = *(int*)((byte*)from + 312);
+            to.support_battery = *(int*)((byte*)from + 316);
+            to.support_global_hotspare = *(int*)((byte*)from + 320);
+            to.support_dedicated_hotspare = *(int*)((byte*)from + 324);
+            to.support_make_online = *(int*)((byte*)from + 328);
+            to.support_make_offline = *(int*)((byte*)from + 332);
+            to.support_cache_mode = *(int*)((byte*)from + 336);
+            to.support_cache_mode_write_back = *(int*)((byte*)from + 340);
+            to.support_cache_mode_auto = *(int*)((byte*)from + 344);
+            to.support_cache_size = *(int*)((byte*)from + 348);
+            to.support_locate = *(int*)((byte*)from + 352);
+            to.support_stop_locate = *(int*)((byte*)from + 356);
+            to.min_stripe_size = *(int*)((byte*)from + 360);
+            to.max_stripe_size = *(int*)((byte*)from + 364);
+            to.default_stripe_size = *(int*)((byte*)from + 368);
+            to.default_cache_mode = *(int*)((byte*)from + 372);
+            to.max_pds_per_array = *(int*)((byte*)from + 376);
+            to.max_spans = *(int*)((byte*)from + 380);
+            to.max_arrays = *(int*)((byte*)from + 384);
+            to.max_lds = *(int*)((byte*)from + 388);
+            to.max_pds = *(int*)((byte*)from + 392);
+            to.max_dedicated_hotspares = *(int*)((byte*)from + 396);
+            to.max_global_hotspares = *(int*)((byte*)from + 400);
+            to.max_lds_per_array = *(int*)((byte*)from + 404);
+            to.max_arrays_dedicated = *(int*)((byte*)from + 408);
+            to.min_pds_for_raid_0 = *(int*)((byte*)from + 412);
+            to.max_pds_for_raid_0 = *(int*)((byte*)from + 416);
+            to.min_pds_for_raid_1 = *(int*)((byte*)from + 420);
+            to.max_pds_for_raid_1 = *(int*)((byte*)from + 424);
+            to.min_pds_for_raid_5 = *(int*)((byte*)from + 428);
+            to.max_pds_for_raid_5 = *(int*)((byte*)from + 432);
+            to.min_pds_for_raid_6 = *(int*)((byte*)from + 436);
+            to.max_pds_for_raid_6 = *(int*)((byte*)from + 440);
+            to.min_pds_for_raid_10 = *(int*)((byte*)from + 444);
+            to.max_pds_for_raid_10 = *(int*)((byte*)from + 448);
+            to.min_pds_for_raid_50 = *(int*)((byte*)from + 452);
+            to.max_pds_for_raid_50 = *(int*)((byte*)from + 456);
+        }
+
+        /// <summary>
+        /// The ld_info layout is not in field order. blocks is a long at 24, stripe_size sits at
+        /// 32, and the cache modes are at 36 and 40. The loop in the config conversion steps by 64
+        /// bytes per record.
+        /// </summary>
+        private unsafe void convert_to_managed(edamglobal.ld_info* from, ld_info to)
+        {
+            to.ctrl_no = *(int*)from;
+            to.ld_no = *(int*)((byte*)from + 4);
+            to.ctrl_id = *(int*)((byte*)from + 8);
+            to.ld_id = *(int*)((byte*)from + 12);
+            to.state = *(int*)((byte*)from + 16);
+            to.raid_level = *(int*)((byte*)from + 20);
+            // This 8-byte count occupies 24 to 31, which is why stripe_size follows at 32.
+            to.blocks = *(long*)((byte*)from + 24);
+            to.cache_mode = *(int*)((byte*)from + 36);
+            to.current_cache_mode = *(int*)((byte*)from + 40);
+            to.stripe_size = *(int*)((byte*)from + 32);
+            to.init_state = *(int*)((byte*)from + 44);
+            to.init_progress = *(int*)((byte*)from + 48);
+            to.ccheck_state = *(int*)((byte*)from + 52);
+            to.ccheck_progress = *(int*)((byte*)from + 56);
+        }
+
+        /// <summary>
+        /// A pd_info record is 144 bytes, and the config loop depends on that stride. pd_id takes
+        /// 16 bytes at 12, model 28 bytes at 40, revision 8 at 68 and serial 32 at 76, then blocks
+        /// is a long at 112.
+        /// </summary>
+        private unsafe void convert_to_managed(edamglobal.pd_info* from, pd_info to)
+        {
+            to.ctrl_no = *(int*)from;
+            to.pd_no = *(int*)((byte*)from + 4);
+            to.ctrl_id = *(int*)((byte*)from + 8);
+            for (int i = 0; i < 16; i += 1)
+            {
+                to.pd_id[i] = (byte)((byte*)from + 12)[i];
+            }
+            to.device_type = *(int*)((byte*)from + 28);
+            to.is_ssd = *(int*)((byte*)from + 32);
+            to.interface_type = *(int*)((byte*)from + 36);
+            for (int i = 0; i < 28; i += 1)
+            {
+                to.model[i] = (byte)((byte*)from + 40)[i];
+            }
+            for (int i = 0; i < 8; i += 1)
+            {
+                to.revision[i] = (byte)((byte*)from + 68)[i];
+            }
+            for (int i = 0; i < 32; i += 1)
+            {
+                to.serial_no[i] = (byte)((byte*)from + 76)[i];
+            }
+            to.blocks = *(long*)((byte*)from + 112);
+            to.state = *(int*)((byte*)from + 120);
+            to.smart_state = *(int*)((byte*)from + 124);
+            to.rbld_state = *(int*)((byte*)from + 128);
+            to.rbld_progress = *(int*)((byte*)from + 132);
+            to.enclosure_number = *(int*)((byte*)from + 136);
+            to.slot_number = *(int*)((byte*)from + 140);
+        }
+
+        /// <summary>
+        /// The config record holds ctrl_no and ctrl_id, then five 16-byte vectors at 8, 24, 40, 56
+        /// and 72. Their element sizes are 48, 44, 40, 144 and 64 bytes. Changing any of these
+        /// sizes misaligns every element after the first.
+        /// </summary>
+        private unsafe void convert_to_managed(edamglobal.config* from, config to)
+        {
+            to.ctrl_no = *(int*)from;
+            to.ctrl_id = *(int*)((byte*)from + 4);
+
+            std.ArrayConfigVector* arrays = (std.ArrayConfigVector*)((byte*)from + 8);
+            // The same empty-vector rule applies to every list here: a null start pointer yields
+            // an empty managed list instead of a read from address zero.
+            for (int i = 0; *(int*)((byte*)arrays + 4) != 0 && i < (*(int*)((byte*)arrays + 8) - *(int*)((byte*)arrays + 4)) / 48; i += 1)
+            {
+                var array_config_list = new array_config();
+                convert_to_managed((edamglobal.array_config*)(*(int*)((byte*)arrays + 4) + i * 48), array_config_list);
+                to.array_config_list.Add(array_config_list);
+            }
+
+            std.ConfigVector* ld_configs = (std.ConfigVector*)((byte*)from + 24);
+            for (int i = 0; *(int*)((byte*)ld_configs + 4) != 0 && i < (*(int*)((byte*)ld_configs + 8) - *(int*)((byte*)ld_configs + 4)) / 44; i += 1)
+            {
+                var ld_config_list = new ld_config();
+                convert_to_managed((edamglobal.ld_config*)(*(int*)((byte*)ld_configs + 4) + i * 44), ld_config_list);
+                to.ld_config_list.Add(ld_config_list);
+            }
+
+            std.SpareInfoVector* spares = (std.SpareInfoVector*)((byte*)from + 40);
+            for (int i = 0; *(int*)((byte*)spares + 4) != 0 && i < (*(int*)((byte*)spares + 8) - *(int*)((byte*)spares + 4)) / 40; i += 1)
+            {
+                var spare_list = new spare_info();
+                convert_to_managed((edamglobal.spare_info*)(*(int*)((byte*)spares + 4) + i * 40), spare_list);
+                to.spare_list.Add(spare_list);
+            }
+
+            std.PdInfoVector* pds = (std.PdInfoVector*)((byte*)from + 56);
+            for (int i = 0; *(int*)((byte*)pds + 4) != 0 && i < (*(int*)((byte*)pds + 8) - *(int*)((byte*)pds + 4)) / 144; i += 1)
+            {
+                var pd_info_list = new pd_info();
+                convert_to_managed((edamglobal.pd_info*)(*(int*)((byte*)pds + 4) + i * 144), pd_info_list);
+                to.pd_info_list.Add(pd_info_list);
+            }
+
+            std.LdInfoVector* lds = (std.LdInfoVector*)((byte*)from + 72);
+            for (int i = 0; *(int*)((byte*)lds + 4) != 0 && i < (*(int*)((byte*)lds + 8) - *(int*)((byte*)lds + 4)) / 64; i += 1)
+            {
+                var ld_info_list = new ld_info();
+                convert_to_managed((edamglobal.ld_info*)(*(int*)((byte*)lds + 4) + i * 64), ld_info_list);
+                to.ld_info_list.Add(ld_info_list);
+            }
+        }
+
+        private unsafe void convert_to_managed(edamglobal.span_info* from, span_info to)
+        {
+            to.array_no = *(int*)((byte*)from + 16);
+            to.array_id = *(int*)((byte*)from + 20);
+            to.blocks.start = *(long*)from;
+            to.blocks.num = *(long*)((byte*)from + 8);
+        }
+
+        private unsafe void convert_to_managed(edamglobal.blocks_info* from, blocks_info to)
+        {
+            to.start = *(long*)from;
+            to.num = *(long*)((byte*)from + 8);
+        }
+
+        /// <summary>
+        /// This mirrors convert_to_managed for ctrl_info offset for offset. Any change to one must
+        /// be made to the other.
+        /// </summary>
+        private unsafe void convert_to_native(ctrl_info from, edamglobal.ctrl_info* to)
+        {
+            *(int*)to = from.ctrl_no;
+            *(int*)((byte*)to + 4) = from.ctrl_id;
+            for (int i = 0; i < 64; i += 1)
+            {
+                ((byte*)to + 8)[i] = (byte)from.vendor[i];
+                ((byte*)to + 72)[i] = (byte)from.model[i];
+                ((byte*)to + 136)[i] = (byte)from.fw_rev[i];
+            }
+            *(int*)((byte*)to + 200) = from.rbld_priority;
+            *(int*)((byte*)to + 204) = from.ccheck_priority;
+            *(int*)((byte*)to + 208) = from.init_priority;
+            *(int*)((byte*)to + 212) = from.ptrl_read_priority;
+            *(int*)((byte*)to + 216) = from.alarm_status;
+            *(int*)((byte*)to + 220) = from.battery_status;
+            *(int*)((byte*)to + 224) = from.ptrl_read_status;
+            *(int*)((byte*)to + 228) = from.cache_size;
+            *(int*)((byte*)to + 232) = from.support_raid_0;
+            *(int*)((byte*)to + 236) = from.support_raid_1;
+            *(int*)((byte*)to + 240) = from.support_raid_5;
+            *(int*)((byte*)to + 244) = from.support_raid_6;
+            *(int*)((byte*)to + 248) = from.support_raid_10;
+            *(int*)((byte*)to + 252) = from.support_raid_50;
+            *(int*)((byte*)to + 256) = from.support_mixed_raid_level;
+            *(int*)((byte*)to + 260) = from.support_span;
+            *(int*)((byte*)to + 264) = from.support_rbld;
+            *(int*)((byte*)to + 268) = from.support_stop_rbld;
+            *(int*)((byte*)to + 272) = from.support_rbld_priority;
+            *(int*)((byte*)to + 276) = from.support_ccheck;
+            *(int*)((byte*)to + 280) = from.support_stop_ccheck;
+            *(int*)((byte*)to + 284) = from.support_ccheck_priority;
+            *(int*)((byte*)to + 288) = from.support_init;
+            *(int*)((byte*)to + 292) = from.support_stop_init;
+            *(int*)((byte*)to + 296) = from.support_init_priority;
+            *(int*)((byte*)to + 300) = from.support_ptrl_read;
+            *(int*)((byte*)to + 304) = from.support_stop_ptrl_read;
+            *(int*)((byte*)to + 308) = from.support_ptrl_read_priority;
+            *(int*)((byte*)to + 312) = from.support_alarm_control;
+            *(int*)((byte*)to + 316) = from.support_battery;
+            *(int*)((byte*)to + 320) = from.support_global_hotspare;
+            *(int*)((byte*)to + 324) = from.support_dedicated_hotspare;
+            *(int*)((byte*)to + 328) = from.support_make_online;
+            *(int*)((byte*)to + 332) = from.support_make_offline;
+            *(int*)((byte*)to + 336) = from.support_cache_mode;
+            *(int*)((byte*)to + 340) = from.support_cache_mode_write_back;
+            *(int*)((byte*)to + 344) = from.support_cache_mode_auto;
+            *(int*)((byte*)to + 348) = from.support_cache_size;
+            *(int*)((byte*)to + 352) = from.support_locate;
+            *(int*)((byte*)to + 356) = from.support_stop_locate;
+            *(int*)((byte*)to + 360) = from.min_stripe_size;
+            *(int*)((byte*)to + 364) = from.max_stripe_size;
+            *(int*)((byte*)to + 368) = from.default_stripe_size;
+            *(int*)((byte*)to + 372) = from.default_cache_mode;
+            *(int*)((byte*)to + 376) = from.max_pds_per_array;
+            *(int*)((byte*)to + 380) = from.max_spans;
+            *(int*)((byte*)to + 384) = from.max_arrays;
+            *(int*)((byte*)to + 388) = from.max_lds;
+            *(int*)((byte*)to + 392) = from.max_pds;
+            *(int*)((byte*)to + 396) = from.max_dedicated_hotspares;
+            *(int*)((byte*)to + 400) = from.max_global_hotspares;
+            *(int*)((byte*)to + 404) = from.max_lds_per_array;
+            *(int*)((byte*)to + 408) = from.max_arrays_dedicated;
+            *(int*)((byte*)to + 412) = from.min_pds_for_raid_0;
+            *(int*)((byte*)to + 416) = from.max_pds_for_raid_0;
+            *(int*)((byte*)to + 420) = from.min_pds_for_raid_1;
+            *(int*)((byte*)to + 424) = from.max_pds_for_raid_1;
+            *(int*)((byte*)to + 428) = from.min_pds_for_raid_5;
+            *(int*)((byte*)to + 432) = from.max_pds_for_raid_5;
+            *(int*)((byte*)to + 436) = from.min_pds_for_raid_6;
+            *(int*)((byte*)to + 440) = from.max_pds_for_raid_6;
+            *(int*)((byte*)to + 444) = from.min_pds_for_raid_10;
+            *(int*)((byte*)to + 448) = from.max_pds_for_raid_10;
+            *(int*)((byte*)to + 452) = from.min_pds_for_raid_50;
+            *(int*)((byte*)to + 456) = from.max_pds_for_raid_50;
+        }
+
+        /// <summary>
+        /// This writes stripe_size to 32 after the cache modes, matching the read layout. Only the
+        /// statement order differs, not the placement.
+        /// </summary>
+        private unsafe void convert_to_native(ld_info from, edamglobal.ld_info* to)
+        {
+            *(int*)to = from.ctrl_no;
+            *(int*)((byte*)to + 4) = from.ld_no;
+            *(int*)((byte*)to + 8) = from.ctrl_id;
+            *(int*)((byte*)to + 12) = from.ld_id;
+            *(int*)((byte*)to + 16) = from.state;
+            *(int*)((byte*)to + 20) = from.raid_level;
+            *(long*)((byte*)to + 24) = from.blocks;
+            *(int*)((byte*)to + 36) = from.cache_mode;
+            *(int*)((byte*)to + 40) = from.current_cache_mode;
+            *(int*)((byte*)to + 32) = from.stripe_size;
+            *(int*)((byte*)to + 44) = from.init_state;
+            *(int*)((byte*)to + 48) = from.init_progress;
+            *(int*)((byte*)to + 52) = from.ccheck_state;
+            *(int*)((byte*)to + 56) = from.ccheck_progress;
+        }
+
+        private unsafe void convert_to_native(pd_info from, edamglobal.pd_info* to)
+        {
+            *(int*)to = from.ctrl_no;
+            *(int*)((byte*)to + 4) = from.pd_no;
+            *(int*)((byte*)to + 8) = from.ctrl_id;
+            for (int i = 0; i < 16; i += 1)
+            {
+                ((byte*)to + 12)[i] = (byte)from.pd_id[i];
+            }
+            *(int*)((byte*)to + 28) = from.device_type;
+            *(int*)((byte*)to + 32) = from.is_ssd;
+            *(int*)((byte*)to + 36) = from.interface_type;
+            for (int i = 0; i < 28; i += 1)
+            {
+                ((byte*)to + 40)[i] = (byte)from.model[i];
+            }
+            for (int i = 0; i < 8; i += 1)
+            {
+                ((byte*)to + 68)[i] = (byte)from.revision[i];
+            }
+            for (int i = 0; i < 32; i += 1)
+            {
+                ((byte*)to + 76)[i] = (byte)from.serial_no[i];
+            }
+            *(long*)((byte*)to + 112) = from.blocks;
+            *(int*)((byte*)to + 120) = from.state;
+            *(int*)((byte*)to + 124) = from.smart_state;
+            *(int*)((byte*)to + 128) = from.rbld_state;
+            *(int*)((byte*)to + 132) = from.rbld_progress;
+            *(int*)((byte*)to + 136) = from.enclosure_number;
+            *(int*)((byte*)to + 140) = from.slot_number;
+        }
+
+        private unsafe void convert_to_native(span_info from, edamglobal.span_info* to)
+        {
+            *(int*)((byte*)to + 16) = from.array_no;
+            *(int*)((byte*)to + 20) = from.array_id;
+            *(long*)to = from.blocks.start;
+            *(long*)((byte*)to + 8) = from.blocks.num;
+        }
+
+        private unsafe void convert_to_native(blocks_info from, edamglobal.blocks_info* to)
+        {
+            *(long*)to = from.start;
+            *(long*)((byte*)to + 8) = from.num;
+        }
+
+        /// <summary>
+        /// Maps service return codes to exceptions. Zero means success. A few codes get dedicated
+        /// types, and -1002 to -1000 carry the code itself. Anything else raises a plain exception
+        /// with no code.
+        /// </summary>
+        private void throw_exception(int retcode)
+        {
+            if (retcode == 0)
+                return;
+
+            if (retcode == -6)
+                throw new update_exception();
+
+            if (retcode == -17)
+                throw new socket_timeout_exception();
+
+            if (retcode == -2000)
+                throw new os_fatal_exception();
+
+            // This range covers exactly -1002, -1001 and -1000. -1003 falls through to the generic
+            // exception.
+            if (retcode > -1003 && retcode <= -1000)
+                throw new exception(retcode);
+
+            throw new exception();
+        }
+
+        private void destroy()
+        {
+            release_connection();
+        }
+
+        /// <summary>
+        /// Closes the socket stored at offset 56, ends the Winsock session, and releases the
+        /// message string at offset 8 before freeing the connector. Nulling the field afterwards
+        /// makes repeat calls, such as Dispose after destroy, do nothing.
+        /// </summary>
+        private unsafe void release_connection()
+        {
+            if (svr_con == null)
+                return;
+            Module1.closesocket((uint)(*(int*)((byte*)svr_con + 56)));
+            Module1.WSACleanup();
+            Module1.bjx((std.ExceptionMessage*)((byte*)svr_con + 4 + 4));
+            Module1.delete(svr_con);
+            svr_con = null;
+        }
+
+        /// <summary>
+        /// Resets the counter at offset 0, which is the same value get_sys_count returns. The
+        /// connector must already exist because there is no null check.
+        /// </summary>
+        public unsafe void transaction_reset()
+        {
+            *(int*)svr_con = 0;
+        }
+
+        public unsafe int get_timeout()
+        {
+            // The stored value is in units of 10 ms and the API works in seconds. For example, 500
+            // stored returns 500 * 10 / 1000 = 5.
+            return *(int*)((byte*)svr_con + 36) * 10 / 1000;
+        }
+
+        public unsafe void set_timeout(int timeout)
+        {
+            *(int*)((byte*)svr_con + 36) = timeout * 1000 / 10;
+        }
+
+        public unsafe int get_sys_count()
+        {
+            return *(int*)svr_con;
+        }
+
+        public unsafe void set_ptrl_read_status(int ctrl, int status)
+        {
+            // Each public operation sends one command code to the service with the controller and
+            // an argument, then turns a nonzero result into an exception.
+            throw_exception(Module1.bay(svr_con, 268566535, ctrl, status));
+        }
+
+        public unsafe void rescan()
+        {
+            throw_exception(Module1.baw(svr_con, 268500994));
+        }
+
+        public unsafe void set_alarm_status(int ctrl, int status)
+        {
+            throw_exception(Module1.bay(svr_con, 268566530, ctrl, status));
+        }
+
+        public unsafe void silence_alarm(int ctrl)
+        {
+            throw_exception(Module1.bax(svr_con, 268566531, ctrl));
+        }
+
+        public unsafe void set_rbld_priority(int ctrl, int priority)
+        {
+            throw_exception(Module1.bay(svr_con, 268566532, ctrl, priority));
+        }
+
+        public unsafe void set_ccheck_priority(int ctrl, int priority)
+        {
+            throw_exception(Module1.bay(svr_con, 268566533, ctrl, priority));
+        }
+
+        public unsafe void set_init_priority(int ctrl, int priority)
+        {
+            throw_exception(Module1.bay(svr_con, 268566534, ctrl, priority));
+        }
+
+        public unsafe void set_ptrl_read_priority(int ctrl, int priority)
+        {
+            throw_exception(Module1.bay(svr_con, 268566536, ctrl, priority));
+        }
+
+        public unsafe void start_rbld(int ctrl, int pd_no)
+        {
+            throw_exception(Module1.bay(svr_con, 277086210, ctrl, pd_no));
+        }
+
+        public unsafe void cancel_rbld(int ctrl, int pd_no)
+        {
+            throw_exception(Module1.bay(svr_con, 277086211, ctrl, pd_no));
+        }
+
+        public unsafe void make_global_hotspare(int ctrl, int pd_no)
+        {
+            throw_exception(Module1.bay(svr_con, 277086212, ctrl, pd_no));
+        }
+
+        /// <summary>
+        /// The array numbers are copied into a native int buffer for the call. That buffer is freed
+        /// before throw_exception runs, so it is released whether or not the call fails.
+        /// </summary>
+        public unsafe void make_dedicated_hotspare(int ctrl, int pd_no, System.Collections.Generic.List<int> ar_no_list)
+        {
+            int count = ar_no_list.Count;
+            // The byte size is count * 4. When the count is above 1073741823, shifting would
+            // overflow, so the size saturates to 0xFFFFFFFF instead of wrapping to a small value.
+            uint num = (uint)((uint)count <= 1073741823U ? count << 2 : -1);
+            int* array_no = (int*)Module1.bkf(num);
+            for (int i2 = 0; i2 < count; i2 += 1)
+            {
+                array_no[i2] = ar_no_list[i2];
+            }
+            // The result is kept in a variable so the free can run before any exception is thrown.
+            int num2 = Module1.bbo(svr_con, ctrl, pd_no, count, array_no);
+            Module1.bke(array_no);
+            throw_exception(num2);
+        }
+
+        public unsafe void remove_spare(int ctrl, int pd_no)
+        {
+            throw_exception(Module1.bay(svr_con, 277086214, ctrl, pd_no));
+        }
+
+        public unsafe void make_online(int ctrl, int pd_no)
+        {
+            throw_exception(Module1.bay(svr_con, 277086215, ctrl, pd_no));
+        }
+
+        public unsafe void make_offline(int ctrl, int pd_no)
+        {
+            throw_exception(Module1.bay(svr_con, 277086216, ctrl, pd_no));
+        }
+
+        public unsafe void start_located_pd(int ctrl, int pd_no)
+        {
+            throw_exception(Module1.bay(svr_con, 268697609, ctrl, pd_no));
+        }
+
+        public unsafe void stop_located_pd(int ctrl, int pd_no)
+        {
+            throw_exception(Module1.bay(svr_con, 268697610, ctrl, pd_no));
+        }
+
+        public unsafe void start_init(int ctrl, int ld_no, int mode)
+        {
+            throw_exception(Module1.baz(svr_con, 268959746, ctrl, ld_no, mode));
+        }
+
+        public unsafe void cancel_init(int ctrl, int ld_no)
+        {
+            throw_exception(Module1.bay(svr_con, 268959747, ctrl, ld_no));
+        }
+
+        public unsafe void start_ccheck(int ctrl, int ld_no, int force_flag)
+        {
+            throw_exception(Module1.baz(svr_con, 268959748, ctrl, ld_no, force_flag));
+        }
+
+        public unsafe void cancel_ccheck(int ctrl, int ld_no)
+        {
+            throw_exception(Module1.bay(svr_con, 268959749, ctrl, ld_no));
+        }
+
+        public unsafe void delete_ld(int ctrl, int ld_no)
+        {
+            throw_exception(Module1.bay(svr_con, 277348358, ctrl, ld_no));
+        }
+
+        public unsafe void set_cache_mode(int ctrl, int ld_no, int mode)
+        {
+            throw_exception(Module1.baz(svr_con, 268959751, ctrl, ld_no, mode));
+        }
+
+        public unsafe void clear_config(int ctrl)
+        {
+            throw_exception(Module1.bax(svr_con, 281018369, ctrl));
+        }
+
+        /// <summary>
+        /// Both paths release the connection in the same way, so the disposing flag is not
+        /// consulted.
+        /// </summary>
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        {
+            release_connection();
+        }
+
+        public void Dispose()
+        {
+            Dispose(true);
+            // The native connection is already released at this point, so finalisation is
+            // suppressed.
+            GC.SuppressFinalize(this);
+        }
+    }
+}
+
+namespace std
+{
+    [StructLayout(LayoutKind.Sequential, Size = 16)]
+    internal struct NativeString
+    {
+        public static unsafe void Assign(NativeString* target, NativeString* source)
+        {
+            Module1.avl(target, source);
+        }
+
+        /// <summary>
+        /// The heap pointer is at offset 4 and is freed only when it is non-null. The three words
+        /// are zeroed afterwards so that a second release does nothing.
+        /// </summary>
+        public static unsafe void Release(NativeString* target)
+        {
+            void* ptr = (void*)(*(int*)((byte*)target + 4));
+            if (ptr != null)
+            {
+                Module1.delete(ptr);
+            }
+            *(int*)((byte*)target + 4) = 0;
+            *(int*)((byte*)target + 8) = 0;
+            *(int*)((byte*)target + 12) = 0;
+        }
+    }
+
+    internal struct NativeStringView
+    {
+        public static unsafe void Assign(NativeStringView* target, NativeStringView* source)
+        {
+            Module1.bjz(target, source);
+        }
+    }
 }
