@@ -723,7 +723,7 @@ internal partial class Module1 {
         return (uint)count;
     }
 
-    internal static unsafe BlockVectorIterator* BlockVectorBeginIterator(BlockVector* vector, BlockVectorIterator* iterator) {
+    internal static unsafe BlockVectorIterator* BlockVectorEndIterator(BlockVector* vector, BlockVectorIterator* iterator) {
         edamglobal.blocks_info* position = (edamglobal.blocks_info*)(*(int*)((nint)vector + 8));
         *(int*)iterator = 0;
         if (!((uint)(*(int*)((nint)vector + 4)) <= (nuint)(nint)position)) {
@@ -787,7 +787,7 @@ internal partial class Module1 {
         return (uint)count;
     }
 
-    internal static unsafe SpanIterator* SpanVectorBeginIterator(SpanVector* vector, SpanIterator* iterator) {
+    internal static unsafe SpanIterator* SpanVectorEndIterator(SpanVector* vector, SpanIterator* iterator) {
         edamglobal.span_info* position = (edamglobal.span_info*)(*(int*)((nint)vector + 8));
         *(int*)iterator = 0;
         if (!((uint)(*(int*)((nint)vector + 4)) <= (nuint)(nint)position)) {
@@ -851,7 +851,7 @@ internal partial class Module1 {
         return (uint)count;
     }
 
-    internal static unsafe ArrayConfigVectorIterator* ArrayConfigVectorBeginIterator(ArrayConfigVector* vector, ArrayConfigVectorIterator* iterator) {
+    internal static unsafe ArrayConfigVectorIterator* ArrayConfigVectorEndIterator(ArrayConfigVector* vector, ArrayConfigVectorIterator* iterator) {
         edamglobal.array_config* position = (edamglobal.array_config*)(*(int*)((nint)vector + 8));
         *(int*)iterator = 0;
         if (!((uint)(*(int*)((nint)vector + 4)) <= (nuint)(nint)position)) {

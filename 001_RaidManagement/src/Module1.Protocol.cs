@@ -260,95 +260,95 @@ internal partial class Module1 {
 	/// Each command wrapper below passes only its command code and arguments through. The code
 	/// value selects the operation, so it must not be changed.
 	/// </summary>
-	internal static unsafe int SetCtrlStatus(RaidManagement.server_connector* connector, int ctrl, int status) {
+	internal static unsafe int SetPtrlReadStatus(RaidManagement.server_connector* connector, int ctrl, int status) {
 		return bay(connector, 0x10020007, ctrl, status);
 	}
 
-	internal static unsafe int SendQuery(RaidManagement.server_connector* connector) {
+	internal static unsafe int Rescan(RaidManagement.server_connector* connector) {
 		return baw(connector, 0x10010002);
 	}
 
-	internal static unsafe int SetCtrlMode(RaidManagement.server_connector* connector, int ctrl, int status) {
+	internal static unsafe int SetAlarmStatus(RaidManagement.server_connector* connector, int ctrl, int status) {
 		return bay(connector, 0x10020002, ctrl, status);
 	}
 
-	internal static unsafe int ResetCtrl(RaidManagement.server_connector* connector, int ctrl) {
+	internal static unsafe int SilenceAlarm(RaidManagement.server_connector* connector, int ctrl) {
 		return bax(connector, 0x10020003, ctrl);
 	}
 
-	internal static unsafe int SetCtrlPriorityLow(RaidManagement.server_connector* connector, int ctrl, int priority) {
+	internal static unsafe int SetRbldPriority(RaidManagement.server_connector* connector, int ctrl, int priority) {
 		return bay(connector, 0x10020004, ctrl, priority);
 	}
 
-	internal static unsafe int SetCtrlPriorityMid(RaidManagement.server_connector* connector, int ctrl, int priority) {
+	internal static unsafe int SetCcheckPriority(RaidManagement.server_connector* connector, int ctrl, int priority) {
 		return bay(connector, 0x10020005, ctrl, priority);
 	}
 
-	internal static unsafe int SetCtrlPriorityHigh(RaidManagement.server_connector* connector, int ctrl, int priority) {
+	internal static unsafe int SetInitPriority(RaidManagement.server_connector* connector, int ctrl, int priority) {
 		return bay(connector, 0x10020006, ctrl, priority);
 	}
 
-	internal static unsafe int SetCtrlPriorityTop(RaidManagement.server_connector* connector, int ctrl, int priority) {
+	internal static unsafe int SetPtrlReadPriority(RaidManagement.server_connector* connector, int ctrl, int priority) {
 		return bay(connector, 0x10020008, ctrl, priority);
 	}
 
-	internal static unsafe int SetPdEnabled(RaidManagement.server_connector* connector, int ctrl, int pd_no) {
+	internal static unsafe int StartRbld(RaidManagement.server_connector* connector, int ctrl, int pd_no) {
 		return bay(connector, 0x10840002, ctrl, pd_no);
 	}
 
-	internal static unsafe int SetPdDisabled(RaidManagement.server_connector* connector, int ctrl, int pd_no) {
+	internal static unsafe int CancelRbld(RaidManagement.server_connector* connector, int ctrl, int pd_no) {
 		return bay(connector, 0x10840003, ctrl, pd_no);
 	}
 
-	internal static unsafe int SetPdReset(RaidManagement.server_connector* connector, int ctrl, int pd_no) {
+	internal static unsafe int MakeGlobalHotspare(RaidManagement.server_connector* connector, int ctrl, int pd_no) {
 		return bay(connector, 0x10840004, ctrl, pd_no);
 	}
 
-	internal static unsafe int SetPdSuspend(RaidManagement.server_connector* connector, int ctrl, int pd_no) {
+	internal static unsafe int RemoveSpare(RaidManagement.server_connector* connector, int ctrl, int pd_no) {
 		return bay(connector, 0x10840006, ctrl, pd_no);
 	}
 
-	internal static unsafe int SetPdResume(RaidManagement.server_connector* connector, int ctrl, int pd_no) {
+	internal static unsafe int MakeOnline(RaidManagement.server_connector* connector, int ctrl, int pd_no) {
 		return bay(connector, 0x10840007, ctrl, pd_no);
 	}
 
-	internal static unsafe int SetPdClear(RaidManagement.server_connector* connector, int ctrl, int pd_no) {
+	internal static unsafe int MakeOffline(RaidManagement.server_connector* connector, int ctrl, int pd_no) {
 		return bay(connector, 0x10840008, ctrl, pd_no);
 	}
 
-	internal static unsafe int SetPdTrigger(RaidManagement.server_connector* connector, int ctrl, int pd_no) {
+	internal static unsafe int StartLocatePd(RaidManagement.server_connector* connector, int ctrl, int pd_no) {
 		return bay(connector, 0x10040009, ctrl, pd_no);
 	}
 
-	internal static unsafe int SetPdRelease(RaidManagement.server_connector* connector, int ctrl, int pd_no) {
+	internal static unsafe int StopLocatePd(RaidManagement.server_connector* connector, int ctrl, int pd_no) {
 		return bay(connector, 0x1004000A, ctrl, pd_no);
 	}
 
-	internal static unsafe int SetLdMode(RaidManagement.server_connector* connector, int ctrl, int ld_no, int mode) {
+	internal static unsafe int StartInit(RaidManagement.server_connector* connector, int ctrl, int ld_no, int mode) {
 		return baz(connector, 0x10080002, ctrl, ld_no, mode);
 	}
 
-	internal static unsafe int ResetLd(RaidManagement.server_connector* connector, int ctrl, int ld_no) {
+	internal static unsafe int CancelInit(RaidManagement.server_connector* connector, int ctrl, int ld_no) {
 		return bay(connector, 0x10080003, ctrl, ld_no);
 	}
 
-	internal static unsafe int ForceLdMode(RaidManagement.server_connector* connector, int ctrl, int ld_no, int force_flag) {
+	internal static unsafe int StartCcheck(RaidManagement.server_connector* connector, int ctrl, int ld_no, int force_flag) {
 		return baz(connector, 0x10080004, ctrl, ld_no, force_flag);
 	}
 
-	internal static unsafe int StartLd(RaidManagement.server_connector* connector, int ctrl, int ld_no) {
+	internal static unsafe int CancelCcheck(RaidManagement.server_connector* connector, int ctrl, int ld_no) {
 		return bay(connector, 0x10080005, ctrl, ld_no);
 	}
 
-	internal static unsafe int StopLd(RaidManagement.server_connector* connector, int ctrl, int ld_no) {
+	internal static unsafe int DeleteLd(RaidManagement.server_connector* connector, int ctrl, int ld_no) {
 		return bay(connector, 0x10880006, ctrl, ld_no);
 	}
 
-	internal static unsafe int SetLdPriority(RaidManagement.server_connector* connector, int ctrl, int ld_no, int mode) {
+	internal static unsafe int SetCacheMode(RaidManagement.server_connector* connector, int ctrl, int ld_no, int mode) {
 		return baz(connector, 0x10080007, ctrl, ld_no, mode);
 	}
 
-	internal static unsafe int ClearCtrl(RaidManagement.server_connector* connector, int ctrl) {
+	internal static unsafe int ClearConfig(RaidManagement.server_connector* connector, int ctrl) {
 		return bax(connector, 0x10C00001, ctrl);
 	}
 
@@ -379,7 +379,7 @@ internal partial class Module1 {
 	/// Counts from first to the end of storage (offset 12), which gives capacity in 4-byte
 	/// elements. For example, 40 bytes gives 10. A vector with no storage gives 0.
 	/// </summary>
-	internal static unsafe uint CountUIntElements(UIntVectorProxy* vector) {
+	internal static unsafe uint Uint32VectorCapacity(UIntVectorProxy* vector) {
 		uint first = (uint)(*(int*)((nint)vector + 4));
 
 		if (first == default) {
@@ -393,7 +393,7 @@ internal partial class Module1 {
 	/// The iterator stores the owning vector and the pointer from offset 8. Storage with first
 	/// beyond last is reported through _invalid_parameter_noinfo.
 	/// </summary>
-	internal static unsafe UIntIterator* CreateUIntIterator(UIntVectorProxy* vector, UIntIterator* iterator) {
+	internal static unsafe UIntIterator* CreateUIntEndIterator(UIntVectorProxy* vector, UIntIterator* iterator) {
 		uint* last = (uint*)(*(int*)((nint)vector + 8));
 		*(int*)iterator = default;
 
@@ -427,9 +427,9 @@ internal partial class Module1 {
 	}
 
 	/// <summary>
-	/// Same as CountUIntElements, but for 16-byte elements. For example, 64 bytes gives 4.
+	/// Same as Uint32VectorCapacity, but for 16-byte elements. For example, 64 bytes gives 4.
 	/// </summary>
-	internal static unsafe uint CountIPv6Elements(Ipv6Vector* vector) {
+	internal static unsafe uint Ipv6VectorCapacity(Ipv6Vector* vector) {
 		uint first = (uint)(*(int*)((nint)vector + 4));
 
 		if (first == default) {
@@ -439,7 +439,7 @@ internal partial class Module1 {
 		return (uint)((int)((int)(*(int*)((nint)vector + 12)) - (first)) >> 4);
 	}
 
-	internal static unsafe IPv6Iterator* CreateIPv6Iterator(Ipv6Vector* vector, IPv6Iterator* iterator) {
+	internal static unsafe IPv6Iterator* CreateIPv6EndIterator(Ipv6Vector* vector, IPv6Iterator* iterator) {
 		edamglobal.ipv6_addr* last = (edamglobal.ipv6_addr*)(*(int*)((nint)vector + 8));
 		*(int*)iterator = default;
 
@@ -501,9 +501,9 @@ internal partial class Module1 {
 
 	/// <summary>
 	/// Uses the pointer at offset 4, not offset 8. The bounds check is the same as in
-	/// CreateUIntIterator.
+	/// CreateUIntEndIterator.
 	/// </summary>
-	internal static unsafe UIntIterator* CreateUIntEndIterator(UIntVectorProxy* vector, UIntIterator* iterator) {
+	internal static unsafe UIntIterator* CreateUIntBeginIterator(UIntVectorProxy* vector, UIntIterator* iterator) {
 		uint* first = (uint*)(*(int*)((nint)vector + 4));
 		*(int*)iterator = default;
 
@@ -516,7 +516,7 @@ internal partial class Module1 {
 		return iterator;
 	}
 
-	internal static unsafe IPv6Iterator* CreateIPv6EndIterator(Ipv6Vector* vector, IPv6Iterator* iterator) {
+	internal static unsafe IPv6Iterator* CreateIPv6BeginIterator(Ipv6Vector* vector, IPv6Iterator* iterator) {
 		edamglobal.ipv6_addr* first = (edamglobal.ipv6_addr*)(*(int*)((nint)vector + 4));
 		*(int*)iterator = default;
 

@@ -8,7 +8,7 @@ internal partial class Module1
 	/// does not return how many are in use. With no block (first is 0) it returns 0 without reading
 	/// end.
 	/// </summary>
-	internal unsafe static uint ConfigCount(ConfigVector* self)
+	internal unsafe static uint LdConfigVectorCapacity(ConfigVector* self)
 	{
 		uint num = *(uint*)((byte*)self + 4);
 		int result;
@@ -29,7 +29,7 @@ internal partial class Module1
 	/// word and the element pointer in the second. If first is past last, the list is inconsistent
 	/// and the invalid-parameter handler runs.
 	/// </summary>
-	internal unsafe static ConfigIterator* MakeConfigIterator(ConfigVector* self, ConfigIterator* result)
+	internal unsafe static ConfigIterator* LdConfigVectorEndIterator(ConfigVector* self, ConfigIterator* result)
 	{
 		ld_config* ptr = (ld_config*)(*(int*)((byte*)self + 8));
 		*(int*)result = 0;
@@ -110,7 +110,7 @@ internal partial class Module1
 	/// <summary>
 	/// Capacity in 40-byte entries, or 0 when no block is held.
 	/// </summary>
-	internal unsafe static uint SpareCount(SpareInfoVector* self)
+	internal unsafe static uint SpareInfoVectorCapacity(SpareInfoVector* self)
 	{
 		uint num = *(uint*)((byte*)self + 4);
 		int result;
@@ -126,7 +126,7 @@ internal partial class Module1
 		return (uint)result;
 	}
 
-	internal unsafe static SpareIterator* MakeSpareIterator(SpareInfoVector* self, SpareIterator* result)
+	internal unsafe static SpareIterator* SpareInfoVectorEndIterator(SpareInfoVector* self, SpareIterator* result)
 	{
 		spare_info* ptr = (spare_info*)(*(int*)((byte*)self + 8));
 		*(int*)result = 0;
@@ -196,7 +196,7 @@ internal partial class Module1
 		return self;
 	}
 
-	internal unsafe static uint PdCount(PdInfoVector* self)
+	internal unsafe static uint PdInfoVectorCapacity(PdInfoVector* self)
 	{
 		uint num = *(uint*)((byte*)self + 4);
 		int result;
@@ -212,7 +212,7 @@ internal partial class Module1
 		return (uint)result;
 	}
 
-	internal unsafe static PdIterator* MakePdIterator(PdInfoVector* self, PdIterator* result)
+	internal unsafe static PdIterator* PdInfoVectorEndIterator(PdInfoVector* self, PdIterator* result)
 	{
 		pd_info* ptr = (pd_info*)(*(int*)((byte*)self + 8));
 		*(int*)result = 0;
@@ -277,7 +277,7 @@ internal partial class Module1
 		return self;
 	}
 
-	internal unsafe static uint LdInfoCount(LdInfoVector* self)
+	internal unsafe static uint LdInfoVectorCapacity(LdInfoVector* self)
 	{
 		uint num = *(uint*)((byte*)self + 4);
 		int result;
@@ -295,7 +295,7 @@ internal partial class Module1
 		return (uint)result;
 	}
 
-	internal unsafe static LdInfoIterator* MakeLdInfoIterator(LdInfoVector* self, LdInfoIterator* result)
+	internal unsafe static LdInfoIterator* LdInfoVectorEndIterator(LdInfoVector* self, LdInfoIterator* result)
 	{
 		ld_info* ptr = (ld_info*)(*(int*)((byte*)self + 8));
 		*(int*)result = 0;
@@ -462,7 +462,7 @@ internal partial class Module1
 		return self;
 	}
 
-	internal unsafe static uint ByteCount(ByteVector* self)
+	internal unsafe static uint ByteVectorCapacity(ByteVector* self)
 	{
 		uint num = *(uint*)((byte*)self + 4);
 		int result;
@@ -479,7 +479,7 @@ internal partial class Module1
 		return (uint)result;
 	}
 
-	internal unsafe static ByteIterator* MakeByteIterator(ByteVector* self, ByteIterator* result)
+	internal unsafe static ByteIterator* ByteVectorEndIterator(ByteVector* self, ByteIterator* result)
 	{
 		sbyte* ptr = (sbyte*)(*(int*)((byte*)self + 8));
 		*(int*)result = 0;
@@ -549,7 +549,7 @@ internal partial class Module1
 		return (sbyte*)((byte*)_Ptr + (int)_Count);
 	}
 
-	internal unsafe static ByteBufferHandle* DisposeByteBuffer(ByteBufferHandle* self, NativeStringView* _Al)
+	internal unsafe static ByteBufferHandle* ConstructByteBuffer(ByteBufferHandle* self, NativeStringView* _Al)
 	{
 		bjz((NativeStringView*)self, _Al);
 		return self;
@@ -572,7 +572,7 @@ internal partial class Module1
 	/// <summary>
 	/// Marker at the first entry (+4). It fails the check if first lies past last (+8).
 	/// </summary>
-	internal unsafe static BlockVectorIterator* MakeBlocksIterator(BlockVector* self, BlockVectorIterator* result)
+	internal unsafe static BlockVectorIterator* BlockVectorBeginIterator(BlockVector* self, BlockVectorIterator* result)
 	{
 		blocks_info* ptr = (blocks_info*)(*(int*)((byte*)self + 4));
 		*(int*)result = 0;
@@ -599,7 +599,7 @@ internal partial class Module1
 		delete((void*)_Ptr);
 	}
 
-	internal unsafe static SpanIterator* MakeSpanIterator(SpanVector* self, SpanIterator* result)
+	internal unsafe static SpanIterator* SpanVectorBeginIterator(SpanVector* self, SpanIterator* result)
 	{
 		span_info* ptr = (span_info*)(*(int*)((byte*)self + 4));
 		*(int*)result = 0;
@@ -629,7 +629,7 @@ internal partial class Module1
 		delete((void*)_Ptr);
 	}
 
-	internal unsafe static ArrayConfigVectorIterator* MakeArrayIterator(ArrayConfigVector* self, ArrayConfigVectorIterator* result)
+	internal unsafe static ArrayConfigVectorIterator* ArrayConfigVectorBeginIterator(ArrayConfigVector* self, ArrayConfigVectorIterator* result)
 	{
 		array_config* ptr = (array_config*)(*(int*)((byte*)self + 4));
 		*(int*)result = 0;
@@ -673,7 +673,7 @@ internal partial class Module1
 		delete((void*)_Ptr);
 	}
 
-	internal unsafe static ConfigIterator* MakeConfigRangeIterator(ConfigVector* self, ConfigIterator* result)
+	internal unsafe static ConfigIterator* LdConfigVectorBeginIterator(ConfigVector* self, ConfigIterator* result)
 	{
 		ld_config* ptr = (ld_config*)(*(int*)((byte*)self + 4));
 		*(int*)result = 0;
@@ -705,7 +705,7 @@ internal partial class Module1
 		delete((void*)_Ptr);
 	}
 
-	internal unsafe static SpareIterator* CreateSpareIterator(SpareInfoVector* self, SpareIterator* result)
+	internal unsafe static SpareIterator* SpareInfoVectorBeginIterator(SpareInfoVector* self, SpareIterator* result)
 	{
 		spare_info* ptr = (spare_info*)(*(int*)((byte*)self + 4));
 		*(int*)result = 0;
@@ -734,7 +734,7 @@ internal partial class Module1
 		delete((void*)_Ptr);
 	}
 
-	internal unsafe static PdIterator* CreatePdIterator(PdInfoVector* self, PdIterator* result)
+	internal unsafe static PdIterator* PdInfoVectorBeginIterator(PdInfoVector* self, PdIterator* result)
 	{
 		pd_info* ptr = (pd_info*)(*(int*)((byte*)self + 4));
 		*(int*)result = 0;
@@ -761,7 +761,7 @@ internal partial class Module1
 		delete((void*)_Ptr);
 	}
 
-	internal unsafe static LdInfoIterator* CreateLdInfoIterator(LdInfoVector* self, LdInfoIterator* result)
+	internal unsafe static LdInfoIterator* LdInfoVectorBeginIterator(LdInfoVector* self, LdInfoIterator* result)
 	{
 		ld_info* ptr = (ld_info*)(*(int*)((byte*)self + 4));
 		*(int*)result = 0;
@@ -816,7 +816,7 @@ internal partial class Module1
 		delete((void*)_Ptr);
 	}
 
-	internal unsafe static ByteIterator* CreateByteIterator(ByteVector* self, ByteIterator* result)
+	internal unsafe static ByteIterator* ByteVectorBeginIterator(ByteVector* self, ByteIterator* result)
 	{
 		sbyte* ptr = (sbyte*)(*(int*)((byte*)self + 4));
 		*(int*)result = 0;

@@ -126,7 +126,7 @@ internal partial class Module1
 	/// <summary>
 	/// Returns the same constant regardless of the allocator passed in.
 	/// </summary>
-	internal static unsafe uint GetVersionMagic(std.ConfigAllocBase* allocator)
+	internal static unsafe uint ConfigListMaxSize(std.ConfigAllocBase* allocator)
 	{
 		return 48806446u;
 	}
@@ -270,7 +270,7 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Returns the same constant as GetVersionMagic; the allocator argument is not read.
+	/// Returns the same constant as ConfigListMaxSize; the allocator argument is not read.
 	/// </summary>
 	internal static unsafe uint GetMaxAllocSize(std.NativeValue14* allocator)
 	{
