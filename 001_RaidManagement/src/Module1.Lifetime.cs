@@ -8,9 +8,9 @@ internal partial class Module1 {
     [System.Runtime.ConstrainedExecution.ReliabilityContract(System.Runtime.ConstrainedExecution.Consistency.WillNotCorruptState, System.Runtime.ConstrainedExecution.Cer.Success)]
     internal static unsafe void ReleaseModuleReference(b.LanguageSupport* support, System.Exception innerException) {
         try {
-            // Only the caller whose decrement brings mt to exactly 0 sees lastReference true, so
+            // Only the caller whose decrement brings moduleReferenceCount to exactly 0 sees lastReference true, so
             // wy runs once even if releases race.
-            bool lastReference = (byte)(System.Threading.Interlocked.Decrement(ref mt) == 0 ? 1 : 0) != 0;
+            bool lastReference = (byte)(System.Threading.Interlocked.Decrement(ref moduleReferenceCount) == 0 ? 1 : 0) != 0;
             ww();
             if (lastReference) {
                 wy();
@@ -28,7 +28,7 @@ internal partial class Module1 {
     [System.Runtime.ConstrainedExecution.ReliabilityContract(System.Runtime.ConstrainedExecution.Consistency.WillNotCorruptState, System.Runtime.ConstrainedExecution.Cer.Success)]
     [System.Diagnostics.DebuggerStepThrough]
     internal static unsafe void InitializeNativeModule(b.LanguageSupport* support) {
-        // Stays false until mt has been incremented, so a failure before that point never releases
+        // Stays false until moduleReferenceCount has been incremented, so a failure before that point never releases
         // a reference it did not take.
         bool referenced = false;
         // Prepares the constrained region so the finally block below cannot be interrupted by a
@@ -38,17 +38,17 @@ internal partial class Module1 {
             SetHandleTarget((GcHandleSlot*)support, "The C++ module failed to load.\n");
             System.Runtime.CompilerServices.RuntimeHelpers.PrepareConstrainedRegions();
             // The try block is empty on purpose. Placing the increment and the flag in the finally
-            // makes them run together without interruption, so mt and referenced cannot disagree.
+            // makes them run together without interruption, so moduleReferenceCount and referenced cannot disagree.
             try {
             } finally {
-                System.Threading.Interlocked.Increment(ref mt);
+                System.Threading.Interlocked.Increment(ref moduleReferenceCount);
                 referenced = true;
             }
             // Runs under a counted reference; if it throws, the catch blocks below undo the
             // increment.
             wv(support);
         } catch (System.Exception exception) {
-            // Releases only a reference this call took. This keeps mt balanced when
+            // Releases only a reference this call took. This keeps moduleReferenceCount balanced when
             // SetHandleTarget is the step that fails.
             if (referenced) {
                 ReleaseModuleReference(support, exception);
@@ -123,12 +123,12 @@ internal partial class Module1 {
         int result = 0;
         // On failure nothing is allocated and 0 is returned.
         if (TryInitializeExitLists() == expected) {
-            // 128 bytes hold 32 entries of 4-byte function pointers, which matches nh = 32.
+            // 128 bytes hold 32 entries of 4-byte function pointers, which matches __exit_list_size_m = 32.
             System.IntPtr buffer = System.Runtime.InteropServices.Marshal.AllocHGlobal(128);
-            ni = (delegate*<void>*)_encode_pointer(buffer.ToPointer());
+            __onexitbegin_m = (delegate*<void>*)_encode_pointer(buffer.ToPointer());
             // When the end pointer equals the begin pointer, the list is empty.
-            nj = ni;
-            nh = 32u;
+            __onexitend_m = __onexitbegin_m;
+            __exit_list_size_m = 32u;
             result = 1;
         }
         return result;
@@ -664,11 +664,11 @@ internal partial class Module1 {
             return false;
         }
         // 1073741823 is the largest count whose byte size (count * 4) still fits in 32 bits.
-        // Larger requests go to aey.
+        // Larger requests go to IntVectorTooLong.
         if (1073741823u < _Capacity) {
-            aey();
+            IntVectorTooLong();
         }
-        int* buffer = afa((NativeValue01*)vector, _Capacity);
+        int* buffer = AllocateIntStorage((NativeValue01*)vector, _Capacity);
         *(int*)((nint)vector + 4) = (int)buffer;
         *(int*)((nint)vector + 8) = (int)buffer;
         *(int*)((nint)vector + 12) = (int)((int)_Capacity * 4 + (nint)buffer);
@@ -744,9 +744,9 @@ internal partial class Module1 {
         }
         // 268435455 * 16 is the largest byte size that fits in 32 bits for 16-byte elements.
         if (268435455u < _Capacity) {
-            aff();
+            BlockVectorTooLong();
         }
-        edamglobal.blocks_info* buffer = afh((NativeValue02*)vector, _Capacity);
+        edamglobal.blocks_info* buffer = AllocateBlocksInfoStorage((NativeValue02*)vector, _Capacity);
         *(int*)((nint)vector + 4) = (int)buffer;
         *(int*)((nint)vector + 8) = (int)buffer;
         *(int*)((nint)vector + 12) = (int)((int)_Capacity * 16 + (nint)buffer);
@@ -808,9 +808,9 @@ internal partial class Module1 {
         }
         // 178956970 * 24 = 4294967280, the largest multiple of 24 that fits in 32 bits.
         if (178956970u < _Capacity) {
-            afm();
+            SpanVectorTooLong();
         }
-        edamglobal.span_info* buffer = afo((NativeValue03*)vector, _Capacity);
+        edamglobal.span_info* buffer = AllocateSpanInfoStorage((NativeValue03*)vector, _Capacity);
         *(int*)((nint)vector + 4) = (int)buffer;
         *(int*)((nint)vector + 8) = (int)buffer;
         *(int*)((nint)vector + 12) = (int)((int)_Capacity * 24 + (nint)buffer);
@@ -872,9 +872,9 @@ internal partial class Module1 {
         }
         // 89478485 * 48 = 4294967280, the largest multiple of 48 that fits in 32 bits.
         if (89478485u < _Capacity) {
-            aft();
+            ArrayConfigVectorTooLong();
         }
-        edamglobal.array_config* buffer = afv((NativeValue04*)vector, _Capacity);
+        edamglobal.array_config* buffer = AllocateArrayConfigStorage((NativeValue04*)vector, _Capacity);
         *(int*)((nint)vector + 4) = (int)buffer;
         *(int*)((nint)vector + 8) = (int)buffer;
         *(int*)((nint)vector + 12) = (int)((int)_Capacity * 48 + (nint)buffer);

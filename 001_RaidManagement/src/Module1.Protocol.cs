@@ -214,20 +214,20 @@ internal partial class Module1 {
 	/// arrives after offsets 36 and 40. Reordering these reads would misplace fields.
 	/// </summary>
 	internal static unsafe void ReadLdInfo(RaidManagement.server_connector* connector, RaidManagement.byte_array_parser* parser, edamglobal.ld_info* ld_i) {
-		*(int*)ld_i = azw(parser);
-		*(int*)((nint)ld_i + 4) = azw(parser);
-		*(int*)((nint)ld_i + 8) = azw(parser);
-		*(int*)((nint)ld_i + 12) = azw(parser);
-		*(int*)((nint)ld_i + 16) = azw(parser);
-		*(int*)((nint)ld_i + 20) = azw(parser);
-		*(long*)((nint)ld_i + 24) = azx(parser);
-		*(int*)((nint)ld_i + 36) = azw(parser);
-		*(int*)((nint)ld_i + 40) = azw(parser);
-		*(int*)((nint)ld_i + 32) = azw(parser);
-		*(int*)((nint)ld_i + 44) = azw(parser);
-		*(int*)((nint)ld_i + 48) = azw(parser);
-		*(int*)((nint)ld_i + 52) = azw(parser);
-		*(int*)((nint)ld_i + 56) = azw(parser);
+		*(int*)ld_i = get_int(parser);
+		*(int*)((nint)ld_i + 4) = get_int(parser);
+		*(int*)((nint)ld_i + 8) = get_int(parser);
+		*(int*)((nint)ld_i + 12) = get_int(parser);
+		*(int*)((nint)ld_i + 16) = get_int(parser);
+		*(int*)((nint)ld_i + 20) = get_int(parser);
+		*(long*)((nint)ld_i + 24) = get_long_long(parser);
+		*(int*)((nint)ld_i + 36) = get_int(parser);
+		*(int*)((nint)ld_i + 40) = get_int(parser);
+		*(int*)((nint)ld_i + 32) = get_int(parser);
+		*(int*)((nint)ld_i + 44) = get_int(parser);
+		*(int*)((nint)ld_i + 48) = get_int(parser);
+		*(int*)((nint)ld_i + 52) = get_int(parser);
+		*(int*)((nint)ld_i + 56) = get_int(parser);
 	}
 
 	/// <summary>
@@ -235,25 +235,25 @@ internal partial class Module1 {
 	/// between the ints.
 	/// </summary>
 	internal static unsafe void ReadPdInfo(RaidManagement.server_connector* connector, RaidManagement.byte_array_parser* parser, edamglobal.pd_info* pd_i) {
-		*(int*)pd_i = azw(parser);
-		*(int*)((nint)pd_i + 4) = azw(parser);
-		*(int*)((nint)pd_i + 8) = azw(parser);
-		avd(parser, (byte*)((nint)pd_i + 12), 16);
-		*(int*)((nint)pd_i + 28) = azw(parser);
-		*(int*)((nint)pd_i + 32) = azw(parser);
-		*(int*)((nint)pd_i + 36) = azw(parser);
-		avd(parser, (byte*)((nint)pd_i + 40), 28);
-		avd(parser, (byte*)((nint)pd_i + 68), 8);
+		*(int*)pd_i = get_int(parser);
+		*(int*)((nint)pd_i + 4) = get_int(parser);
+		*(int*)((nint)pd_i + 8) = get_int(parser);
+		get_binary(parser, (byte*)((nint)pd_i + 12), 16);
+		*(int*)((nint)pd_i + 28) = get_int(parser);
+		*(int*)((nint)pd_i + 32) = get_int(parser);
+		*(int*)((nint)pd_i + 36) = get_int(parser);
+		get_binary(parser, (byte*)((nint)pd_i + 40), 28);
+		get_binary(parser, (byte*)((nint)pd_i + 68), 8);
 		// This block covers offsets 76 to 107. The 64-bit field that follows is placed at offset
 		// 112, not 108.
-		avd(parser, (byte*)((nint)pd_i + 76), 32);
-		*(long*)((nint)pd_i + 112) = azx(parser);
-		*(int*)((nint)pd_i + 120) = azw(parser);
-		*(int*)((nint)pd_i + 124) = azw(parser);
-		*(int*)((nint)pd_i + 128) = azw(parser);
-		*(int*)((nint)pd_i + 132) = azw(parser);
-		*(int*)((nint)pd_i + 136) = azw(parser);
-		*(int*)((nint)pd_i + 140) = azw(parser);
+		get_binary(parser, (byte*)((nint)pd_i + 76), 32);
+		*(long*)((nint)pd_i + 112) = get_long_long(parser);
+		*(int*)((nint)pd_i + 120) = get_int(parser);
+		*(int*)((nint)pd_i + 124) = get_int(parser);
+		*(int*)((nint)pd_i + 128) = get_int(parser);
+		*(int*)((nint)pd_i + 132) = get_int(parser);
+		*(int*)((nint)pd_i + 136) = get_int(parser);
+		*(int*)((nint)pd_i + 140) = get_int(parser);
 	}
 
 	/// <summary>
@@ -261,95 +261,95 @@ internal partial class Module1 {
 	/// value selects the operation, so it must not be changed.
 	/// </summary>
 	internal static unsafe int SetPtrlReadStatus(RaidManagement.server_connector* connector, int ctrl, int status) {
-		return bay(connector, 0x10020007, ctrl, status);
+		return process_two_param_no_return(connector, 0x10020007, ctrl, status);
 	}
 
 	internal static unsafe int Rescan(RaidManagement.server_connector* connector) {
-		return baw(connector, 0x10010002);
+		return process_no_param_no_return(connector, 0x10010002);
 	}
 
 	internal static unsafe int SetAlarmStatus(RaidManagement.server_connector* connector, int ctrl, int status) {
-		return bay(connector, 0x10020002, ctrl, status);
+		return process_two_param_no_return(connector, 0x10020002, ctrl, status);
 	}
 
 	internal static unsafe int SilenceAlarm(RaidManagement.server_connector* connector, int ctrl) {
-		return bax(connector, 0x10020003, ctrl);
+		return process_one_param_no_return(connector, 0x10020003, ctrl);
 	}
 
 	internal static unsafe int SetRbldPriority(RaidManagement.server_connector* connector, int ctrl, int priority) {
-		return bay(connector, 0x10020004, ctrl, priority);
+		return process_two_param_no_return(connector, 0x10020004, ctrl, priority);
 	}
 
 	internal static unsafe int SetCcheckPriority(RaidManagement.server_connector* connector, int ctrl, int priority) {
-		return bay(connector, 0x10020005, ctrl, priority);
+		return process_two_param_no_return(connector, 0x10020005, ctrl, priority);
 	}
 
 	internal static unsafe int SetInitPriority(RaidManagement.server_connector* connector, int ctrl, int priority) {
-		return bay(connector, 0x10020006, ctrl, priority);
+		return process_two_param_no_return(connector, 0x10020006, ctrl, priority);
 	}
 
 	internal static unsafe int SetPtrlReadPriority(RaidManagement.server_connector* connector, int ctrl, int priority) {
-		return bay(connector, 0x10020008, ctrl, priority);
+		return process_two_param_no_return(connector, 0x10020008, ctrl, priority);
 	}
 
 	internal static unsafe int StartRbld(RaidManagement.server_connector* connector, int ctrl, int pd_no) {
-		return bay(connector, 0x10840002, ctrl, pd_no);
+		return process_two_param_no_return(connector, 0x10840002, ctrl, pd_no);
 	}
 
 	internal static unsafe int CancelRbld(RaidManagement.server_connector* connector, int ctrl, int pd_no) {
-		return bay(connector, 0x10840003, ctrl, pd_no);
+		return process_two_param_no_return(connector, 0x10840003, ctrl, pd_no);
 	}
 
 	internal static unsafe int MakeGlobalHotspare(RaidManagement.server_connector* connector, int ctrl, int pd_no) {
-		return bay(connector, 0x10840004, ctrl, pd_no);
+		return process_two_param_no_return(connector, 0x10840004, ctrl, pd_no);
 	}
 
 	internal static unsafe int RemoveSpare(RaidManagement.server_connector* connector, int ctrl, int pd_no) {
-		return bay(connector, 0x10840006, ctrl, pd_no);
+		return process_two_param_no_return(connector, 0x10840006, ctrl, pd_no);
 	}
 
 	internal static unsafe int MakeOnline(RaidManagement.server_connector* connector, int ctrl, int pd_no) {
-		return bay(connector, 0x10840007, ctrl, pd_no);
+		return process_two_param_no_return(connector, 0x10840007, ctrl, pd_no);
 	}
 
 	internal static unsafe int MakeOffline(RaidManagement.server_connector* connector, int ctrl, int pd_no) {
-		return bay(connector, 0x10840008, ctrl, pd_no);
+		return process_two_param_no_return(connector, 0x10840008, ctrl, pd_no);
 	}
 
 	internal static unsafe int StartLocatePd(RaidManagement.server_connector* connector, int ctrl, int pd_no) {
-		return bay(connector, 0x10040009, ctrl, pd_no);
+		return process_two_param_no_return(connector, 0x10040009, ctrl, pd_no);
 	}
 
 	internal static unsafe int StopLocatePd(RaidManagement.server_connector* connector, int ctrl, int pd_no) {
-		return bay(connector, 0x1004000A, ctrl, pd_no);
+		return process_two_param_no_return(connector, 0x1004000A, ctrl, pd_no);
 	}
 
 	internal static unsafe int StartInit(RaidManagement.server_connector* connector, int ctrl, int ld_no, int mode) {
-		return baz(connector, 0x10080002, ctrl, ld_no, mode);
+		return process_three_param_no_return(connector, 0x10080002, ctrl, ld_no, mode);
 	}
 
 	internal static unsafe int CancelInit(RaidManagement.server_connector* connector, int ctrl, int ld_no) {
-		return bay(connector, 0x10080003, ctrl, ld_no);
+		return process_two_param_no_return(connector, 0x10080003, ctrl, ld_no);
 	}
 
 	internal static unsafe int StartCcheck(RaidManagement.server_connector* connector, int ctrl, int ld_no, int force_flag) {
-		return baz(connector, 0x10080004, ctrl, ld_no, force_flag);
+		return process_three_param_no_return(connector, 0x10080004, ctrl, ld_no, force_flag);
 	}
 
 	internal static unsafe int CancelCcheck(RaidManagement.server_connector* connector, int ctrl, int ld_no) {
-		return bay(connector, 0x10080005, ctrl, ld_no);
+		return process_two_param_no_return(connector, 0x10080005, ctrl, ld_no);
 	}
 
 	internal static unsafe int DeleteLd(RaidManagement.server_connector* connector, int ctrl, int ld_no) {
-		return bay(connector, 0x10880006, ctrl, ld_no);
+		return process_two_param_no_return(connector, 0x10880006, ctrl, ld_no);
 	}
 
 	internal static unsafe int SetCacheMode(RaidManagement.server_connector* connector, int ctrl, int ld_no, int mode) {
-		return baz(connector, 0x10080007, ctrl, ld_no, mode);
+		return process_three_param_no_return(connector, 0x10080007, ctrl, ld_no, mode);
 	}
 
 	internal static unsafe int ClearConfig(RaidManagement.server_connector* connector, int ctrl) {
-		return bax(connector, 0x10C00001, ctrl);
+		return process_one_param_no_return(connector, 0x10C00001, ctrl);
 	}
 
 	/// <summary>
@@ -464,12 +464,12 @@ internal partial class Module1 {
 		}
 
 		if (_Capacity > 1073741823) {
-			aws();
+			UIntVectorTooLong();
 		}
 
 		// First and last both point at the new storage, so the vector starts empty with the
 		// requested capacity.
-		RaidManagement.block_if** storage = awu((NativeValue12*)vector, _Capacity);
+		RaidManagement.block_if** storage = AllocateBlockIfPointerStorage((NativeValue12*)vector, _Capacity);
 		*(int*)((nint)vector + 4) = (int)storage;
 		*(int*)((nint)vector + 8) = (int)storage;
 		*(int*)((nint)vector + 12) = (int)storage + (int)_Capacity * 4;
@@ -1019,10 +1019,10 @@ internal partial class Module1 {
 		}
 
 		if (_Capacity > 48806446) {
-			bhb();
+			ConfigListTooLong();
 		}
 
-		edamglobal.config* storage = bhd((NativeValue14*)list, _Capacity);
+		edamglobal.config* storage = AllocateConfigStorage((NativeValue14*)list, _Capacity);
 		*(int*)((nint)list + 4) = (int)storage;
 		*(int*)((nint)list + 8) = (int)storage;
 		*(int*)((nint)list + 12) = (int)storage + (int)_Capacity * 88;

@@ -60,9 +60,9 @@ internal partial class Module1
 		// 4294967292. Checking before the multiply below stops it from wrapping to a small size.
 		if (97612893U < _Capacity)
 		{
-			aga();
+			LdConfigVectorTooLong();
 		}
-		ld_config* ptr = agc((NativeValue05*)self, _Capacity);
+		ld_config* ptr = AllocateLdConfigStorage((NativeValue05*)self, _Capacity);
 		*(int*)((byte*)self + 4) = (int)ptr;
 		*(int*)((byte*)self + 8) = (int)ptr;
 		*(int*)((byte*)self + 12) = (int)_Capacity * 44 + (int)ptr;
@@ -155,9 +155,9 @@ internal partial class Module1
 		// guards the size computed below.
 		if (107374182U < _Capacity)
 		{
-			agh();
+			SpareInfoVectorTooLong();
 		}
-		spare_info* ptr = agj((NativeValue06*)self, _Capacity);
+		spare_info* ptr = AllocateSpareInfoStorage((NativeValue06*)self, _Capacity);
 		*(int*)((byte*)self + 4) = (int)ptr;
 		*(int*)((byte*)self + 8) = (int)ptr;
 		*(int*)((byte*)self + 12) = (int)_Capacity * 40 + (int)ptr;
@@ -237,9 +237,9 @@ internal partial class Module1
 		// 29826161 * 144 = 4294967184, which keeps the 144-byte size within 32 bits.
 		if (29826161U < _Capacity)
 		{
-			ago();
+			PdInfoVectorTooLong();
 		}
-		pd_info* ptr = agq((NativeValue07*)self, _Capacity);
+		pd_info* ptr = AllocatePdInfoStorage((NativeValue07*)self, _Capacity);
 		*(int*)((byte*)self + 4) = (int)ptr;
 		*(int*)((byte*)self + 8) = (int)ptr;
 		*(int*)((byte*)self + 12) = (int)_Capacity * 144 + (int)ptr;
@@ -320,9 +320,9 @@ internal partial class Module1
 		// 67108863 * 64 = 4294967232, the largest count whose 64-byte size fits in 32 bits.
 		if (67108863U < _Capacity)
 		{
-			agv();
+			LdInfoVectorTooLong();
 		}
-		ld_info* ptr = agx((NativeValue08*)self, _Capacity);
+		ld_info* ptr = AllocateLdInfoStorage((NativeValue08*)self, _Capacity);
 		*(int*)((byte*)self + 4) = (int)ptr;
 		*(int*)((byte*)self + 8) = (int)ptr;
 		*(int*)((byte*)self + 12) = (int)_Capacity * 64 + (int)ptr;
@@ -368,9 +368,9 @@ internal partial class Module1
 		// 1073741823 * 4 = 4294967292, the largest count whose 4-byte size fits in 32 bits.
 		if (1073741823U < _Capacity)
 		{
-			aha();
+			Uint32VectorTooLong();
 		}
-		uint* ptr = ahc((NativeValue09*)self, _Capacity);
+		uint* ptr = AllocateUIntStorage((NativeValue09*)self, _Capacity);
 		*(int*)((byte*)self + 4) = (int)ptr;
 		*(int*)((byte*)self + 8) = (int)ptr;
 		*(int*)((byte*)self + 12) = (int)_Capacity * 4 + (int)ptr;
@@ -416,9 +416,9 @@ internal partial class Module1
 		// 268435455 * 16 = 4294967280, the largest count whose 16-byte size fits in 32 bits.
 		if (268435455U < _Capacity)
 		{
-			ahf();
+			Ipv6VectorTooLong();
 		}
-		ipv6_addr* ptr = ahh((NativeValue10*)self, _Capacity);
+		ipv6_addr* ptr = AllocateIpv6AddrStorage((NativeValue10*)self, _Capacity);
 		*(int*)((byte*)self + 4) = (int)ptr;
 		*(int*)((byte*)self + 8) = (int)ptr;
 		*(int*)((byte*)self + 12) = (int)_Capacity * 16 + (int)ptr;
@@ -504,9 +504,9 @@ internal partial class Module1
 		// The limit comes from the byte allocator itself, not from a fixed constant.
 		if (bkd((NativeStringView*)self) < _Capacity)
 		{
-			ahm();
+			ByteVectorTooLong();
 		}
-		sbyte* ptr = bkb((NativeStringView*)self, _Capacity);
+		sbyte* ptr = AllocateByteStorage((NativeStringView*)self, _Capacity);
 		*(int*)((byte*)self + 4) = (int)ptr;
 		*(int*)((byte*)self + 8) = (int)ptr;
 		*(int*)((byte*)self + 12) = (int)ptr + (int)_Capacity;
@@ -555,7 +555,7 @@ internal partial class Module1
 		return self;
 	}
 
-	internal unsafe static uint MaxBoSize(IntVector* self)
+	internal unsafe static uint IntVectorMaxSize(IntVector* self)
 	{
 		return 1073741823U;
 	}
@@ -585,7 +585,7 @@ internal partial class Module1
 		return result;
 	}
 
-	internal unsafe static uint MaxBpSize(BlockVector* self)
+	internal unsafe static uint BlockVectorMaxSize(BlockVector* self)
 	{
 		return 268435455U;
 	}
@@ -615,7 +615,7 @@ internal partial class Module1
 	/// <summary>
 	/// 178956970 * 24 = 4294967280, the largest count whose 24-byte size fits in 32 bits.
 	/// </summary>
-	internal unsafe static uint MaxBqSize(SpanVector* self)
+	internal unsafe static uint SpanVectorMaxSize(SpanVector* self)
 	{
 		return 178956970U;
 	}
@@ -645,7 +645,7 @@ internal partial class Module1
 	/// <summary>
 	/// 89478485 * 48 = 4294967280, the largest count whose 48-byte size fits in 32 bits.
 	/// </summary>
-	internal unsafe static uint MaxBrSize(ArrayConfigVector* self)
+	internal unsafe static uint ArrayConfigVectorMaxSize(ArrayConfigVector* self)
 	{
 		return 89478485U;
 	}
@@ -686,7 +686,7 @@ internal partial class Module1
 		return result;
 	}
 
-	internal unsafe static uint MaxBsSize(ConfigVector* self)
+	internal unsafe static uint LdConfigVectorMaxSize(ConfigVector* self)
 	{
 		return 97612893U;
 	}
@@ -718,7 +718,7 @@ internal partial class Module1
 		return result;
 	}
 
-	internal unsafe static uint MaxBtSize(SpareInfoVector* self)
+	internal unsafe static uint SpareInfoVectorMaxSize(SpareInfoVector* self)
 	{
 		return 107374182U;
 	}
@@ -747,7 +747,7 @@ internal partial class Module1
 		return result;
 	}
 
-	internal unsafe static uint MaxBuSize(PdInfoVector* self)
+	internal unsafe static uint PdInfoVectorMaxSize(PdInfoVector* self)
 	{
 		return 29826161U;
 	}
@@ -774,7 +774,7 @@ internal partial class Module1
 		return result;
 	}
 
-	internal unsafe static uint MaxBvSize(LdInfoVector* self)
+	internal unsafe static uint LdInfoVectorMaxSize(LdInfoVector* self)
 	{
 		return 67108863U;
 	}
@@ -788,7 +788,7 @@ internal partial class Module1
 		delete((void*)_Ptr);
 	}
 
-	internal unsafe static uint MaxBwSize(UIntVectorProxy* self)
+	internal unsafe static uint Uint32VectorMaxSize(UIntVectorProxy* self)
 	{
 		return 1073741823U;
 	}
@@ -802,7 +802,7 @@ internal partial class Module1
 		delete((void*)_Ptr);
 	}
 
-	internal unsafe static uint MaxBxSize(Ipv6Vector* self)
+	internal unsafe static uint Ipv6VectorMaxSize(Ipv6Vector* self)
 	{
 		return 268435455U;
 	}
@@ -829,7 +829,7 @@ internal partial class Module1
 		return result;
 	}
 
-	internal unsafe static uint MaxCrSize(ByteVector* self)
+	internal unsafe static uint ByteVectorMaxSize(ByteVector* self)
 	{
 		return bkd((NativeStringView*)self);
 	}
@@ -1077,52 +1077,52 @@ internal partial class Module1
 		return self;
 	}
 
-	internal unsafe static uint MaxCuSize(NativeValue01* self)
+	internal unsafe static uint IntAllocatorMaxSize(NativeValue01* self)
 	{
 		return 1073741823U;
 	}
 
-	internal unsafe static uint MaxCwSize(NativeValue02* self)
+	internal unsafe static uint BlockAllocatorMaxSize(NativeValue02* self)
 	{
 		return 268435455U;
 	}
 
-	internal unsafe static uint MaxCySize(NativeValue03* self)
+	internal unsafe static uint SpanAllocatorMaxSize(NativeValue03* self)
 	{
 		return 178956970U;
 	}
 
-	internal unsafe static uint MaxDaSize(NativeValue04* self)
+	internal unsafe static uint ArrayConfigAllocatorMaxSize(NativeValue04* self)
 	{
 		return 89478485U;
 	}
 
-	internal unsafe static uint MaxDcSize(NativeValue05* self)
+	internal unsafe static uint LdConfigAllocatorMaxSize(NativeValue05* self)
 	{
 		return 97612893U;
 	}
 
-	internal unsafe static uint MaxDeSize(NativeValue06* self)
+	internal unsafe static uint SpareAllocatorMaxSize(NativeValue06* self)
 	{
 		return 107374182U;
 	}
 
-	internal unsafe static uint MaxDgSize(NativeValue07* self)
+	internal unsafe static uint PdAllocatorMaxSize(NativeValue07* self)
 	{
 		return 29826161U;
 	}
 
-	internal unsafe static uint MaxDiSize(NativeValue08* self)
+	internal unsafe static uint LdInfoAllocatorMaxSize(NativeValue08* self)
 	{
 		return 67108863U;
 	}
 
-	internal unsafe static uint MaxDkSize(NativeValue09* self)
+	internal unsafe static uint UintAllocatorMaxSize(NativeValue09* self)
 	{
 		return 1073741823U;
 	}
 
-	internal unsafe static uint MaxDmSize(NativeValue10* self)
+	internal unsafe static uint Ipv6AllocatorMaxSize(NativeValue10* self)
 	{
 		return 268435455U;
 	}

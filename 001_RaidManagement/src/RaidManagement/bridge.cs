@@ -495,57 +495,57 @@ namespace RaidManagement
         {
             // Each public operation sends one command code to the service with the controller and
             // an argument, then turns a nonzero result into an exception.
-            throw_exception(Module1.bay(svr_con, 268566535, ctrl, status));
+            throw_exception(Module1.process_two_param_no_return(svr_con, 268566535, ctrl, status));
         }
 
         public unsafe void rescan()
         {
-            throw_exception(Module1.baw(svr_con, 268500994));
+            throw_exception(Module1.process_no_param_no_return(svr_con, 268500994));
         }
 
         public unsafe void set_alarm_status(int ctrl, int status)
         {
-            throw_exception(Module1.bay(svr_con, 268566530, ctrl, status));
+            throw_exception(Module1.process_two_param_no_return(svr_con, 268566530, ctrl, status));
         }
 
         public unsafe void silence_alarm(int ctrl)
         {
-            throw_exception(Module1.bax(svr_con, 268566531, ctrl));
+            throw_exception(Module1.process_one_param_no_return(svr_con, 268566531, ctrl));
         }
 
         public unsafe void set_rbld_priority(int ctrl, int priority)
         {
-            throw_exception(Module1.bay(svr_con, 268566532, ctrl, priority));
+            throw_exception(Module1.process_two_param_no_return(svr_con, 268566532, ctrl, priority));
         }
 
         public unsafe void set_ccheck_priority(int ctrl, int priority)
         {
-            throw_exception(Module1.bay(svr_con, 268566533, ctrl, priority));
+            throw_exception(Module1.process_two_param_no_return(svr_con, 268566533, ctrl, priority));
         }
 
         public unsafe void set_init_priority(int ctrl, int priority)
         {
-            throw_exception(Module1.bay(svr_con, 268566534, ctrl, priority));
+            throw_exception(Module1.process_two_param_no_return(svr_con, 268566534, ctrl, priority));
         }
 
         public unsafe void set_ptrl_read_priority(int ctrl, int priority)
         {
-            throw_exception(Module1.bay(svr_con, 268566536, ctrl, priority));
+            throw_exception(Module1.process_two_param_no_return(svr_con, 268566536, ctrl, priority));
         }
 
         public unsafe void start_rbld(int ctrl, int pd_no)
         {
-            throw_exception(Module1.bay(svr_con, 277086210, ctrl, pd_no));
+            throw_exception(Module1.process_two_param_no_return(svr_con, 277086210, ctrl, pd_no));
         }
 
         public unsafe void cancel_rbld(int ctrl, int pd_no)
         {
-            throw_exception(Module1.bay(svr_con, 277086211, ctrl, pd_no));
+            throw_exception(Module1.process_two_param_no_return(svr_con, 277086211, ctrl, pd_no));
         }
 
         public unsafe void make_global_hotspare(int ctrl, int pd_no)
         {
-            throw_exception(Module1.bay(svr_con, 277086212, ctrl, pd_no));
+            throw_exception(Module1.process_two_param_no_return(svr_con, 277086212, ctrl, pd_no));
         }
 
         /// <summary>
@@ -564,69 +564,69 @@ namespace RaidManagement
                 array_no[i2] = ar_no_list[i2];
             }
             // The result is kept in a variable so the free can run before any exception is thrown.
-            int num2 = Module1.bbo(svr_con, ctrl, pd_no, count, array_no);
+            int num2 = Module1.MakeDedicatedHotspare(svr_con, ctrl, pd_no, count, array_no);
             Module1.bke(array_no);
             throw_exception(num2);
         }
 
         public unsafe void remove_spare(int ctrl, int pd_no)
         {
-            throw_exception(Module1.bay(svr_con, 277086214, ctrl, pd_no));
+            throw_exception(Module1.process_two_param_no_return(svr_con, 277086214, ctrl, pd_no));
         }
 
         public unsafe void make_online(int ctrl, int pd_no)
         {
-            throw_exception(Module1.bay(svr_con, 277086215, ctrl, pd_no));
+            throw_exception(Module1.process_two_param_no_return(svr_con, 277086215, ctrl, pd_no));
         }
 
         public unsafe void make_offline(int ctrl, int pd_no)
         {
-            throw_exception(Module1.bay(svr_con, 277086216, ctrl, pd_no));
+            throw_exception(Module1.process_two_param_no_return(svr_con, 277086216, ctrl, pd_no));
         }
 
         public unsafe void start_located_pd(int ctrl, int pd_no)
         {
-            throw_exception(Module1.bay(svr_con, 268697609, ctrl, pd_no));
+            throw_exception(Module1.process_two_param_no_return(svr_con, 268697609, ctrl, pd_no));
         }
 
         public unsafe void stop_located_pd(int ctrl, int pd_no)
         {
-            throw_exception(Module1.bay(svr_con, 268697610, ctrl, pd_no));
+            throw_exception(Module1.process_two_param_no_return(svr_con, 268697610, ctrl, pd_no));
         }
 
         public unsafe void start_init(int ctrl, int ld_no, int mode)
         {
-            throw_exception(Module1.baz(svr_con, 268959746, ctrl, ld_no, mode));
+            throw_exception(Module1.process_three_param_no_return(svr_con, 268959746, ctrl, ld_no, mode));
         }
 
         public unsafe void cancel_init(int ctrl, int ld_no)
         {
-            throw_exception(Module1.bay(svr_con, 268959747, ctrl, ld_no));
+            throw_exception(Module1.process_two_param_no_return(svr_con, 268959747, ctrl, ld_no));
         }
 
         public unsafe void start_ccheck(int ctrl, int ld_no, int force_flag)
         {
-            throw_exception(Module1.baz(svr_con, 268959748, ctrl, ld_no, force_flag));
+            throw_exception(Module1.process_three_param_no_return(svr_con, 268959748, ctrl, ld_no, force_flag));
         }
 
         public unsafe void cancel_ccheck(int ctrl, int ld_no)
         {
-            throw_exception(Module1.bay(svr_con, 268959749, ctrl, ld_no));
+            throw_exception(Module1.process_two_param_no_return(svr_con, 268959749, ctrl, ld_no));
         }
 
         public unsafe void delete_ld(int ctrl, int ld_no)
         {
-            throw_exception(Module1.bay(svr_con, 277348358, ctrl, ld_no));
+            throw_exception(Module1.process_two_param_no_return(svr_con, 277348358, ctrl, ld_no));
         }
 
         public unsafe void set_cache_mode(int ctrl, int ld_no, int mode)
         {
-            throw_exception(Module1.baz(svr_con, 268959751, ctrl, ld_no, mode));
+            throw_exception(Module1.process_three_param_no_return(svr_con, 268959751, ctrl, ld_no, mode));
         }
 
         public unsafe void clear_config(int ctrl)
         {
-            throw_exception(Module1.bax(svr_con, 281018369, ctrl));
+            throw_exception(Module1.process_one_param_no_return(svr_con, 281018369, ctrl));
         }
 
         /// <summary>
