@@ -10,7 +10,7 @@ internal partial class Module1 {
         try {
             // Only the caller whose decrement brings moduleReferenceCount to exactly 0 sees lastReference true, so
             // wy runs once even if releases race.
-            bool lastReference = (byte)(System.Threading.Interlocked.Decrement(ref moduleReferenceCount) == 0 ? 1 : 0) != 0;
+            bool lastReference = System.Threading.Interlocked.Decrement(ref moduleReferenceCount) == 0;
             ww();
             if (lastReference) {
                 wy();
@@ -75,7 +75,7 @@ internal partial class Module1 {
     [System.Diagnostics.DebuggerStepThrough]
     internal static unsafe GcHandleSlot* AllocateGcHandle(GcHandleSlot* slot) {
         // The handle starts with a null target and is filled later by SetHandleTarget.
-        System.IntPtr handle = (nint)System.Runtime.InteropServices.GCHandle.Alloc((object)null);
+        System.IntPtr handle = (nint)System.Runtime.InteropServices.GCHandle.Alloc(null);
         *(int*)slot = handle.ToInt32();
         return slot;
     }
@@ -94,7 +94,7 @@ internal partial class Module1 {
         // GC keeps the string reachable.
         nint pointer = new System.IntPtr(*(int*)slot);
         System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)pointer;
-        handle.Target = (object)target;
+        handle.Target = target;
         return slot;
     }
     internal static unsafe string GetHandleTarget(GcHandleSlot* slot) {
@@ -119,10 +119,9 @@ internal partial class Module1 {
     }
     [System.Diagnostics.DebuggerStepThrough]
     internal static unsafe int _initatexit_m() {
-        bool expected = true;
         int result = 0;
         // On failure nothing is allocated and 0 is returned.
-        if (TryInitializeExitLists() == expected) {
+        if (TryInitializeExitLists()) {
             // 128 bytes hold 32 entries of 4-byte function pointers, which matches __exit_list_size_m = 32.
             System.IntPtr buffer = System.Runtime.InteropServices.Marshal.AllocHGlobal(128);
             __onexitbegin_m = (delegate*<void>*)_encode_pointer(buffer.ToPointer());
@@ -135,9 +134,8 @@ internal partial class Module1 {
     }
     [System.Diagnostics.DebuggerStepThrough]
     internal static unsafe int _initatexit_app_domain() {
-        bool expected = true;
         // Unlike _initatexit_m, this returns 1 even when the lists could not be set up.
-        if (TryInitializeExitLists() == expected) {
+        if (TryInitializeExitLists()) {
             System.IntPtr buffer = System.Runtime.InteropServices.Marshal.AllocHGlobal(128);
             __onexitbegin_app_domain = (delegate*<void>*)_encode_pointer(buffer.ToPointer());
             __onexitend_app_domain = __onexitbegin_app_domain;

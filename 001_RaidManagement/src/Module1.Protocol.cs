@@ -103,14 +103,14 @@ internal partial class Module1 {
 	/// bytes. For example, 1 is stored as 00 00 00 00 00 00 00 01.
 	/// </summary>
 	internal static unsafe void WriteBigEndianInt64(byte* data, long input) {
-		*(sbyte*)data = (sbyte)(int)(input >> 56);
-		*(sbyte*)(data + 1) = (sbyte)(int)(input >> 48);
-		*(sbyte*)(data + 2) = (sbyte)(int)(input >> 40);
-		*(sbyte*)(data + 3) = (sbyte)(int)(input >> 32);
-		*(sbyte*)(data + 4) = (sbyte)(int)(input >> 24);
-		*(sbyte*)(data + 5) = (sbyte)(int)(input >> 16);
-		*(sbyte*)(data + 6) = (sbyte)(int)(input >> 8);
-		*(sbyte*)(data + 7) = (sbyte)(int)input;
+		*(sbyte*)data = (sbyte)(input >> 56);
+		*(sbyte*)(data + 1) = (sbyte)(input >> 48);
+		*(sbyte*)(data + 2) = (sbyte)(input >> 40);
+		*(sbyte*)(data + 3) = (sbyte)(input >> 32);
+		*(sbyte*)(data + 4) = (sbyte)(input >> 24);
+		*(sbyte*)(data + 5) = (sbyte)(input >> 16);
+		*(sbyte*)(data + 6) = (sbyte)(input >> 8);
+		*(sbyte*)(data + 7) = (sbyte)input;
 	}
 
 	/// <summary>
@@ -386,7 +386,7 @@ internal partial class Module1 {
 			return default;
 		}
 
-		return (uint)((int)((int)(*(int*)((nint)vector + 12)) - (first)) >> 2);
+		return (uint)((int)((*(int*)((nint)vector + 12)) - (first)) >> 2);
 	}
 
 	/// <summary>
@@ -436,7 +436,7 @@ internal partial class Module1 {
 			return default;
 		}
 
-		return (uint)((int)((int)(*(int*)((nint)vector + 12)) - (first)) >> 4);
+		return (uint)((int)((*(int*)((nint)vector + 12)) - (first)) >> 4);
 	}
 
 	internal static unsafe IPv6Iterator* CreateIPv6EndIterator(Ipv6Vector* vector, IPv6Iterator* iterator) {
@@ -556,7 +556,7 @@ internal partial class Module1 {
 			_invalid_parameter_noinfo();
 		}
 
-		return (int)((int)(*(int*)((nint)iterator + 4)) - (*(int*)((nint)_Right + 4))) >> 2;
+		return ((*(int*)((nint)iterator + 4)) - (*(int*)((nint)_Right + 4))) >> 2;
 	}
 
 	internal static unsafe IPv6Iterator* CreateIPv6IteratorAt(IPv6Iterator* iterator, edamglobal.ipv6_addr* _Ptr, std._Container_base* _Pvector) {
@@ -581,7 +581,7 @@ internal partial class Module1 {
 			_invalid_parameter_noinfo();
 		}
 
-		return (int)((int)(*(int*)((nint)iterator + 4)) - (*(int*)((nint)_Right + 4))) >> 4;
+		return ((*(int*)((nint)iterator + 4)) - (*(int*)((nint)_Right + 4))) >> 4;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -614,7 +614,7 @@ internal partial class Module1 {
 			_invalid_parameter_noinfo();
 		}
 
-		return (int)((int)(*(int*)((nint)iterator + 4)) - (*(int*)((nint)_Right + 4))) >> 2;
+		return ((*(int*)((nint)iterator + 4)) - (*(int*)((nint)_Right + 4))) >> 2;
 	}
 
 	internal static unsafe IPv6ConstIterator* CreateIPv6ConstIteratorAt(IPv6ConstIterator* iterator, edamglobal.ipv6_addr* _Ptr, std._Container_base* _Pvector) {
@@ -636,7 +636,7 @@ internal partial class Module1 {
 			_invalid_parameter_noinfo();
 		}
 
-		return (int)((int)(*(int*)((nint)iterator + 4)) - (*(int*)((nint)_Right + 4))) >> 4;
+		return ((*(int*)((nint)iterator + 4)) - (*(int*)((nint)_Right + 4))) >> 4;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]

@@ -66,9 +66,9 @@ namespace RaidManagement
             {
                 // The text fields are copied byte for byte across their full 64-byte width, so any
                 // terminator and the bytes after it are carried over too.
-                to.vendor[i] = (byte)((byte*)from + 8)[i];
-                to.model[i] = (byte)((byte*)from + 72)[i];
-                to.fw_rev[i] = (byte)((byte*)from + 136)[i];
+                to.vendor[i] = ((byte*)from + 8)[i];
+                to.model[i] = ((byte*)from + 72)[i];
+                to.fw_rev[i] = ((byte*)from + 136)[i];
             }
             to.rbld_priority = *(int*)((byte*)from + 200);
             to.rbld_priority = *(int*)((byte*)from + 200);
@@ -174,22 +174,22 @@ namespace RaidManagement
             to.ctrl_id = *(int*)((byte*)from + 8);
             for (int i = 0; i < 16; i += 1)
             {
-                to.pd_id[i] = (byte)((byte*)from + 12)[i];
+                to.pd_id[i] = ((byte*)from + 12)[i];
             }
             to.device_type = *(int*)((byte*)from + 28);
             to.is_ssd = *(int*)((byte*)from + 32);
             to.interface_type = *(int*)((byte*)from + 36);
             for (int i = 0; i < 28; i += 1)
             {
-                to.model[i] = (byte)((byte*)from + 40)[i];
+                to.model[i] = ((byte*)from + 40)[i];
             }
             for (int i = 0; i < 8; i += 1)
             {
-                to.revision[i] = (byte)((byte*)from + 68)[i];
+                to.revision[i] = ((byte*)from + 68)[i];
             }
             for (int i = 0; i < 32; i += 1)
             {
-                to.serial_no[i] = (byte)((byte*)from + 76)[i];
+                to.serial_no[i] = ((byte*)from + 76)[i];
             }
             to.blocks = *(long*)((byte*)from + 112);
             to.state = *(int*)((byte*)from + 120);
@@ -277,9 +277,9 @@ namespace RaidManagement
             *(int*)((byte*)to + 4) = from.ctrl_id;
             for (int i = 0; i < 64; i += 1)
             {
-                ((byte*)to + 8)[i] = (byte)from.vendor[i];
-                ((byte*)to + 72)[i] = (byte)from.model[i];
-                ((byte*)to + 136)[i] = (byte)from.fw_rev[i];
+                ((byte*)to + 8)[i] = from.vendor[i];
+                ((byte*)to + 72)[i] = from.model[i];
+                ((byte*)to + 136)[i] = from.fw_rev[i];
             }
             *(int*)((byte*)to + 200) = from.rbld_priority;
             *(int*)((byte*)to + 204) = from.ccheck_priority;
@@ -377,22 +377,22 @@ namespace RaidManagement
             *(int*)((byte*)to + 8) = from.ctrl_id;
             for (int i = 0; i < 16; i += 1)
             {
-                ((byte*)to + 12)[i] = (byte)from.pd_id[i];
+                ((byte*)to + 12)[i] = from.pd_id[i];
             }
             *(int*)((byte*)to + 28) = from.device_type;
             *(int*)((byte*)to + 32) = from.is_ssd;
             *(int*)((byte*)to + 36) = from.interface_type;
             for (int i = 0; i < 28; i += 1)
             {
-                ((byte*)to + 40)[i] = (byte)from.model[i];
+                ((byte*)to + 40)[i] = from.model[i];
             }
             for (int i = 0; i < 8; i += 1)
             {
-                ((byte*)to + 68)[i] = (byte)from.revision[i];
+                ((byte*)to + 68)[i] = from.revision[i];
             }
             for (int i = 0; i < 32; i += 1)
             {
-                ((byte*)to + 76)[i] = (byte)from.serial_no[i];
+                ((byte*)to + 76)[i] = from.serial_no[i];
             }
             *(long*)((byte*)to + 112) = from.blocks;
             *(int*)((byte*)to + 120) = from.state;
