@@ -38,18 +38,18 @@ namespace RaidManagement
             // end 0x1048 give 72 / 24 = 3 spans.
             for (int i = 0; *(int*)((byte*)spans + 4) != 0 && i < (*(int*)((byte*)spans + 8) - *(int*)((byte*)spans + 4)) / 24; i += 1)
             {
-                var span_list = new span_info();
+                var span = new span_info();
                 // Element addresses are built from a 32-bit int, so this read assumes a 32-bit
                 // process where a native pointer fits in four bytes.
-                edamglobal.span_info* span_list1 = (edamglobal.span_info*)(*(int*)((byte*)spans + 4) + i * 24);
-                span_list.array_no = *(int*)((byte*)span_list1 + 16);
-                span_list.array_id = *(int*)((byte*)span_list1 + 20);
+                edamglobal.span_info* native_span = (edamglobal.span_info*)(*(int*)((byte*)spans + 4) + i * 24);
+                span.array_no = *(int*)((byte*)native_span + 16);
+                span.array_id = *(int*)((byte*)native_span + 20);
                 // Inside a span record the blocks_info (start, num) comes first at offsets 0 and
                 // 8, and array_no and array_id follow at 16 and 20. The order here differs from
                 // the field order of the managed object.
-                span_list.blocks.start = *(long*)span_list1;
-                span_list.blocks.num = *(long*)((byte*)span_list1 + 8);
-                to.span_list.Add(span_list);
+                span.blocks.start = *(long*)native_span;
+                span.blocks.num = *(long*)((byte*)native_span + 8);
+                to.span_list.Add(span);
             }
         }
 
@@ -215,41 +215,41 @@ namespace RaidManagement
             // an empty managed list instead of a read from address zero.
             for (int i = 0; *(int*)((byte*)arrays + 4) != 0 && i < (*(int*)((byte*)arrays + 8) - *(int*)((byte*)arrays + 4)) / 48; i += 1)
             {
-                var array_config_list = new array_config();
-                convert_to_managed((edamglobal.array_config*)(*(int*)((byte*)arrays + 4) + i * 48), array_config_list);
-                to.array_config_list.Add(array_config_list);
+                var array_config_item = new array_config();
+                convert_to_managed((edamglobal.array_config*)(*(int*)((byte*)arrays + 4) + i * 48), array_config_item);
+                to.array_config_list.Add(array_config_item);
             }
 
             std.ConfigVector* ld_configs = (std.ConfigVector*)((byte*)from + 24);
             for (int i = 0; *(int*)((byte*)ld_configs + 4) != 0 && i < (*(int*)((byte*)ld_configs + 8) - *(int*)((byte*)ld_configs + 4)) / 44; i += 1)
             {
-                var ld_config_list = new ld_config();
-                convert_to_managed((edamglobal.ld_config*)(*(int*)((byte*)ld_configs + 4) + i * 44), ld_config_list);
-                to.ld_config_list.Add(ld_config_list);
+                var ld_config_item = new ld_config();
+                convert_to_managed((edamglobal.ld_config*)(*(int*)((byte*)ld_configs + 4) + i * 44), ld_config_item);
+                to.ld_config_list.Add(ld_config_item);
             }
 
             std.SpareInfoVector* spares = (std.SpareInfoVector*)((byte*)from + 40);
             for (int i = 0; *(int*)((byte*)spares + 4) != 0 && i < (*(int*)((byte*)spares + 8) - *(int*)((byte*)spares + 4)) / 40; i += 1)
             {
-                var spare_list = new spare_info();
-                convert_to_managed((edamglobal.spare_info*)(*(int*)((byte*)spares + 4) + i * 40), spare_list);
-                to.spare_list.Add(spare_list);
+                var spare_item = new spare_info();
+                convert_to_managed((edamglobal.spare_info*)(*(int*)((byte*)spares + 4) + i * 40), spare_item);
+                to.spare_list.Add(spare_item);
             }
 
             std.PdInfoVector* pds = (std.PdInfoVector*)((byte*)from + 56);
             for (int i = 0; *(int*)((byte*)pds + 4) != 0 && i < (*(int*)((byte*)pds + 8) - *(int*)((byte*)pds + 4)) / 144; i += 1)
             {
-                var pd_info_list = new pd_info();
-                convert_to_managed((edamglobal.pd_info*)(*(int*)((byte*)pds + 4) + i * 144), pd_info_list);
-                to.pd_info_list.Add(pd_info_list);
+                var pd_info_item = new pd_info();
+                convert_to_managed((edamglobal.pd_info*)(*(int*)((byte*)pds + 4) + i * 144), pd_info_item);
+                to.pd_info_list.Add(pd_info_item);
             }
 
             std.LdInfoVector* lds = (std.LdInfoVector*)((byte*)from + 72);
             for (int i = 0; *(int*)((byte*)lds + 4) != 0 && i < (*(int*)((byte*)lds + 8) - *(int*)((byte*)lds + 4)) / 64; i += 1)
             {
-                var ld_info_list = new ld_info();
-                convert_to_managed((edamglobal.ld_info*)(*(int*)((byte*)lds + 4) + i * 64), ld_info_list);
-                to.ld_info_list.Add(ld_info_list);
+                var ld_info_item = new ld_info();
+                convert_to_managed((edamglobal.ld_info*)(*(int*)((byte*)lds + 4) + i * 64), ld_info_item);
+                to.ld_info_list.Add(ld_info_item);
             }
         }
 
@@ -557,16 +557,16 @@ namespace RaidManagement
             int count = ar_no_list.Count;
             // The byte size is count * 4. When the count is above 1073741823, shifting would
             // overflow, so the size saturates to 0xFFFFFFFF instead of wrapping to a small value.
-            uint num = (uint)((uint)count <= 1073741823U ? count << 2 : -1);
-            int* array_no = (int*)Module1.bkf(num);
-            for (int i2 = 0; i2 < count; i2 += 1)
+            uint byte_count = (uint)((uint)count <= 1073741823U ? count << 2 : -1);
+            int* array_no = (int*)Module1.bkf(byte_count);
+            for (int i = 0; i < count; i += 1)
             {
-                array_no[i2] = ar_no_list[i2];
+                array_no[i] = ar_no_list[i];
             }
             // The result is kept in a variable so the free can run before any exception is thrown.
-            int num2 = Module1.MakeDedicatedHotspare(svr_con, ctrl, pd_no, count, array_no);
+            int retcode = Module1.MakeDedicatedHotspare(svr_con, ctrl, pd_no, count, array_no);
             Module1.bke(array_no);
-            throw_exception(num2);
+            throw_exception(retcode);
         }
 
         public unsafe void remove_spare(int ctrl, int pd_no)
