@@ -249,10 +249,10 @@ namespace lorsarix {
                     // from SubItems[2].
                     string[] pd_arr = new string[] { name_str, size_str, System.Convert.ToString(all_pd_items[all_pd_idx][i].pd_no) };
                     //エラー状態の物理ドライブ、または寿命残量が0の場合はfalseにする
-                    bool pd_usable = !(all_pd_items[all_pd_idx][i].state == 0 || (all_pd_items[all_pd_idx][i].support_ssd_endurance == CODE.FEATURE_FLAG_ON && all_pd_items[all_pd_idx][i].endurance_remaining == 0));
+                    bool pd_usable = !(all_pd_items[all_pd_idx][i].state == CODE.PD_STATE_UNKNOWN || (all_pd_items[all_pd_idx][i].support_ssd_endurance == CODE.FEATURE_FLAG_ON && all_pd_items[all_pd_idx][i].endurance_remaining == CODE.ENDURANCE_REMAINING_UNKNOWN));
                     //リストビューに項目を追加する
                     ListViewItem pd_litem = new ListViewItem(pd_arr, pd_usable? 1 : 0);
-                    // Drives in an error state or with no endurance left are still listed; only
+                    // Drives in an unknown state or with unknown endurance are still listed; only
                     // the image index differs (0 instead of 1).
                     uc_mkscd1.listView_ucmkscd1.Items.Add(pd_litem);
                 }

@@ -181,12 +181,12 @@ namespace lorsarix{
                             ((Double)(all_pd_items[index][i].blocks / denominator)).ToString("#,###0") + "GB",
                             Convert.ToString(all_pd_items[index][i].pd_no)
                     };
-                    // Image 0 marks a drive whose state is 0, or whose endurance is reported
-                    // (support_ssd_endurance FEATURE_FLAG_ON) and used up. All other drives get image 1.
+                    // Image 0 marks a drive whose state is unknown, or whose endurance is reported
+                    // (support_ssd_endurance FEATURE_FLAG_ON) but its remaining value unknown. All other drives get image 1.
                     uc_simpleld2.listView_ucsimple2.Items.Add(new ListViewItem(strs, 
-                        ( (all_pd_items[index][i].state == 0) || 
+                        ( (all_pd_items[index][i].state == CODE.PD_STATE_UNKNOWN) || 
                         ( (all_pd_items[index][i].support_ssd_endurance == CODE.FEATURE_FLAG_ON) && 
-                        (all_pd_items[index][i].endurance_remaining == 0) ) 
+                        (all_pd_items[index][i].endurance_remaining == CODE.ENDURANCE_REMAINING_UNKNOWN) ) 
                         ) ? 0 : 1));
                 }
             }
